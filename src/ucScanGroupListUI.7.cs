@@ -14,7 +14,7 @@ using Quest.Tuning.SQLSvr.Business.Common;
 using Quest.Tuning.SQLSvr.ConnectionPoolWrapper;
 using Quest.Tuning.SQLSvr.Business.Common.ExternalInterface;
 
-using ScannerBaseUserControl;
+using static Quest.Tuning.SQLSvr.Scanner.ScannerBaseUserControl;
 
 namespace Quest.Tuning.SQLSvr.Scanner
 {

@@ -21,7 +21,7 @@ using Quest.Tuning.Common;
 using Quest.Tuning.SQLSvr.Business.Common;
 using Quest.Tuning.Common.Business;
 using Quest.Tuning.Preferences;
-using ScannerBaseUserControl;
+using static Quest.Tuning.SQLSvr.Scanner.ScannerBaseUserControl;
 
 namespace Quest.Tuning.SQLSvr.Scanner
 {

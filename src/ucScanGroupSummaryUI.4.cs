@@ -527,6 +527,5 @@ namespace Quest.Tuning.SQLSvr.Scanner
             base.Dispose(disposing);
         }
 
-        private delegate void delegate_UpdateChartLable(Graphics g, Point point);
     }
 }
