@@ -386,8 +386,8 @@ namespace Quest.Tuning.SQLSvr.Scanner
             // Each new job takes an ID from getCurrID, including the empty jobs built by the clone
             // methods before their initialisers overwrite JobID.
             FJobID = getCurrID();
-            FJobType = TCommonScanJobType.Unknown;
-            FJobSubType = TCommonScanJobSubType.Unknown;
+            FJobType = TCommonScanJobType.ScanJobType_NOTAssigned;
+            FJobSubType = TCommonScanJobSubType.ScanJobSubType_NOTAssigned;
             FEliminSQL = -1;
             FProgress = -1;
             FStatus = TScanStatus.Job_NOTAssigned;
@@ -511,12 +511,12 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
             w.WriteStartDocument();
             w.WriteStartElement("Job");
-            if (FJobType != TCommonScanJobType.Unknown)
+            if (FJobType != TCommonScanJobType.ScanJobType_NOTAssigned)
             {
                 w.WriteAttributeString("JobType", CommonScanJobTypetoString(FJobType));
             }
 
-            if (FJobSubType != TCommonScanJobSubType.Unknown)
+            if (FJobSubType != TCommonScanJobSubType.ScanJobSubType_NOTAssigned)
             {
                 w.WriteAttributeString("SubType", CommonScabJobSubTypetoString(FJobSubType));
             }
@@ -700,7 +700,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                             }
                             catch (System.Exception)
                             {
-                                FJobType = TCommonScanJobType.Unknown;
+                                FJobType = TCommonScanJobType.ScanJobType_NOTAssigned;
                             }
                         }
 
@@ -1024,8 +1024,8 @@ namespace Quest.Tuning.SQLSvr.Scanner
         {
             JobID = aJob.JobID;
             if (!String.IsNullOrEmpty(aJob.Name)) Name = aJob.Name;
-            if (aJob.JobType != TCommonScanJobType.Unknown) JobType = aJob.JobType;
-            if (aJob.JobSubType != TCommonScanJobSubType.Unknown) JobSubType = aJob.JobSubType;
+            if (aJob.JobType != TCommonScanJobType.ScanJobType_NOTAssigned) JobType = aJob.JobType;
+            if (aJob.JobSubType != TCommonScanJobSubType.ScanJobSubType_NOTAssigned) JobSubType = aJob.JobSubType;
             if (aJob.JobSize != -1) JobSize = aJob.JobSize;
             if (!String.IsNullOrEmpty(aJob.PathORSchema)) PathORSchema = aJob.PathORSchema;
             if (!String.IsNullOrEmpty(aJob.DatabaseName)) DatabaseName = aJob.DatabaseName;

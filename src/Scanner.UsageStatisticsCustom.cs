@@ -32,47 +32,47 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 sValue = string.Empty;
                 switch (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobType)
                 {
-                    case TCommonScanJobType.Source:
+                    case TCommonScanJobType.ScanJobType_File:
                         // Source jobs with any other sub type leave the value empty and add no
                         // entry.
-                        if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.Source_Binary)
+                        if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.ScanJobSubType_Binary)
                         {
                             // These exact strings become the reported values, so changing the
                             // spelling changes what is recorded.
                             sValue = "Soruce Code - Binary";
                         }
-                        else if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.Source_Cobol)
+                        else if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.ScanJobSubType_Cobol)
                         {
                             sValue = "Soruce Code - Cobol";
                         }
                         break;
 
-                    case TCommonScanJobType.DBObject:
+                    case TCommonScanJobType.ScanJobType_DatabaseObject:
                         // The plain, inline-table and multi-statement function sub types all
                         // report the same value.
-                        if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.DBObject_Function ||
-                            UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.DBObject_Function_InlineTable ||
-                            UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.DBObject_Function_MultiStatementTable)
+                        if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.ScanJobSubType_ScalarFunction ||
+                            UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.ScanJobSubType_InlineFunction ||
+                            UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.ScanJobSubType_TableFunction)
                         {
                             sValue = "Database Objects - Function";
                         }
-                        else if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.DBObject_Procedure)
+                        else if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.ScanJobSubType_Procedure)
                         {
                             sValue = "Database Objects - Procedure";
                         }
-                        else if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.DBObject_Trigger)
+                        else if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.ScanJobSubType_Trigger)
                         {
                             sValue = "Database Objects - Trigger";
                         }
-                        else if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.DBObject_View)
+                        else if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.ScanJobSubType_View)
                         {
                             sValue = "Database Objects - View";
                         }
-                        else if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.DBObject_Trace_File)
+                        else if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.ScanJobSubType_TraceFile)
                         {
                             sValue = "Database Objects - TraceFile";
                         }
-                        else if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.DBObject_Trace_Table)
+                        else if (UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType == Business.Common.TCommonScanJobSubType.ScanJobSubType_TraceTable)
                         {
                             sValue = "Database Objects - TraceTable";
                         }
@@ -80,11 +80,11 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                     // The FglmgClient and TraceFile job types report one value whatever the sub
                     // type.
-                    case TCommonScanJobType.FglmgClient:
+                    case TCommonScanJobType.ScanJobType_QuestPARepository:
                         sValue = "Foglight Performance Analysis for SQL Server";
                         break;
 
-                    case TCommonScanJobType.TraceFile:
+                    case TCommonScanJobType.ScanJobType_SQLProfiler:
                         sValue = "SQL Profiler";
                         break;
                 }

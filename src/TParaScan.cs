@@ -6,6 +6,7 @@ using SSParameterKey = Quest.Tuning.Preferences.TParaBase.SSParameterKey;
 
 namespace Quest.Tuning.SQLSvr.Scanner
 {
+    using Common = Quest.Tuning.Common;
     /// <summary>
     /// Single process-wide holder of scanner settings. Every value is read from the shared
     /// parameter store once, when the instance is built. Later changes reach the store only through

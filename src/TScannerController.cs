@@ -119,13 +119,13 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     Exception error = TSqlsvrCommon.IsErrorMessage(aXML);
                     if (error != null)
                     {
-                        ExecuteInUI(TScannerControllerActions.ScanJobs_CannotDelete, error);
+                        ExecuteInUI(new TCommandWithCallerID(TScannerControllerActions.ScanJobs_CannotDelete, aCallerId), isScanDeleteErrorMessage(aXML, aGroup));
                         break;
                     }
                     TScanDeleteJobError _lError = isScanDeleteErrorMessage(aXML);
                     if (_lError != null)
                     {
-                        ExecuteInUI(TScannerControllerActions.ScanJobs_DeleteError, _lError);
+                        ExecuteInUI(new TCommandWithCallerID(TScannerControllerActions.ScanJobs_DeleteError, aCallerId), _lError);
                         break;
                     }
                     Group _lGroup = new Group(aXML);
@@ -280,14 +280,14 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     break;
 
                 case TMessageType.CannotDispatched:
-                    ExecuteInUI(new TCommandWithCallerID(TScannerControllerActions.ScanJob_CannotBeAdded, aCallerId), aGroup);
+                    ExecuteInUI(new TCommandWithCallerID(TScannerControllerActions.ScanJob_CannotBeAdded, aCallerId), Group.Clone(aGroup));
                     break;
 
                 case TMessageType.Error:
                     Exception error = TSqlsvrCommon.IsErrorMessage(aXML);
                     if (error != null)
                     {
-                        ExecuteInUI(new TCommandWithCallerID(TScannerControllerActions.ScanJob_CannotBeAdded, aCallerId), error);
+                        ExecuteInUI(new TCommandWithCallerID(TScannerControllerActions.ScanJob_CannotBeAdded, aCallerId), Group.Clone(aGroup));
                         break;
                     }
                     Group _lGroup = new Group(aXML);
@@ -806,23 +806,23 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         // call.
                         for (int i = 0; i < _lScanJob.SimpleSqlNum; i++)
                         {
-                            ScanSQLCustomUsageStatistics.CurrentSQLClassification = TClassificationType.ctSimple;
+                            ScanSQLCustomUsageStatistics.CurrentSQLClassification = TClassificationType.Simple;
                             ScanSQLCustomUsageStatistics.Collect_UsageStatistics_Custom_ScanSQL_SQL_Classification();
                         }
 
                         for (int i = 0; i < _lScanJob.ComplexSqlNum; i++)
                         {
-                            ScanSQLCustomUsageStatistics.CurrentSQLClassification = TClassificationType.ctComplex;
+                            ScanSQLCustomUsageStatistics.CurrentSQLClassification = TClassificationType.Complex;
                             ScanSQLCustomUsageStatistics.Collect_UsageStatistics_Custom_ScanSQL_SQL_Classification();
                         }
                         for (int i = 0; i < _lScanJob.InvalidSqlNum; i++)
                         {
-                            ScanSQLCustomUsageStatistics.CurrentSQLClassification = TClassificationType.ctInvalid;
+                            ScanSQLCustomUsageStatistics.CurrentSQLClassification = TClassificationType.Invalid;
                             ScanSQLCustomUsageStatistics.Collect_UsageStatistics_Custom_ScanSQL_SQL_Classification();
                         }
                         for (int i = 0; i < _lScanJob.ProblemSqlNum; i++)
                         {
-                            ScanSQLCustomUsageStatistics.CurrentSQLClassification = TClassificationType.ctProblem;
+                            ScanSQLCustomUsageStatistics.CurrentSQLClassification = TClassificationType.Problematic;
                             ScanSQLCustomUsageStatistics.Collect_UsageStatistics_Custom_ScanSQL_SQL_Classification();
                         }
                     }
@@ -1051,11 +1051,18 @@ namespace Quest.Tuning.SQLSvr.Scanner
         {
             ExecuteDispatchCommand(aGroup, aCommand, false,true);
         }
-        private TScanDeleteJobError isScanDeleteErrorMessage(string aXML)
+        private TScanDeleteJobError isScanDeleteErrorMessage(string aXML, Group aGroup = null)
         {
             TScanDeleteJobError _lJobError = new TScanDeleteJobError();
             if (_lJobError.loadXML(aXML))
             {
+                if (aGroup != null)
+                {
+                    // The jobs of the request still held (not yet deleted) other than the failed one are the ones left to retry.
+                    _lJobError.JobsDeleted = FJobsDeleted;
+                    _lJobError.JobsNotDeleted = (Group)aGroup.CloneWithoutJobs();
+                    _lJobError.JobsNotDeleted.ScanJobs.AddRange(aGroup.ScanJobs.FindAll(j => !j.Equals(_lJobError.JobFailedtoDelete)));
+                }
                 return _lJobError;
             }
             return null;
@@ -1319,7 +1326,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         // The same error is posted once for each job in the struct's group.
                         foreach (ScanJob _lScanJob in aGI.Group.ScanJobs)
                         {
-                            ExecuteInUI(new TCommandWithCallerID(TScannerControllerActions.SendToUIA_Error, TScanMidUIs.JobList), error);
+                            ExecuteInUI(new TCommandWithCallerID(TScannerControllerActions.SendToUIA_Error, TScanMidUIs.JobList), _lScanJob);
                         }
                         break;
                     }

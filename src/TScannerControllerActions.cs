@@ -107,6 +107,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         SendToUIA_Wait=75,
         SendToUIA_Error = 76,
         SendToUIA_Processing = 77,
-        SendToUIA_Complete = 78
+        SendToUIA_Complete = 78,
+        ScanJobs_DeleteError = 79
     }
 }

@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Quest.Tuning.Common;
+using Quest.Tuning.SQLSvr.Business.Common;
+using Quest.Tuning.SQLSvr.Common;
+using Quest.Tuning.SQLSvr.Scanner;
+using Xunit;
+
+namespace Scanner.Tests
+{
+    /// <summary>
+    /// One action the controller handed to the UI: the action, the panel it was sent to (null when bare) and its payload.
+    /// </summary>
+    public class TUIRecord
+    {
+        public TScannerControllerActions Action;
+        public object Caller;
+        public object Payload;
+    }
+
+    /// <summary>
+    /// The one controller of the test run (it is a singleton) with the real engine stand-in, its data folder, and a
+    /// TExecuteInUI that records every action it is handed.
+    /// </summary>
+    public class ControllerFixture : IDisposable
+    {
+        public static readonly string DataFolder = Path.Combine(Path.GetTempPath(), "ControllerTests" + Guid.NewGuid().ToString("N"));
+        private static readonly List<TUIRecord> FRecords = new List<TUIRecord>();
+        private static TScannerController FController;
+
+        /// <summary>
+        /// The controller is a process-wide singleton that keeps the first TExecuteInUI it is given, so every test that needs
+        /// it comes through this fixture; a test that wants the actions delivered elsewhere too (e.g. to panels) sets this.
+        /// </summary>
+        public static TExecuteInUI Forward;
+
+        public ControllerFixture()
+        {
+            UseDataFolder();
+            lock (FRecords)
+            {
+                FController = FController ?? TScannerController.getScannerController(Record);
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (string lFile in Directory.GetFiles(DataFolder, "*.sql"))
+            {
+                File.Delete(lFile);
+            }
+        }
+
+        public static void UseDataFolder()
+        {
+            Directory.CreateDirectory(DataFolder);
+            Environment.SetEnvironmentVariable("SCANNER_DATA", DataFolder);
+        }
+
+        public TScannerController Controller
+        {
+            get { return FController; }
+        }
+
+        private static object Record(object aAction, object aPayload)
+        {
+            TCommandWithCallerID lCommand = aAction as TCommandWithCallerID;
+            lock (FRecords)
+            {
+                FRecords.Add(new TUIRecord { Action = (TScannerControllerActions)(lCommand != null ? lCommand.ActionCommand : aAction),
+                    Caller = lCommand != null ? lCommand.UserControlID : null, Payload = aPayload });
+                Monitor.PulseAll(FRecords);
+            }
+            TExecuteInUI lForward = Forward;
+            return lForward == null ? null : lForward(aAction, aPayload);
+        }
+
+        /// <summary>
+        /// The records made so far, from index aFrom on.
+        /// </summary>
+        public List<TUIRecord> Records(int aFrom = 0)
+        {
+            lock (FRecords)
+            {
+                return FRecords.Skip(aFrom).ToList();
+            }
+        }
+
+        public int Mark()
+        {
+            lock (FRecords)
+            {
+                return FRecords.Count;
+            }
+        }
+
+        /// <summary>
+        /// Waits (up to 60 s) for a record from index aFrom on that matches; fails the test when none comes.
+        /// </summary>
+        public TUIRecord WaitFor(int aFrom, Func<TUIRecord, bool> aMatch, string aWhat)
+        {
+            DateTime lEnd = DateTime.Now.AddSeconds(60);
+            lock (FRecords)
+            {
+                while (true)
+                {
+                    TUIRecord lRecord = FRecords.Skip(aFrom).FirstOrDefault(aMatch);
+                    if (lRecord != null)
+                    {
+                        return lRecord;
+                    }
+                    TimeSpan lLeft = lEnd - DateTime.Now;
+                    Assert.True(lLeft > TimeSpan.Zero, "No " + aWhat + " came; got: " + string.Join(", ", FRecords.Skip(aFrom).Select(r => r.Action)));
+                    Monitor.Wait(FRecords, lLeft);
+                }
+            }
+        }
+
+        public TUIRecord WaitFor(int aFrom, TScannerControllerActions aAction, string aGroupID)
+        {
+            return WaitFor(aFrom, r => r.Action == aAction && GroupIDOf(r.Payload) == aGroupID, aAction.ToString());
+        }
+
+        public static string GroupIDOf(object aPayload)
+        {
+            return aPayload is Group ? ((Group)aPayload).GroupID : aPayload is ScanJob ? ((ScanJob)aPayload).GroupID
+                : aPayload is CommonScanGroup ? ((CommonScanGroup)aPayload).GroupID : null;
+        }
+
+        #region Requests as the panels make them
+        public void Dispatch(TScannerUIActions aAction, TScanMidUIs aCaller, object aMessage)
+        {
+            Controller.ExecuteInController_Dispatcher(new TCommandWithCallerID(aAction, aCaller), aMessage);
+        }
+
+        public Group CreateGroup(string aName)
+        {
+            Group lGroup = (Group)Controller.ExecuteInController(TScannerUIActions.ScanGroup_Add, new Group() { GroupName = aName });
+            Assert.False(string.IsNullOrEmpty(lGroup.GroupID));
+            return lGroup;
+        }
+
+        /// <summary>
+        /// Adds source-file jobs for the files (through the group list's ScanJob_Insert) and returns the group with the added jobs.
+        /// </summary>
+        public Group InsertFileJobs(Group aGroup, params string[] aFiles)
+        {
+            CommonScanGroup lAdd = new CommonScanGroup() { GroupID = aGroup.GroupID, GroupName = aGroup.GroupName };
+            foreach (string lFile in aFiles)
+            {
+                lAdd.CommonScanJobs.Add(new CommonScanJob() { JobType = TCommonScanJobType.ScanJobType_File, JobSubType = TCommonScanJobSubType.ScanJobSubType_Default,
+                    Name = Path.GetFileName(lFile), PathORSchema = Path.GetDirectoryName(lFile) });
+            }
+            int lMark = Mark();
+            Dispatch(TScannerUIActions.ScanJob_Insert, TScanMidUIs.GroupList, lAdd);
+            WaitFor(lMark, TScannerControllerActions.ScanJob_CompleteAdd, aGroup.GroupID);
+            Group lGroup = (Group)aGroup.CloneWithoutJobs();
+            foreach (TUIRecord lAdded in Records(lMark).Where(r => r.Action == TScannerControllerActions.ScanJob_Add))
+            {
+                lGroup.ScanJobs.AddRange(Group.Clone((CommonScanGroup)lAdded.Payload).ScanJobs);
+            }
+            Assert.Equal(aFiles.Length, lGroup.ScanJobs.Count);
+            return lGroup;
+        }
+
+        /// <summary>
+        /// A file in the data folder with the given statements, one a line.
+        /// </summary>
+        public static string WriteSource(string aName, IEnumerable<string> aLines)
+        {
+            string lFile = Path.Combine(DataFolder, aName);
+            File.WriteAllLines(lFile, aLines);
+            return lFile;
+        }
+
+        /// <summary>
+        /// A copy of the group holding only the named jobs, as the job list sends it.
+        /// </summary>
+        public static Group Only(Group aGroup, params ScanJob[] aJobs)
+        {
+            Group lGroup = (Group)aGroup.CloneWithoutJobs();
+            foreach (ScanJob lJob in aJobs)
+            {
+                lGroup.ScanJobs.Add(lJob.CloneWithoutSqls());
+            }
+            return lGroup;
+        }
+        #endregion
+    }
+}
