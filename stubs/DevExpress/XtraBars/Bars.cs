@@ -432,8 +432,11 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public partial class PopupMenu : Component
+    public partial class PopupMenu : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         private ContextMenuStrip FStrip;
 
         public PopupMenu()

@@ -33,8 +33,11 @@ namespace DevExpress.XtraEditors
     {
     }
 
-    public partial class PanelControl : Panel
+    public partial class PanelControl : Panel, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public new BorderStyles BorderStyle
@@ -50,8 +53,11 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public partial class GroupControl : GroupBox
+    public partial class GroupControl : GroupBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
 
@@ -116,8 +122,11 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public partial class CheckedListBoxControl : CheckedListBox
+    public partial class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
 
         protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs e)
