@@ -99,14 +99,6 @@ namespace Quest.Tuning.SQLSvr.ConnectionPoolWrapper
             }
         }
 
-        /// <summary>
-        /// Accepts an empty profile or one that names an entry of the program's .config &lt;connectionStrings&gt;.
-        /// </summary>
-        public static bool CheckConnProfile(string aProfile)
-        {
-            return String.IsNullOrEmpty(aProfile) || ConfigurationManager.ConnectionStrings[aProfile] != null;
-        }
-
         private static XElement Load()
         {
             return File.Exists(SettingsFile) ? XElement.Load(SettingsFile) : new XElement("Settings");

@@ -168,7 +168,10 @@ namespace QTScanLib
                         break;
                     case "ScanTempTableBindVarReq":
                         foreach (XElement lTemp in aPayload.Descendants("TempTable"))
+                        {
+                            CreateTempTable(j, Xml.Val(lTemp, "Script") ?? "");
                             AddTempTable(j, Xml.Val(lTemp, "Script") ?? "");
+                        }
                         lOut.Add(g.ToXml(false, new[] { j.ToXml(null) }));
                         break;
                 }
@@ -304,23 +307,33 @@ namespace QTScanLib
             }
             string lStatus = "Completed", lText = "";
             FileStream lStream = null;
+            SqlClassifier lClassifier = null;
             try
             {
-                if (aJob.JobType != "ScanJobType_File" && !lTrace)
-                    throw new NotSupportedException("Scanning " + aJob.JobType + " jobs needs a database connection, which this engine does not have yet.");
-                aReply(JobReply(aRepo, aJob, "OpeningFile", 0));
-                lStream = File.OpenRead(lPath);
-                aJob.Size = lStream.Length;
                 SqlSplitter lSplitter = new SqlSplitter(aOptions);
                 IEnumerable<FoundSQL> lFound;
                 Func<double> lDone;
-                if (lTrace)
+                bool lDatabase = aJob.JobType != "ScanJobType_File" && !lTrace;
+                aReply(JobReply(aRepo, aJob, lDatabase ? "OpeningDatabaseObject" : "OpeningFile", 0));
+                lClassifier = ClassifierFor(aJob, Classifier);
+                if (lDatabase)
                 {
+                    List<FoundSQL> lRead = DatabaseSQLs(aJob, lSplitter);
+                    int lTaken = 0;
+                    lFound = lRead.Select(x => { lTaken++; return x; });
+                    lDone = () => lRead.Count == 0 ? 1 : (double)lTaken / lRead.Count;
+                }
+                else if (lTrace)
+                {
+                    lStream = File.OpenRead(lPath);
+                    aJob.Size = lStream.Length;
                     lFound = lSplitter.SplitTrace(lStream);
                     lDone = () => lStream.Length == 0 ? 1 : (double)lStream.Position / lStream.Length;
                 }
                 else
                 {
+                    lStream = File.OpenRead(lPath);
+                    aJob.Size = lStream.Length;
                     bool lBinary = aJob.SubType == "ScanJobSubType_Binary";
                     string lSource = new StreamReader(lStream, lBinary ? Encoding.GetEncoding(28591) : Encoding.UTF8, !lBinary).ReadToEnd();
                     lFound = lSplitter.Split(lSource, aJob.SubType, true);
@@ -338,9 +351,11 @@ namespace QTScanLib
                     if (lEliminate && !lSeen.Add(string.Join(" ", lSQL.Text.ToUpperInvariant().Split((char[])null, StringSplitOptions.RemoveEmptyEntries))))
                         continue;
                     RepoSQL lFoundSQL = new RepoSQL { Text = lSQL.Text, Line = lSQL.Line, Col = lSQL.Col };
-                    lFoundSQL.Classification = Classifier.Classify(lSQL.Text, lProfile, out lFoundSQL.Reason);
+                    lFoundSQL.Classification = lClassifier.Classify(lSQL.Text, lProfile, out lFoundSQL.Reason);
+                    lClassifier.AddPlan(lFoundSQL);
                     if (lSQL.Trace != null)
-                        foreach (string[] lColumn in new[] { new[] { "ServerName", "ServerName" }, new[] { "NTUserName", "OSUserName" }, new[] { "LoginName", "OSUserName" }, new[] { "ApplicationName", "ProgramName" } })
+                        foreach (string[] lColumn in new[] { new[] { "ServerName", "ServerName" }, new[] { "NTUserName", "OSUserName" }, new[] { "LoginName", "OSUserName" }, new[] { "ApplicationName", "ProgramName" },
+                            new[] { "InstanceName", "InstanceName" }, new[] { "OSUserName", "OSUserName" }, new[] { "ProgramName", "ProgramName" } })
                             if (lSQL.Trace.ContainsKey(lColumn[0]) && !lFoundSQL.Origin.ContainsKey(lColumn[1]))
                                 lFoundSQL.Origin[lColumn[1]] = lSQL.Trace[lColumn[0]];
                     lock (aRepo.Lock)
@@ -361,13 +376,16 @@ namespace QTScanLib
             catch (Exception e)
             {
                 lText = e.Message;
-                lStatus = e is FileNotFoundException || e is DirectoryNotFoundException ? "FileNotFound" : e is IOException || e is UnauthorizedAccessException ? "IOError"
+                lStatus = e is ScanStatusException ? ((ScanStatusException)e).Status : e is System.Data.Common.DbException ? "Database"
+                    : e is FileNotFoundException || e is DirectoryNotFoundException ? "FileNotFound" : e is IOException || e is UnauthorizedAccessException ? "IOError"
                     : e is OutOfMemoryException ? "OutofMemory" : e is NotSupportedException ? "Database" : "Error";
             }
             finally
             {
                 if (lStream != null)
                     lStream.Dispose();
+                if (lClassifier is IDisposable)
+                    ((IDisposable)lClassifier).Dispose();
             }
             string lReply;
             lock (aRepo.Lock)

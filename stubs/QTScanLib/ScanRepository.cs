@@ -36,6 +36,8 @@ namespace QTScanLib
             }
             foreach (KeyValuePair<string, string> lOrigin in Origin)
                 lSQL.Add(Xml.Text(lOrigin.Key, lOrigin.Value));
+            if (Plan != null)
+                lSQL.Add(Xml.Text("Plan", Plan), new XElement("RunCost", Cost.ToString(CultureInfo.InvariantCulture)));
             return lSQL;
         }
 
@@ -44,7 +46,8 @@ namespace QTScanLib
             RepoSQL lSQL = new RepoSQL
             {
                 SQLID = (int)aSQL.Element("SQLID"), Classification = (string)aSQL.Element("Classification"), Reason = Xml.Val(aSQL, "ClassificationReason"),
-                Line = (int?)aSQL.Element("Line") ?? -1, Col = (int?)aSQL.Element("Column") ?? -1, Text = Xml.Val(aSQL, "SQLText") ?? ""
+                Line = (int?)aSQL.Element("Line") ?? -1, Col = (int?)aSQL.Element("Column") ?? -1, Text = Xml.Val(aSQL, "SQLText") ?? "",
+                Plan = Xml.Val(aSQL, "Plan"), Cost = (double?)aSQL.Element("RunCost") ?? -1
             };
             foreach (string lName in new[] { "InstanceName", "ServerName", "OSUserName", "ProgramName" })
                 if (aSQL.Element(lName) != null) lSQL.Origin[lName] = Xml.Val(aSQL, lName);
