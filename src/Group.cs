@@ -80,55 +80,55 @@ namespace Quest.Tuning.SQLSvr.Scanner
             get { return FScanJobs; }
         }
 
-        public int TotalNumberOfJobs { get { return Count("TotalNumberOfJobs"); } }
-        public int TotalNumberOfSQL { get { return Count("TotalNumberOfSQL"); } }
-        public int SimpleSQLCount { get { return Count("SimpleSQLCount"); } }
-        public int ComplexSQLCount { get { return Count("ComplexSQLCount"); } }
-        public int ProblematicSQLCount { get { return Count("ProblematicSQLCount"); } }
-        public int InvalidSQLCount { get { return Count("InvalidSQLCount"); } }
-        public int JobsCompleted { get { return Count("JobsCompleted"); } }
-        public int JobsAborted { get { return Count("JobsAborted"); } }
-        public int JobsWithError { get { return Count("JobsWithError"); } }
-        public int JobsNotScanned { get { return Count("JobsNotScanned"); } }
-        public int JobsFileObjectNotFound { get { return Count("JobsFileObjectNotFound"); } }
+        public int TotalNumberOfJobs { get { return Count("TotalNumberOfJobs"); } set { FCounts["TotalNumberOfJobs"] = value; } }
+        public int TotalNumberOfSQL { get { return Count("TotalNumberOfSQL"); } set { FCounts["TotalNumberOfSQL"] = value; } }
+        public int SimpleSQLCount { get { return Count("SimpleSQLCount"); } set { FCounts["SimpleSQLCount"] = value; } }
+        public int ComplexSQLCount { get { return Count("ComplexSQLCount"); } set { FCounts["ComplexSQLCount"] = value; } }
+        public int ProblematicSQLCount { get { return Count("ProblematicSQLCount"); } set { FCounts["ProblematicSQLCount"] = value; } }
+        public int InvalidSQLCount { get { return Count("InvalidSQLCount"); } set { FCounts["InvalidSQLCount"] = value; } }
+        public int JobsCompleted { get { return Count("JobsCompleted"); } set { FCounts["JobsCompleted"] = value; } }
+        public int JobsAborted { get { return Count("JobsAborted"); } set { FCounts["JobsAborted"] = value; } }
+        public int JobsWithError { get { return Count("JobsWithError"); } set { FCounts["JobsWithError"] = value; } }
+        public int JobsNotScanned { get { return Count("JobsNotScanned"); } set { FCounts["JobsNotScanned"] = value; } }
+        public int JobsFileObjectNotFound { get { return Count("JobsFileObjectNotFound"); } set { FCounts["JobsFileObjectNotFound"] = value; } }
         public int TotalNumberOfJobType { get { return FJobTypes.Sum(r => r.Jobs); } }
-        public int TextFileCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_File && s != TCommonScanJobSubType.ScanJobSubType_Cobol).Sum(r => r.Jobs); } }
+        public int TextFileCount { get { return Counted("TextFileCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_File && s != TCommonScanJobSubType.ScanJobSubType_Cobol).Sum(r => r.Jobs)); } set { FCounts["TextFileCount"] = value; } }
         public int TextFileTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_File && s != TCommonScanJobSubType.ScanJobSubType_Cobol).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails TextFileSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_File && s != TCommonScanJobSubType.ScanJobSubType_Cobol); } }
-        public int CobolFileCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_File && s == TCommonScanJobSubType.ScanJobSubType_Cobol).Sum(r => r.Jobs); } }
+        public int CobolFileCount { get { return Counted("CobolFileCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_File && s == TCommonScanJobSubType.ScanJobSubType_Cobol).Sum(r => r.Jobs)); } set { FCounts["CobolFileCount"] = value; } }
         public int CobolFileTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_File && s == TCommonScanJobSubType.ScanJobSubType_Cobol).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails CobolFileSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_File && s == TCommonScanJobSubType.ScanJobSubType_Cobol); } }
-        public int TraceFileCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_SQLProfiler && s != TCommonScanJobSubType.ScanJobSubType_TraceTable).Sum(r => r.Jobs); } }
+        public int TraceFileCount { get { return Counted("TraceFileCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_SQLProfiler && s != TCommonScanJobSubType.ScanJobSubType_TraceTable).Sum(r => r.Jobs)); } set { FCounts["TraceFileCount"] = value; } }
         public int TraceFileTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_SQLProfiler && s != TCommonScanJobSubType.ScanJobSubType_TraceTable).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails TraceFileSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_SQLProfiler && s != TCommonScanJobSubType.ScanJobSubType_TraceTable); } }
-        public int TraceTableCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_SQLProfiler && s == TCommonScanJobSubType.ScanJobSubType_TraceTable).Sum(r => r.Jobs); } }
+        public int TraceTableCount { get { return Counted("TraceTableCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_SQLProfiler && s == TCommonScanJobSubType.ScanJobSubType_TraceTable).Sum(r => r.Jobs)); } set { FCounts["TraceTableCount"] = value; } }
         public int TraceTableTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_SQLProfiler && s == TCommonScanJobSubType.ScanJobSubType_TraceTable).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails TraceTableSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_SQLProfiler && s == TCommonScanJobSubType.ScanJobSubType_TraceTable); } }
-        public int PAJobCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_QuestPARepository).Sum(r => r.Jobs); } }
+        public int PAJobCount { get { return Counted("PAJobCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_QuestPARepository).Sum(r => r.Jobs)); } set { FCounts["PAJobCount"] = value; } }
         public int PAJobTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_QuestPARepository).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails PAJobSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_QuestPARepository); } }
-        public int DBObjectViewCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_View).Sum(r => r.Jobs); } }
+        public int DBObjectViewCount { get { return Counted("DBObjectViewCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_View).Sum(r => r.Jobs)); } set { FCounts["DBObjectViewCount"] = value; } }
         public int DBObjectViewTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_View).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails DBObjectViewSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_View); } }
-        public int DBObjectTriggerCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Trigger).Sum(r => r.Jobs); } }
+        public int DBObjectTriggerCount { get { return Counted("DBObjectTriggerCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Trigger).Sum(r => r.Jobs)); } set { FCounts["DBObjectTriggerCount"] = value; } }
         public int DBObjectTriggerTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Trigger).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails DBObjectTriggerSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Trigger); } }
-        public int DBObjectTableCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_TableFunction).Sum(r => r.Jobs); } }
+        public int DBObjectTableCount { get { return Counted("DBObjectTableCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_TableFunction).Sum(r => r.Jobs)); } set { FCounts["DBObjectTableCount"] = value; } }
         public int DBObjectTableTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_TableFunction).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails DBObjectTableSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_TableFunction); } }
-        public int DBObjectScalarCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_ScalarFunction).Sum(r => r.Jobs); } }
+        public int DBObjectScalarCount { get { return Counted("DBObjectScalarCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_ScalarFunction).Sum(r => r.Jobs)); } set { FCounts["DBObjectScalarCount"] = value; } }
         public int DBObjectScalarTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_ScalarFunction).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails DBObjectScalarSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_ScalarFunction); } }
-        public int DBObjectProcedureCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Procedure).Sum(r => r.Jobs); } }
+        public int DBObjectProcedureCount { get { return Counted("DBObjectProcedureCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Procedure).Sum(r => r.Jobs)); } set { FCounts["DBObjectProcedureCount"] = value; } }
         public int DBObjectProcedureTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Procedure).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails DBObjectProcedureSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Procedure); } }
-        public int DBObjectInlineFunctionCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_InlineFunction).Sum(r => r.Jobs); } }
+        public int DBObjectInlineFunctionCount { get { return Counted("DBObjectInlineFunctionCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_InlineFunction).Sum(r => r.Jobs)); } set { FCounts["DBObjectInlineFunctionCount"] = value; } }
         public int DBObjectInlineFunctionTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_InlineFunction).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails DBObjectInlineFunctionSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_InlineFunction); } }
-        public int DBObjectDefaultCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Default).Sum(r => r.Jobs); } }
+        public int DBObjectDefaultCount { get { return Counted("DBObjectDefaultCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Default).Sum(r => r.Jobs)); } set { FCounts["DBObjectDefaultCount"] = value; } }
         public int DBObjectDefaultTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Default).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails DBObjectDefaultSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Default); } }
-        public int DBObjectRuleCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Rule).Sum(r => r.Jobs); } }
+        public int DBObjectRuleCount { get { return Counted("DBObjectRuleCount", Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Rule).Sum(r => r.Jobs)); } set { FCounts["DBObjectRuleCount"] = value; } }
         public int DBObjectRuleTotalSQLCount { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Rule).Sum(r => r.Total); } }
         public GroupJobTypeSQLDetails DBObjectRuleSQLDetails { get { return Details((t, s) => t == TCommonScanJobType.ScanJobType_DatabaseObject && s == TCommonScanJobSubType.ScanJobSubType_Rule); } }
         public int TotalNumberofSourceCodeTotalSQL { get { return Rows((t, s) => t == TCommonScanJobType.ScanJobType_File).Sum(r => r.Total); } }
@@ -152,6 +152,15 @@ namespace Quest.Tuning.SQLSvr.Scanner
         {
             int lCount;
             return FCounts.TryGetValue(aName, out lCount) ? lCount : -1;
+        }
+
+        /// <summary>
+        /// A per-type count: the value set on this group (UpdateGroupStatus copies them), else the one derived from its detail rows.
+        /// </summary>
+        private int Counted(string aName, int aDerived)
+        {
+            int lCount;
+            return FCounts.TryGetValue(aName, out lCount) ? lCount : aDerived;
         }
 
         private IEnumerable<TJobTypeRow> Rows(Func<TCommonScanJobType, TCommonScanJobSubType, bool> aMatch)

@@ -212,8 +212,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         public frmAddJobWizard(Group aCurrentGroup, Groups aGroups, TAddJobsType aAddJobsType)            
         {
-            // Unlike the other constructor, this one does not set DBAccessHelper. Members that
-            // cast DBAccessHelper depend on it being set elsewhere.
+            DBAccessHelper = new TScanDBAccessHelper();
             ReturnGroup.GroupID = aCurrentGroup.GroupID;
             this.Text = rcScanner.AddScannerJobs;
 
@@ -360,7 +359,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     AddWizardMenuItem(menuItem);
                 }
 
-                if ((FAddJobType == TAddJobsType.DBObjects) || (FAddJobType == TAddJobsType.AllJobs))
+                if ((FAddJobType == TAddJobsType.DatabaseObjects) || (FAddJobType == TAddJobsType.AllJobs))
                 {
                     // add database objects page
                     menuItem.HeaderCaption = rcScanner.SelectDatabaseObjects;
@@ -369,7 +368,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     menuItem.UserControl = AddJobWizardDatabaseObjectsCtrl;
                     menuItem.PageType = WizardPageType.Standard;
 
-                    if (FAddJobType == TAddJobsType.DBObjects)
+                    if (FAddJobType == TAddJobsType.DatabaseObjects)
                     {
                         AddJobWizardDatabaseObjectsCtrl.SetChooseConnectionVisible(true);
                         menuItem.PageType = WizardPageType.Standard | WizardPageType.ConnectionPage;
@@ -516,10 +515,8 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         }
                         else
                         {
-                            // The negated test rejects the name when IsGroupExist is false, and
-                            // the message shown is GroupNameIsExists. The property result is used
-                            // as the control defines it.
-                            if (!AddJobWizardGroupCtrl.IsGroupExist)
+                            // A name that an existing group already has is rejected.
+                            if (AddJobWizardGroupCtrl.IsGroupExist)
                             {
                                 OnClickMenuItem(GetWizardControlSequence(WizardPageType.GroupPage));
                                 ShowMessage.Warning(rcScanner.GroupNameIsExists);

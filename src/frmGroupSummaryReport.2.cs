@@ -39,7 +39,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             this.tbcViewsCount.Text = FGroupSummary.DBObjectViewCount.ToString("N0");
 
             // This formatted text is parsed again below to decide whether the chart has data.
-            this.tbcDatabaseObjectsCount.Text = this.getJobTypeCountByGeneralType(TCommonScanJobType.DBObject).ToString("N0");
+            this.tbcDatabaseObjectsCount.Text = this.getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_DatabaseObject).ToString("N0");
 
             this.InlineProblematicSQL.Text = FGroupSummary.DBObjectInlineFunctionSQLDetails.ProblematicSQL.ToString("N0");
             this.InlineComplexSQL.Text = FGroupSummary.DBObjectInlineFunctionSQLDetails.ComplexSQL.ToString("N0");
@@ -121,7 +121,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         {
             this.tbcTraceFilesCount.Text = FGroupSummary.TraceFileCount.ToString("N0");
             this.tbcTraceTablesCount.Text = FGroupSummary.TraceTableCount.ToString("N0");
-            this.tbcSQLProfilerCount.Text = getJobTypeCountByGeneralType(TCommonScanJobType.SQLProfiler).ToString("N0");
+            this.tbcSQLProfilerCount.Text = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_SQLProfiler).ToString("N0");
 
             this.TraceFileProblematicSQL.Text = FGroupSummary.TraceFileSQLDetails.ProblematicSQL.ToString("N0");
             this.TraceFileComplexSQL.Text = FGroupSummary.TraceFileSQLDetails.ComplexSQL.ToString("N0");
@@ -169,7 +169,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         {
             this.tbcTextCount.Text = FGroupSummary.TextFileCount.ToString("N0");
             this.tbcCobolCount.Text = FGroupSummary.CobolFileCount.ToString("N0");
-            this.tbcSourceCodeCount.Text = this.getJobTypeCountByGeneralType(TCommonScanJobType.SourceCode).ToString("N0");
+            this.tbcSourceCodeCount.Text = this.getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_File).ToString("N0");
 
             this.TextProblematicSQL.Text = FGroupSummary.TextFileSQLDetails.ProblematicSQL.ToString("N0");
             this.TextComplexSQL.Text = FGroupSummary.TextFileSQLDetails.ComplexSQL.ToString("N0");
@@ -282,7 +282,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             if (0 >= FGroupSummary.TotalNumberOfJobType)
             {
                 this.chtSummary.Series[0].Visible = false;
-                this.chtJobsStatus.Visible = true;
+                this.chtSummary.Visible = true;
                 chtSummary.PaletteName = rcScanner.ColorNoDataForChart;
                 Series noData1 = chtSummary.GetSeriesByName("serNoData");
                 chtSummary.Legend.Visible = false;
@@ -296,10 +296,10 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 serPie = chtSummary.GetSeriesByName("serSummary");           
                 // The four summary slices are, in order, database objects, SQL Profiler, source
                 // code and plan analysis. Each is counted by general job type.
-                serPie.Points[0].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.DBObject);
-                serPie.Points[1].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.SQLProfiler);
-                serPie.Points[2].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.SourceCode);
-                serPie.Points[3].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.PA);
+                serPie.Points[0].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_DatabaseObject);
+                serPie.Points[1].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_SQLProfiler);
+                serPie.Points[2].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_File);
+                serPie.Points[3].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_QuestPARepository);
             }                 
         }
 
@@ -311,7 +311,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         private void chtDatabase_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
         {
-            double total = this.getJobTypeCountByGeneralType(TCommonScanJobType.DBObject);
+            double total = this.getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_DatabaseObject);
             if (total > 0)
             {
                 // "#0.00%" multiplies by 100, so a point of 3 with a total of 12 prints "25.00%".
@@ -323,7 +323,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         private void chtSQLProfiler_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
         {
-            double total = this.getJobTypeCountByGeneralType(TCommonScanJobType.SQLProfiler);
+            double total = this.getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_SQLProfiler);
             if (total > 0)
             {
                 e.LabelText = string.Format("{0:#0.00%}", e.SeriesPoint.Values[0] / total);
@@ -332,7 +332,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         private void chtSourceCode_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
         {
-            double total = this.getJobTypeCountByGeneralType(TCommonScanJobType.SourceCode);
+            double total = this.getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_File);
             if (total > 0)
             {
                 e.LabelText = string.Format("{0:#0.00%}", e.SeriesPoint.Values[0] / total);

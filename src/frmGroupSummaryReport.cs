@@ -430,24 +430,24 @@ namespace Quest.Tuning.SQLSvr.Scanner
             double total = 0;
             switch (jobType)
             {
-                case TCommonScanJobType.sjtDatabase:
+                case TCommonScanJobType.ScanJobType_DatabaseObject:
                     total = FGroupSummary.DBObjectInlineFunctionCount;
                     total += FGroupSummary.DBObjectProcedureCount + FGroupSummary.DBObjectScalarCount;
                     total += FGroupSummary.DBObjectTableCount + FGroupSummary.DBObjectTriggerCount;
                     total += FGroupSummary.DBObjectViewCount;
                     break;
 
-                case TCommonScanJobType.sjtSQLProfiler:
+                case TCommonScanJobType.ScanJobType_SQLProfiler:
                     // Trace files plus trace tables, e.g. 3 + 2 gives 5.
                     total = FGroupSummary.TraceFileCount + FGroupSummary.TraceTableCount;
                     break;
 
-                case TCommonScanJobType.sjtSourceCode:
+                case TCommonScanJobType.ScanJobType_File:
                     // Text files plus Cobol files, e.g. 4 + 1 gives 5.
                     total = FGroupSummary.TextFileCount + FGroupSummary.CobolFileCount;
                     break;
 
-                case TCommonScanJobType.sjtPerformanceAnalysis:
+                case TCommonScanJobType.ScanJobType_QuestPARepository:
                     total = FGroupSummary.PAJobCount;
                     break;
             }

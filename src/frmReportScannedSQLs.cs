@@ -337,12 +337,12 @@ namespace Quest.Tuning.SQLSvr.Scanner
             string parsingDatabase = aJobInfo.ParsingDatabase;
             string connectionProfile = aJobInfo.ConnectionProfile;
 
-            tbcJobTypeValue.Text = TCommonScanJobType_LangTran.Text(jobType, Thread.CurrentThread.CurrentUICulture);
+            tbcJobTypeValue.Text = TScanJobType_LangTran.Text(jobType, Thread.CurrentThread.CurrentUICulture);
 
             // A known subtype is appended to the job type via the resource format string.
-            if (jobSubType != TCommonScanJobSubType.Unknown)
+            if (jobSubType != TCommonScanJobSubType.ScanJobSubType_NOTAssigned)
             {
-                tbcJobTypeValue.Text = string.Format(rcScanner.Report_JobTypeFormat, tbcJobTypeValue.Text, TCommonScanJobSubType_LangTran.Text(jobSubType, Thread.CurrentThread.CurrentUICulture));
+                tbcJobTypeValue.Text = string.Format(rcScanner.Report_JobTypeFormat, tbcJobTypeValue.Text, TScanJobSubType_LangTran.Text(jobSubType, Thread.CurrentThread.CurrentUICulture));
             }
 
             if (string.IsNullOrEmpty(parsingDatabase))
@@ -370,28 +370,28 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
             switch (jobType)
             {
-                case TCommonScanJobType.File:
-                   tbcJobNameValue.Text = string.Format(rcScanner.GroupList_FilePathFormat, aJobInfo.Location, aJobInfo.Name);
+                case TCommonScanJobType.ScanJobType_File:
+                   tbcJobNameValue.Text = string.Format(rcScanner.GroupList_FilePathFormat, aJobInfo.PathORSchema, aJobInfo.Name);
                    break;
-                case TCommonScanJobType.DBScan:
+                case TCommonScanJobType.ScanJobType_SQLProfiler:
                    switch (jobSubType)
                    {
-                       case TCommonScanJobSubType.EventLog:
-                           tbcJobNameValue.Text = string.Format(rcScanner.GroupList_FilePathFormat, aJobInfo.Location, aJobInfo.Name);
+                       case TCommonScanJobSubType.ScanJobSubType_TraceFile:
+                           tbcJobNameValue.Text = string.Format(rcScanner.GroupList_FilePathFormat, aJobInfo.PathORSchema, aJobInfo.Name);
                            break;
-                       case TCommonScanJobSubType.ORACLEStats:
-                           tbcJobNameValue.Text = string.Format(rcScanner.GroupList_ObjectPathFormat, aJobInfo.Location, aJobInfo.Name);
+                       case TCommonScanJobSubType.ScanJobSubType_TraceTable:
+                           tbcJobNameValue.Text = string.Format(rcScanner.GroupList_ObjectPathFormat, aJobInfo.PathORSchema, aJobInfo.Name);
                            break;
                    }
                    break;
 
-                case TCommonScanJobType.HybridWorkload:
-                   tbcJobNameValue.Text = string.Format(rcScanner.GroupList_ObjectPathFormat, aJobInfo.Location, aJobInfo.Name);
+                case TCommonScanJobType.ScanJobType_DatabaseObject:
+                   tbcJobNameValue.Text = string.Format(rcScanner.GroupList_ObjectPathFormat, aJobInfo.PathORSchema, aJobInfo.Name);
                    break;
 
                 // For this job type the plain name cell is cleared and the nested table in it is
                 // shown with the repository filter values.
-                case TCommonScanJobType.SQLSvrQSTPA:
+                case TCommonScanJobType.ScanJobType_QuestPARepository:
                    tbcJobNameKey.Text = rcScanner.TReportPAJobNameCaption;
                    xrTableForPAName.Visible = true;
                    tbcJobNameValue.Text = string.Empty;
@@ -685,16 +685,15 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// </summary>
         private void Detail_BeforePrint(object sender, PrintEventArgs e)
         {            
-            // When plans are off, the early return skips setting the statement name as well.
+            TSQL sql = this.Report.GetCurrentRow() as TSQL;
+            if (sql == null)
+                return;
+            lblSQLNameValue.Text = string.Format(LangTran("SqlName"), (sql.SQLID + 1).ToString());
             if (!TParaScan.Instance.ReportJobSQLExecutionPlan.Value)
             {
                 subreportScenarioPlan.Visible = false;
                 return;
             }
-            TSQL sql = this.Report.GetCurrentRow() as TSQL;
-            if (sql == null)
-                return;
-            lblSQLNameValue.Text = string.Format(LangTran("SqlName"), (sql.SQLID + 1).ToString());
             rpExecutionPlan subReportPlan = subreportScenarioPlan.ReportSource as rpExecutionPlan;
             subReportPlan.PassPlan(sql, ImgMode);
 
@@ -820,7 +819,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             {
                 foreach (TTempTable item in sql.TempTableList)
                 {
-                    strTempTableValue += item.SQL + "\n";
+                    strTempTableValue += item.FormartedSQL + "\n";
                 }
             }
             else
@@ -836,8 +835,8 @@ namespace Quest.Tuning.SQLSvr.Scanner
             TSQL sql = this.Report.GetCurrentRow() as TSQL;
             if (sql == null)
                 return;
-            lblClassificationValue.Text = sql.Classification.Title;
-            lblClassificationValue.Text = lblClassificationValue.Text + "\n\r" + sql.Classification.Description;
+            lblClassificationValue.Text = sql.ClassificationType.ToString();
+            lblClassificationValue.Text = lblClassificationValue.Text + "\n\r" + sql.ClassificationReason;
 
         }
 
@@ -849,10 +848,10 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
             String strSQLPosValue = "";
             // -1 in line or column means position unknown, and the label is left empty.
-            if (sql.SQLPos.Line != -1 && sql.SQLPos.Column != -1)
+            if (sql.Line != -1 && sql.Col != -1)
             {
-                strSQLPosValue = strSQLPosValue + string.Format("SQL is located at line {0}, column {1}.", sql.SQLPos.Line,
-                                    sql.SQLPos.Column);
+                strSQLPosValue = strSQLPosValue + string.Format("SQL is located at line {0}, column {1}.", sql.Line,
+                                    sql.Col);
             }
 
             this.lblSQLPosValue.Text = strSQLPosValue;
@@ -902,7 +901,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 chtClassify.Series[0].Visible = false;
                 chtClassify.Visible = true;
                 chtClassify.PaletteName = rcScanner.ColorNoDataForChart;
-                Series series = chtClassify.GetSeriesByName("serNoData");
+                Series series = chtClassify.Series[1];
                 chtClassify.Legend.Visible = false;
                 series.Label.Visible = true;
                 series.PointOptions.Pattern = rcScanner.NoDataforSQLClassfication;
@@ -911,7 +910,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             else
             {
                 chtClassify.Series[0].Visible = true;
-                chtClassify.GetSeriesByName("serNoData").Visible = false;
+                chtClassify.Series[1].Visible = false;
                 // Point indexes must match the designer order: problematic, complex, simple,
                 // invalid.
                 chtClassify.Series[0].Points[0].Values.SetValue(nProblem, 0);

@@ -191,13 +191,13 @@ namespace Quest.Tuning.SQLSvr.Scanner
             String database = aJobInfo.ParsingDatabase;
             String connectionString = aJobInfo.ConnectionProfile;
 
-            tbcJobTypeValue.Text = TCommonScanJobType_LangTran.Text(jobtype, Thread.CurrentThread.CurrentUICulture);
+            tbcJobTypeValue.Text = TScanJobType_LangTran.Text(jobtype, Thread.CurrentThread.CurrentUICulture);
             // The subtype is appended only when the job has one, using the job type format from
             // resources.
-            if (jobsubtype != TCommonScanJobSubType.TCommonScanJobSubType_NA)
+            if (jobsubtype != TCommonScanJobSubType.ScanJobSubType_NOTAssigned)
             {
                 tbcJobTypeValue.Text = string.Format(rcScanner.Report_JobTypeFormat, tbcJobTypeValue.Text, //Location/Object
-                                                     TCommonScanJobSubType_LangTran.Text(jobsubtype, Thread.CurrentThread.CurrentUICulture)); //Object/Schema
+                                                     TScanJobSubType_LangTran.Text(jobsubtype, Thread.CurrentThread.CurrentUICulture)); //Object/Schema
             }
 
             // An empty or null database name shows the localized default database text.
@@ -221,26 +221,26 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
             switch (jobtype)
             {
-                case TCommonScanJobType.ScanJob_FromFile:
+                case TCommonScanJobType.ScanJobType_File:
                     tbcJobNameValue.Text = String.Format(rcScanner.GroupList_FilePathFormat, 
-                                                         aJobInfo.Location, //File path.
+                                                         aJobInfo.PathORSchema, //File path.
                                                          aJobInfo.Name); //File name.   ;
                     break;
-                case TCommonScanJobType.ScanJob_FromSQLCache:
+                case TCommonScanJobType.ScanJobType_SQLProfiler:
                     {
                         // For SQL cache jobs, the file path format is used for name-based jobs and
                         // the object path format for text-based ones. Any other subtype leaves the
                         // name cell unchanged.
                         switch (jobsubtype)
                         {
-                            case TCommonScanJobSubType.FromName:
+                            case TCommonScanJobSubType.ScanJobSubType_TraceFile:
                                 tbcJobNameValue.Text = String.Format(rcScanner.GroupList_FilePathFormat,
-                                                                     aJobInfo.Location, //File path.
+                                                                     aJobInfo.PathORSchema, //File path.
                                                                      aJobInfo.Name); //File name.   ;
                                 break;
-                            case TCommonScanJobSubType.FromText:
+                            case TCommonScanJobSubType.ScanJobSubType_TraceTable:
                                 tbcJobNameValue.Text = String.Format(rcScanner.GroupList_ObjectPathFormat,
-                                                                     aJobInfo.Location, //Object path.
+                                                                     aJobInfo.PathORSchema, //Object path.
                                                                      aJobInfo.Name); // Object name.   ;
                                 break;
                         }
@@ -248,14 +248,14 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     }
                 break;
 
-                case TCommonScanJobType.ScanJob_FromDISK:
+                case TCommonScanJobType.ScanJobType_DatabaseObject:
                     tbcJobNameValue.Text = String.Format(rcScanner.GroupList_ObjectPathFormat,
-                                                     aJobInfo.Location, //Object path.
+                                                     aJobInfo.PathORSchema, //Object path.
                                                      aJobInfo.Name); // Object name.   ;
                     break;
 
 
-                case TCommonScanJobType.ScanJob_FromPA:
+                case TCommonScanJobType.ScanJobType_QuestPARepository:
                     // For repository jobs, the job name cell is cleared, and the nested table
                     // inside it shows the repository details instead.
                     tbcJobNameKey.Text = rcScanner.TReportPAJobNameCaption;
@@ -263,46 +263,46 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     tbcJobNameValue.Text = string.Empty;
                                         
                     //connection 
-                    this.tbcJobConnectionValue.Text = TConnectionManager.ReverseConnectionString(aJobInfo.QstPARepo_ConnectionProfileForPA);
+                    this.tbcJobConnectionValue.Text = TConnectionManager.ReverseConnectionString(aJobInfo.TelsanixPARepo_ConnectionProfileForPA);
 
                     //PA Database
-                    this.tbcPADatabaseValue.Text = aJobInfo.QstPARepo_PADatabase;
+                    this.tbcPADatabaseValue.Text = aJobInfo.TelsanixPARepo_PADatabase;
 
                     //Instance Name
-                    if(aJobInfo.QstPARepo_InstanceName == "%")
-                        aJobInfo.QstPARepo_InstanceName = "<All>";
-                    this.tbcInstanceNameValue.Text = aJobInfo.QstPARepo_InstanceName;
+                    if(aJobInfo.TelsanixPARepo_InstanceName == "%")
+                        aJobInfo.TelsanixPARepo_InstanceName = "<All>";
+                    this.tbcInstanceNameValue.Text = aJobInfo.TelsanixPARepo_InstanceName;
 
                     //Host Name
-                    if(aJobInfo.QstPARepo_ServerName == "%")
-                        aJobInfo.QstPARepo_ServerName = "<All>";
-                    this.tbcHostNameValue.Text = aJobInfo.QstPARepo_ServerName;
+                    if(aJobInfo.TelsanixPARepo_ServerName == "%")
+                        aJobInfo.TelsanixPARepo_ServerName = "<All>";
+                    this.tbcHostNameValue.Text = aJobInfo.TelsanixPARepo_ServerName;
 
                     //OS User Name
-                    if(aJobInfo.QstPARepo_OSUserName == "%")
-                        aJobInfo.QstPARepo_OSUserName = "<All>";
-                    this.tbcOSUserNameValue.Text = aJobInfo.QstPARepo_OSUserName;
+                    if(aJobInfo.TelsanixPARepo_OSUserName == "%")
+                        aJobInfo.TelsanixPARepo_OSUserName = "<All>";
+                    this.tbcOSUserNameValue.Text = aJobInfo.TelsanixPARepo_OSUserName;
 
                     //Program Name
-                    if (aJobInfo.QstPARepo_ProgramName == "%")
-                        aJobInfo.QstPARepo_ProgramName = "<All>";
-                    this.tbcProgramNameValue.Text = aJobInfo.QstPARepo_ProgramName;
+                    if (aJobInfo.TelsanixPARepo_ProgramName == "%")
+                        aJobInfo.TelsanixPARepo_ProgramName = "<All>";
+                    this.tbcProgramNameValue.Text = aJobInfo.TelsanixPARepo_ProgramName;
 
                     //Instance Name
-                    if(aJobInfo.QstPARepo_InstanceName == "%")
-                        aJobInfo.QstPARepo_InstanceName = "<All>";
-                    this.tbcInstanceNameValue.Text = aJobInfo.QstPARepo_InstanceName;
+                    if(aJobInfo.TelsanixPARepo_InstanceName == "%")
+                        aJobInfo.TelsanixPARepo_InstanceName = "<All>";
+                    this.tbcInstanceNameValue.Text = aJobInfo.TelsanixPARepo_InstanceName;
 
                     //Execution Start Time
-                    if(aJobInfo.QstPARepo_StartTime != DateTime.MinValue)
-                        this.tbcExecutionStartTimeValue.Text =  aJobInfo.QstPARepo_StartTime.ToString();
+                    if(aJobInfo.TelsanixPARepo_StartTime != DateTime.MinValue)
+                        this.tbcExecutionStartTimeValue.Text =  aJobInfo.TelsanixPARepo_StartTime.ToString();
                     else
                         this.tbcExecutionStartTimeValue.Text = rcScanner.PAAnyTime;
                     
 
                     //Execution End Time
-                    if(aJobInfo.QstPARepo_EndTime != DateTime.MinValue)
-                        this.tbcExecutionEndTimeValue.Text = aJobInfo.QstPARepo_EndTime.ToString();
+                    if(aJobInfo.TelsanixPARepo_EndTime != DateTime.MinValue)
+                        this.tbcExecutionEndTimeValue.Text = aJobInfo.TelsanixPARepo_EndTime.ToString();
                     else
                         this.tbcExecutionEndTimeValue.Text = rcScanner.PAAnyTime;
                     
@@ -310,10 +310,10 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     
                     // With no statistic set, retrieval is shown as "<All>". Otherwise it reads
                     // like "Top 50, " followed by the statistic's display text.
-                    if(aJobInfo.QstPARepo_Statistic != "")
+                    if(aJobInfo.TelsanixPARepo_Statistic != "")
                     {
-                        string sStatistic = TSqlsvrCommon.GetPAStatisticDisplayText(aJobInfo.QstPARepo_Statistic);
-                        RecordRetrieval = "Top " + aJobInfo.QstPARepo_RowCount.ToString() + ", " + sStatistic;
+                        string sStatistic = TSqlsvrCommon.GetPAStatisticDisplayText(aJobInfo.TelsanixPARepo_Statistic);
+                        RecordRetrieval = "Top " + aJobInfo.TelsanixPARepo_RowCount.ToString() + ", " + sStatistic;
                     }
 
                     this.tbcRecordRetrievalValue.Text = RecordRetrieval; 
@@ -641,7 +641,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             {
                 foreach (TTempTable vTemp in sql.TempTableList)
                 {
-                    vTempValue += vTemp.SQL + "\n";
+                    vTempValue += vTemp.FormartedSQL + "\n";
                 }
             }
             else
@@ -657,9 +657,9 @@ namespace Quest.Tuning.SQLSvr.Scanner
             if (sql == null)
                 return;
 
-            this.lblClassificationValue.Text = sql.Classification.Title;
+            this.lblClassificationValue.Text = sql.ClassificationType.ToString();
             // The title and the description go on separate lines of the multiline label.
-            this.lblClassificationValue.Text += "\n\r" + sql.Classification.Description;
+            this.lblClassificationValue.Text += "\n\r" + sql.ClassificationReason;
         }
 
         private void lblSQLPosValue_BeforePrint(object sender, PrintEventArgs e)
@@ -670,10 +670,10 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
             string vSQLPos = "";
             // A line or column of -1 means no position is known, and the label is then left empty.
-            if (sql.SQLPos.Line != -1 &&
-                 sql.SQLPos.Column != -1)
+            if (sql.Line != -1 &&
+                 sql.Col != -1)
             {
-                vSQLPos += string.Format("SQL is located at line {0}, column {1}.", sql.SQLPos.Line, sql.SQLPos.Column);
+                vSQLPos += string.Format("SQL is located at line {0}, column {1}.", sql.Line, sql.Col);
             }
             this.lblSQLPosValue.Text = vSQLPos;
         }

@@ -31,7 +31,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         {
             InitializeComponent();
 
-            if (aJobType != Quest.Tuning.SQLSvr.Common.TCommonScanJobType.ejtScanningPA)
+            if (aJobType != Quest.Tuning.SQLSvr.Common.TCommonScanJobType.ScanJobType_QuestPARepository)
                 blnIsPAJob = false;
             else
                 blnIsPAJob = true;
@@ -79,22 +79,22 @@ namespace Quest.Tuning.SQLSvr.Scanner
         }
         private void SetImageModeDisplayText()
         {
-            if (TParaScan.Instance.ResolutionSQLReportImageModeSelectedValue.Value == Quest.Tuning.Common.TPlanImageMode.ImageMode)
+            if (TParaScan.Instance.ResolutionSQLReportImageModeSelectedValue.Value == Quest.Tuning.Common.TPlanImageMode.Graph)
                 cmbImageMode.EditValue = "Graphic Mode (Greyscale)";
-            else if (TParaScan.Instance.ResolutionSQLReportImageModeSelectedValue.Value == Quest.Tuning.Common.TPlanImageMode.ImageModeColor)
+            else if (TParaScan.Instance.ResolutionSQLReportImageModeSelectedValue.Value == Quest.Tuning.Common.TPlanImageMode.Both)
                 cmbImageMode.EditValue = "Graphic Mode (Full-range Color)";
-            else if (TParaScan.Instance.ResolutionSQLReportImageModeSelectedValue.Value == Quest.Tuning.Common.TPlanImageMode.TextMode)
+            else if (TParaScan.Instance.ResolutionSQLReportImageModeSelectedValue.Value == Quest.Tuning.Common.TPlanImageMode.Raw)
                 cmbImageMode.EditValue = "Text Only Mode";
         }
 
         private void SaveImageMode()
         {
             if (cmbImageMode.Text == "Graphic Mode (Greyscale)")
-                TParaScan.Instance.ResolutionSQLReportImageModeSelectedValue.Value = Quest.Tuning.Common.TPlanImageMode.ImageMode;
+                TParaScan.Instance.ResolutionSQLReportImageModeSelectedValue.Value = Quest.Tuning.Common.TPlanImageMode.Graph;
             else if (cmbImageMode.Text == "Graphic Mode (Full-range Color)")
-                TParaScan.Instance.ResolutionSQLReportImageModeSelectedValue.Value = Quest.Tuning.Common.TPlanImageMode.ImageModeColor;
+                TParaScan.Instance.ResolutionSQLReportImageModeSelectedValue.Value = Quest.Tuning.Common.TPlanImageMode.Both;
             else if (cmbImageMode.Text == "Text Only Mode")
-                TParaScan.Instance.ResolutionSQLReportImageModeSelectedValue.Value = Quest.Tuning.Common.TPlanImageMode.TextMode;
+                TParaScan.Instance.ResolutionSQLReportImageModeSelectedValue.Value = Quest.Tuning.Common.TPlanImageMode.Raw;
         }
 
         #endregion
@@ -104,7 +104,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         private bool SetOptions(out string aErrMsg)
         {
             Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.
-                SendLog(Quest.Tuning.Common.Business.DebugLog.LogCategory.ltDebugSQLShare, "Scanner - SQL Report Options : Set options.");
+                SendLog(Quest.Tuning.Common.Business.DebugLog.LogCategory.Scanner, "Scanner - SQL Report Options : Set options.");
             try
             {
                 TParaScan.Instance.ReportSQLSQLClassifi.Value = chkSQLClassifi.Checked;
@@ -127,7 +127,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             catch (System.Exception lclsException)
             {
                 Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.
-                    SendException(Quest.Tuning.Common.Business.DebugLog.LogCategory.ltDebugExceptionOnly, lclsException);
+                    SendException(Quest.Tuning.Common.Business.DebugLog.LogCategory.Scanner, lclsException);
                 aErrMsg = lclsException.Message;
                 return false;
             }
@@ -145,7 +145,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             catch (System.Exception lclsException)
             {
-                Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendException(Quest.Tuning.Common.Business.DebugLog.LogCategory.ltException, lclsException);
+                Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendException(Quest.Tuning.Common.Business.DebugLog.LogCategory.Scanner, lclsException);
                 throw;
             }
         }

@@ -30,7 +30,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         {
             InitializeComponent();
 
-            if (aJobType == TCommonScanJobType.PARepositoryImport)
+            if (aJobType == TCommonScanJobType.ScanJobType_QuestPARepository)
                 blnIsPAJob = true;
             else
                 blnIsPAJob = false;
@@ -107,11 +107,11 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// </summary>
         private void SetImageModeDisplayText()
         {
-            if (TParaScan.Instance.ResolutionJobReportImageModeSelectedValue.Value == TPlanImageMode.Greyscale)
+            if (TParaScan.Instance.ResolutionJobReportImageModeSelectedValue.Value == TPlanImageMode.Graph)
                 cmbImageMode.EditValue = "Graphic Mode (Greyscale)";
-            else if (TParaScan.Instance.ResolutionJobReportImageModeSelectedValue.Value == TPlanImageMode.FullRangeColor)
+            else if (TParaScan.Instance.ResolutionJobReportImageModeSelectedValue.Value == TPlanImageMode.Both)
                 cmbImageMode.EditValue = "Graphic Mode (Full-range Color)";
-            else if (TParaScan.Instance.ResolutionJobReportImageModeSelectedValue.Value == TPlanImageMode.TextOnly)
+            else if (TParaScan.Instance.ResolutionJobReportImageModeSelectedValue.Value == TPlanImageMode.Raw)
                 cmbImageMode.EditValue = "Text Only Mode";
         }
 
@@ -122,16 +122,16 @@ namespace Quest.Tuning.SQLSvr.Scanner
         private void SaveImageMode()
         {
             if (cmbImageMode.Text == "Graphic Mode (Greyscale)")
-                TParaScan.Instance.ResolutionJobReportImageModeSelectedValue.Value = TPlanImageMode.Greyscale;
+                TParaScan.Instance.ResolutionJobReportImageModeSelectedValue.Value = TPlanImageMode.Graph;
             else if (cmbImageMode.Text == "Graphic Mode (Full-range Color)")
-                TParaScan.Instance.ResolutionJobReportImageModeSelectedValue.Value = TPlanImageMode.FullRangeColor;
+                TParaScan.Instance.ResolutionJobReportImageModeSelectedValue.Value = TPlanImageMode.Both;
             else if (cmbImageMode.Text == "Text Only Mode")
-                TParaScan.Instance.ResolutionJobReportImageModeSelectedValue.Value = TPlanImageMode.TextOnly;
+                TParaScan.Instance.ResolutionJobReportImageModeSelectedValue.Value = TPlanImageMode.Raw;
         }
 
         private bool SetOptions(out string aErrMsg)
         {
-            TBaseLogMessage.SendLog(LogCategory.SQLJob, "Scanner - Scanned SQL Report Options : Set options.");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Scanner - Scanned SQL Report Options : Set options.");
             try
             {
                 TParaScan paraScan = TParaScan.Instance;
@@ -167,7 +167,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             catch (System.Exception ex) 
             {
-                TBaseLogMessage.SendException(LogCategory.Algorithm, ex);
+                TBaseLogMessage.SendException(LogCategory.Scanner, ex);
                 aErrMsg = ex.Message;
                 return false;
             }
@@ -183,7 +183,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             catch (System.Exception ex)
             {
-                TBaseLogMessage.SendException(LogCategory.Database, ex);
+                TBaseLogMessage.SendException(LogCategory.Scanner, ex);
                 throw;
             }
         }

@@ -622,7 +622,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             TConcurrentObj tmpObj;
             TConcurrentSearchingObj tmpSearchingObj;
             // Actions not listed below return SearchContinue without any check.
-            ConcurrentSearchingRtn actionResult = ConcurrentSearchingRtn.SearchContinue;	
+            ConcurrentSearchingRtn actionResult = ConcurrentSearchingRtn.Available;	
             switch (aActionWantToPerform)
             {
                 case TAction.Grp_DeleteGroup:

@@ -401,7 +401,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
             switch (rtn)
             {
-                case ConcurrentSearchingRtn.Failure:
+                case ConcurrentSearchingRtn.HitActionRule:
                     {
                         ShowMessage.Warning(rcScanner.CheckConcurrentError_Content, rcScanner.CheckConcurrentError_Head, MessageBoxButtons.OK);
                         return null;
@@ -413,7 +413,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     {
                         foreach (TConcurrentSearchingObj i in concurrentSearchingObjs)
                         {
-                            if (i.HitConcurrentRuleRtn == ConcurrentSearchingRtn.JobHitSameActionNeedToRemove)
+                            if (i.HitConcurrentRuleRtn == ConcurrentSearchingRtn.ActionIdenticalToActionInfo)
                             {
                                 keysBundle.Remove(i.ConcurrentObj.Keys);
                             }

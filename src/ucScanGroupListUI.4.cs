@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using Quest.Tuning.SQLSvr.Common;
+using Quest.Tuning.Common;
 
 namespace Quest.Tuning.SQLSvr.Scanner
 {
@@ -102,7 +103,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         if (blnGroupListGetted)
           return;
         blnGroupListGetted = true;
-        Action_OnTree(TAction.Grp_GetGroupList);
+        Action_OnTree(TAction.Grp_GetGroupList, null);
       }
       catch (Exception e)
       {
@@ -193,7 +194,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
     private object Return_GroupsWaitingUpdate()
     {
 
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "Do Return_GroupsWaitingUpdate");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "Do Return_GroupsWaitingUpdate");
       // Clearing FGroups marks the list as reloading; the next Return_GroupsUpdate then rebuilds
       // the tree from the incoming batch.
       FGroups = null;
@@ -210,7 +211,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
     private object Return_GroupsUpdate(object aGroups)
     {
 
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "Do Return_GroupsUpdate");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "Do Return_GroupsUpdate");
       Groups LGroups = (Groups)aGroups;
       //ノードの初期化
       if (FGroups == null)
@@ -245,7 +246,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
     /// <param name="AErrorObj"></param>
     private object Return_GroupsCannotbeRetrievedUpdate(object AErrorObj)
     {
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "Do Return_GroupsCannotbeRetrievedUpdate");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "Do Return_GroupsCannotbeRetrievedUpdate");
       //ノードのオブジェクトを更新します。
       this.Invoke(new SetNodeText(SetTextForNode), FScannerNode, rcScanner.NodeScannerDefault);
 
@@ -260,7 +261,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
     /// </summary>
     private object Return_GroupsCompleteUpdate()
     {
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "Do Return_GroupsCompleteUpdate");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "Do Return_GroupsCompleteUpdate");
 
       // An empty collection stands in for "no groups", so later code can test Count instead of
       // null and the welcome page is shown.
@@ -306,14 +307,14 @@ namespace Quest.Tuning.SQLSvr.Scanner
     /// <param name="aGroup"></param>
     private void Return_SQLsUpdateWait(object aGroup)
     {
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "Do Return_SQLsUpdate Wait");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "Do Return_SQLsUpdate Wait");
 
       TreeListNode LNode = GetJobNode((Group)aGroup);
       if (LNode == null)
         return;
 
       this.Invoke(new ClearNodeChildren(ClearNode), LNode);
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnScanJobsWaitToUpdate end");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnScanJobsWaitToUpdate end");
     }
     /// <summary>
     /// コンソールからGROUPのSQLsを取得停止通知を受け取ったときに呼ばれる関数
@@ -322,7 +323,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
     private void Return_SQLsUpdate(object aGroup)
     {
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "Do Return_SQLsUpdate");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "Do Return_SQLsUpdate");
       Group LGroup = aGroup as Group;
       // A group with no jobs adds nothing.
       if (LGroup == null || LGroup.ScanJobs.Count == 0)
@@ -356,7 +357,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
     private void ReturnScanJobsWaitToUpdate(object aGroup)
     {
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnScanJobsWaitToUpdate begin");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnScanJobsWaitToUpdate begin");
 
       TreeListNode LNode = GetTreeNode(NodeTypes.ScanGroup, aGroup);
       if (LNode == null)
@@ -366,14 +367,14 @@ namespace Quest.Tuning.SQLSvr.Scanner
       // group name back.
       this.Invoke(new SetNodeText(SetTextForNode), LNode, String.Format(rcScanner.NodeLoading, Group.Parse(aGroup).GroupName));
       this.Invoke(new ClearNodeChildren(ClearNode), LNode);
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnScanJobsWaitToUpdate end");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnScanJobsWaitToUpdate end");
     }
 
     private void ReturnScanJobsUpdate(object aGroup)
     {
       try
       {
-        Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnScanJobsUpdate begin");
+        Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnScanJobsUpdate begin");
 
         Group NewGroup = (Group)aGroup;
 
@@ -400,7 +401,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         }
         //Added a optional parameter for sending the group information in addition to the combobox control. 
         BaseUserControlObj.ExecuteInUIToUserControl(new Quest.Tuning.Common.TCommandWithCallerID(TScannerControllerActions.CheckProgressBar, TScanMidUIs.GroupSummary), (Group)aGroup);
-        Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnScanJobsUpdate end");
+        Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnScanJobsUpdate end");
       }
       catch (Exception)
       {
@@ -409,7 +410,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
     private object Return_JobCompleteUpdate(object aGroup)
     {
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "Do Return_JobCompleteUpdate");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "Do Return_JobCompleteUpdate");
       //ノードのオブジェクトを更新します。
       TreeListNode LNode = GetTreeNode(NodeTypes.ScanGroup, aGroup);
       this.Invoke(new SetNodeText(SetTextForNode), LNode, Group.Parse(aGroup).GroupName);
@@ -420,7 +421,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
     private void ReturnAddScanJobs(object aGroup)
     {
 
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnAddScanJobs begin");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnAddScanJobs begin");
       CommonScanGroup LScanJobs = (CommonScanGroup)aGroup;
       //ノードのオブジェクトを更新します。
       TreeListNode GroupNode = GetTreeNode(NodeTypes.ScanGroup, LScanJobs);
@@ -445,12 +446,12 @@ namespace Quest.Tuning.SQLSvr.Scanner
           }
         }        
       }
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnAddScanJobs end");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnAddScanJobs end");
     }
 
     private void ReturnDeleteScanJobs(object aGroup)
     {
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnDeleteScanJobs begin");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnDeleteScanJobs begin");
 
       Group NewGroup = (Group)aGroup;
       //ノードのオブジェクトを更新します。
@@ -471,13 +472,13 @@ namespace Quest.Tuning.SQLSvr.Scanner
         this.Invoke(new DeleteNodeHandler(DeleteTreeNode), GroupNode, job, NodeTypes.ScanJob);
       }
 
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnDeleteScanJobs end");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnDeleteScanJobs end");
     }
 
     private void ReturnDeleteAllScanJobs(object aGroup)
     {
 
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnDeleteAllScanJobs begin");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnDeleteAllScanJobs begin");
       Group NewGroup = (Group)aGroup;
 
       TreeListNode GroupNode = GetTreeNode(NodeTypes.ScanGroup, NewGroup);
@@ -490,12 +491,12 @@ namespace Quest.Tuning.SQLSvr.Scanner
       lock (OldGroup)
         OldGroup.ScanJobs.Clear();
       this.Invoke(new ClearNodeChildren(ClearNode), GroupNode);
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnDeleteAllScanJobs end");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnDeleteAllScanJobs end");
     }
 
     private void ReturnModifyScanJob(object aScanJob)
     {
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnModifyScanJob begin");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnModifyScanJob begin");
       ScanJob LModJob = aScanJob as ScanJob;
       if (LModJob == null)
         return;
@@ -587,7 +588,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         }
       }
 
-      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog(C_ProblematicSQL, "GroupListUI do ReturnModifyScanJob end");
+      Quest.Tuning.Common.Business.DebugLog.TBaseLogMessage.SendLog((Quest.Tuning.Common.Business.DebugLog.LogCategory)C_ProblematicSQL, "GroupListUI do ReturnModifyScanJob end");
     }
 
     private void DropAllTempTables(object aScanJob)
@@ -670,31 +671,22 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
       // Only process-based jobs carry an object context; for other job types the tuning view gets
       // no SQLFromType, ObjectName or schema values from this method.
-      if (LScanJob.JobType == TCommonScanJobType.ProcessBasedJob)
+      if (LScanJob.JobType == TCommonScanJobType.ScanJobType_DatabaseObject)
       {
         LWFSSQLTOPlanControl.SQLFromType = LScanJob.JobSubType.ToString();
 
         switch (LScanJob.JobSubType)
         {          
-          case Quest.Tuning.SQLSvr.Business.Common.TCommonScanJobSubType.ODPProcedure:
-          case Quest.Tuning.SQLSvr.Business.Common.TCommonScanJobSubType.ODPView:
-          case Quest.Tuning.SQLSvr.Business.Common.TCommonScanJobSubType.ODPTrigger:
-          case Quest.Tuning.SQLSvr.Business.Common.TCommonScanJobSubType.ODPFunction:
+          case Quest.Tuning.SQLSvr.Business.Common.TCommonScanJobSubType.ScanJobSubType_Procedure:
+          case Quest.Tuning.SQLSvr.Business.Common.TCommonScanJobSubType.ScanJobSubType_View:
+          case Quest.Tuning.SQLSvr.Business.Common.TCommonScanJobSubType.ScanJobSubType_Trigger:
+          case Quest.Tuning.SQLSvr.Business.Common.TCommonScanJobSubType.ScanJobSubType_ScalarFunction:
+          case Quest.Tuning.SQLSvr.Business.Common.TCommonScanJobSubType.ScanJobSubType_TableFunction:
+          case Quest.Tuning.SQLSvr.Business.Common.TCommonScanJobSubType.ScanJobSubType_InlineFunction:
             // The qualified name is schema then name joined by a dot, for example "dbo" and "P1"
             // give "dbo.P1".
             LWFSSQLTOPlanControl.ObjectName = LScanJob.PathORSchema + "." + LScanJob.Name;
 
-            LWFSSQLTOPlanControl.DatabaseSchemaName = LScanJob.PathORSchema;
-            LWFSSQLTOPlanControl.DatabaseObjectName = LScanJob.Name;
-            break;
-          case Quest.Tuning.SQLSvr.Business.Common.TCommonScanJobSubType.ODPTriggerDetail:
-            // Trigger-detail SQL has its inserted or deleted tables turned into temporary tables,
-            // so the converted text is prefixed with a note to that effect and the untouched
-            // original text travels with it as OriginalSQLText.
-            LWFSSQLTOPlanControl.SQLText = "--A special inserted or deleted trigger table is valid only during the execution of a database trigger and converts to a SQL Server temporary table in order to make SQL statements valid.\n--The original trigger table then replaces the temporary table when the plan guide deploys.\n" + LWFSSQLTOPlanControl.SQLText;
-            LWFSSQLTOPlanControl.OriginalSQLText = aSQL.OriginalSQL.SQLText;
-
-            LWFSSQLTOPlanControl.ObjectName = LScanJob.PathORSchema + "." + LScanJob.Name;
             LWFSSQLTOPlanControl.DatabaseSchemaName = LScanJob.PathORSchema;
             LWFSSQLTOPlanControl.DatabaseObjectName = LScanJob.Name;
             break;

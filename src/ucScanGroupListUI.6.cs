@@ -323,7 +323,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 				}
 				else
 				{
-					TBaseLogMessage.SendLog(LogCategory.DebugProblematicSQL, "GroupListUI do trlNav_FocusedNodeChanged(TScannerMidUIActions.AbortGetSQLListForScanningJobs) then the group is null");
+					TBaseLogMessage.SendLog(LogCategory.Scanner, "GroupListUI do trlNav_FocusedNodeChanged(TScannerMidUIActions.AbortGetSQLListForScanningJobs) then the group is null");
 				}
 			}
 				
@@ -496,25 +496,22 @@ namespace Quest.Tuning.SQLSvr.Scanner
 							// profiler and source code jobs use the object path format.
 							switch (job.JobType)
 							{
-								case TCommonScanJobType.Server:
-									tooltip = string.Format(rcScanner.GroupList_FilePathFormat,job.Location , job.Name);
+								case TCommonScanJobType.ScanJobType_DatabaseObject:
+									tooltip = string.Format(rcScanner.GroupList_FilePathFormat,job.PathORSchema , job.Name);
 								break;
-								case TCommonScanJobType.Repository:
+								case TCommonScanJobType.ScanJobType_QuestPARepository:
 									switch(job.JobSubType)
 									{
-										case TCommonScanJobSubType.QuestPA_Job:
-											tooltip = string.Format(rcScanner.GroupList_FilePathFormat,job.Location , job.Name);
-										break;
-									case TCommonScanJobSubType.QuestPA_Object:
-										tooltip = string.Format(rcScanner.GroupList_ObjectPathFormat,job.Location , job.Name);
+										case TCommonScanJobSubType.ScanJobSubType_WorkloadRepository:
+											tooltip = string.Format(rcScanner.GroupList_FilePathFormat,job.PathORSchema , job.Name);
 										break;
 									}
 									break;
-									case TCommonScanJobType.SQLProfiler:
-									tooltip = string.Format(rcScanner.GroupList_ObjectPathFormat,job.Location , job.Name);
+									case TCommonScanJobType.ScanJobType_SQLProfiler:
+									tooltip = string.Format(rcScanner.GroupList_ObjectPathFormat,job.PathORSchema , job.Name);
 									break;
-									case TCommonScanJobType.SourceCode:
-									tooltip = string.Format(rcScanner.GroupList_ObjectPathFormat,job.Location , job.Name);
+									case TCommonScanJobType.ScanJobType_File:
+									tooltip = string.Format(rcScanner.GroupList_ObjectPathFormat,job.PathORSchema , job.Name);
 									break;
 							}
 							break;

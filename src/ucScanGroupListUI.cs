@@ -206,7 +206,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
             switch (aType)
             {
-                case TCommonScanJobType.JobTypeFile:
+                case TCommonScanJobType.ScanJobType_File:
                     switch (st)
                     {
                         case TScanStatus.Job_NOTAssigned:
@@ -249,7 +249,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     }
                     break;
 
-                case TCommonScanJobType.JobTypeDatabaseObject:
+                case TCommonScanJobType.ScanJobType_DatabaseObject:
                     switch (st)
                     {
                         case TScanStatus.Job_NOTAssigned:
@@ -289,7 +289,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     }
                     break;
 
-                case TCommonScanJobType.JobTypeProfiler:
+                case TCommonScanJobType.ScanJobType_SQLProfiler:
                     switch (st)
                     {
                         case TScanStatus.Job_NOTAssigned:
@@ -329,7 +329,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     }
                     break;
 
-                case TCommonScanJobType.JobTypePAJob:
+                case TCommonScanJobType.ScanJobType_QuestPARepository:
                     switch (st)
                     {
                         case TScanStatus.Job_NOTAssigned:
@@ -711,10 +711,10 @@ namespace Quest.Tuning.SQLSvr.Scanner
             // nothing to the tree.
             switch (aScanJob.JobType)
             {
-                case TCommonScanJobType.JobTypeFile:
-                case TCommonScanJobType.JobTypeDatabaseObject:
-                case TCommonScanJobType.JobTypeProfiler:
-                case TCommonScanJobType.JobTypePAJob:
+                case TCommonScanJobType.ScanJobType_File:
+                case TCommonScanJobType.ScanJobType_DatabaseObject:
+                case TCommonScanJobType.ScanJobType_SQLProfiler:
+                case TCommonScanJobType.ScanJobType_QuestPARepository:
                     imgIndex = -1;
                     imgIndex = GetStatusImageIndex(aScanJob.Status, aScanJob.JobType);
                     

@@ -35,7 +35,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             TConcurrentSearchingObj vCurConcurrSearchObj = null;
             List<TConcurrentSearchingObj> vCurConcurrents = new List<TConcurrentSearchingObj>();
 
-            ConcurrentSearchingRtn vRtn = ConcurrentSearchingRtn.SearchNotFound;
+            ConcurrentSearchingRtn vRtn = ConcurrentSearchingRtn.Available;
             // Only the report-request action is handled. Any other action leaves the concurrent
             // table untouched and returns SearchNotFound.
             switch (aActionWantRemove)
@@ -153,12 +153,12 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
             btnGroupReport.Enabled = (grdViewGroupSummary.GetSelectedRows() != null) && grdViewGroupSummary.RowCount > 0;
             btnDeleteGroup.Enabled = (grdViewGroupSummary.GetSelectedRows() != null) && grdViewGroupSummary.RowCount > 0;
-            ConcurrentSearchingRtn vRtn = ConcurrentSearchingRtn.SearchNotFound;
+            ConcurrentSearchingRtn vRtn = ConcurrentSearchingRtn.Available;
             List<TConcurrentSearchingObj> vCurrentConcurrents = new List<TConcurrentSearchingObj>();
             // The key list holds one entry containing a null key, used for the progress-bar check.
             List<List<String>> Keys = GetKeyStocheck(TAction.Grp_CheckProgressBar);
             vRtn = IsActionAllowed(TAction.Grp_CheckProgressBar, Keys, ref vCurrentConcurrents);
-            if (vRtn == ConcurrentSearchingRtn.SearchFound)
+            if (vRtn == ConcurrentSearchingRtn.HitActionRule)
             {
                 if (IsHandleCreated)
                     this.Invoke(new delegate_GeneralProc(ActivateWorkingBar));
@@ -351,7 +351,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 return vJobTypeCount;
             switch (jobType)
             {
-                case TCommonScanJobType.DatabaseObject:
+                case TCommonScanJobType.ScanJobType_DatabaseObject:
                     // The database-object total leaves out DBObjectDefaultCount. For example, 2
                     // procedures, 3 tables and 1 view give 6.
                     vJobTypeCount = Convert.ToDouble(grpRow.DBObjectInlineFunctionCount);
@@ -360,15 +360,15 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                     vJobTypeCount += Convert.ToDouble(grpRow.DBObjectViewCount);
                     break;
-                case TCommonScanJobType.SQLProfiler:
+                case TCommonScanJobType.ScanJobType_SQLProfiler:
                     vJobTypeCount = Convert.ToDouble(grpRow.TraceFileCount) + Convert.ToDouble(grpRow.TraceTableCount);
 
                     break;
-                case TCommonScanJobType.SourceCode:
+                case TCommonScanJobType.ScanJobType_File:
                     vJobTypeCount = Convert.ToDouble(grpRow.TextFileCount) + Convert.ToDouble(grpRow.CobolFileCount);
 
                     break;
-                case TCommonScanJobType.PARepository:
+                case TCommonScanJobType.ScanJobType_QuestPARepository:
                     vJobTypeCount = Convert.ToDouble(grpRow.PAJobCount);
 
                     break;
@@ -425,10 +425,10 @@ namespace Quest.Tuning.SQLSvr.Scanner
             SerSummaryOfJobType.DataSource = vGroup;
             // The point order is database objects, profiler, source code, PA. It must match the
             // order of the series points in the chart.
-            SerSummaryOfJobType.Points[0].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.DatabaseObject, vGroup);
-            SerSummaryOfJobType.Points[1].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.SQLProfiler, vGroup);
-            SerSummaryOfJobType.Points[2].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.SourceCode, vGroup);
-            SerSummaryOfJobType.Points[3].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.PARepository, vGroup);
+            SerSummaryOfJobType.Points[0].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_DatabaseObject, vGroup);
+            SerSummaryOfJobType.Points[1].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_SQLProfiler, vGroup);
+            SerSummaryOfJobType.Points[2].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_File, vGroup);
+            SerSummaryOfJobType.Points[3].Values[0] = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_QuestPARepository, vGroup);
 
             chtJobofType.RefreshData();
         }
@@ -462,8 +462,8 @@ namespace Quest.Tuning.SQLSvr.Scanner
             TCommonScanJobType vJobType = StringToGroupStatus(strGeneralType);
             switch (vJobType)
             {
-                case TCommonScanJobType.DatabaseObject:
-                    double vTotalJob = getJobTypeCountByGeneralType(TCommonScanJobType.DatabaseObject, vCurrentGroup);
+                case TCommonScanJobType.ScanJobType_DatabaseObject:
+                    double vTotalJob = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_DatabaseObject, vCurrentGroup);
 
                     chtJobofType.Titles[0].Text = rcScanner.GroupSummaryChartForJobType;
                     chtJobofType.Titles[0].Text += "\n\r\r" + string.Format(rcScanner.GroupSummaryJobType, "Database Objects", vTotalJob.ToString());
@@ -490,8 +490,8 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     SerDatabaseObject.Points[5].Values[0] = Convert.ToDouble(vCurrentGroup.DBObjectViewCount);
 
                     break;
-                case TCommonScanJobType.SQLProfiler:
-                    double vSQLProfilerTotalJob = getJobTypeCountByGeneralType(TCommonScanJobType.SQLProfiler, vCurrentGroup);
+                case TCommonScanJobType.ScanJobType_SQLProfiler:
+                    double vSQLProfilerTotalJob = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_SQLProfiler, vCurrentGroup);
 
                     chtJobofType.Titles[0].Text = rcScanner.GroupSummaryChartForJobType;
                     chtJobofType.Titles[0].Text += "\n\r\r" + string.Format(rcScanner.GroupSummaryJobType, "SQL Profiler", vSQLProfilerTotalJob.ToString());
@@ -510,8 +510,8 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     SerSQLProfiler.Points[1].Values[0] = Convert.ToDouble(vCurrentGroup.TraceTableCount);
                     break;
 
-                case TCommonScanJobType.SourceCode:
-                    double vSourceCodeTotalJob = getJobTypeCountByGeneralType(TCommonScanJobType.SourceCode, vCurrentGroup);
+                case TCommonScanJobType.ScanJobType_File:
+                    double vSourceCodeTotalJob = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_File, vCurrentGroup);
 
                     chtJobofType.Titles[0].Text = rcScanner.GroupSummaryChartForJobType;
                     chtJobofType.Titles[0].Text += "\n\r\r" + string.Format(rcScanner.GroupSummaryJobType, "Source Code", vSourceCodeTotalJob.ToString());
@@ -530,8 +530,8 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     SerSourceCode.Points[1].Values[0] = Convert.ToDouble(vCurrentGroup.CobolFileCount);
                     break;
 
-                case TCommonScanJobType.PARepository:
-                    double vPARepTotalJob = getJobTypeCountByGeneralType(TCommonScanJobType.PARepository, vCurrentGroup);
+                case TCommonScanJobType.ScanJobType_QuestPARepository:
+                    double vPARepTotalJob = getJobTypeCountByGeneralType(TCommonScanJobType.ScanJobType_QuestPARepository, vCurrentGroup);
 
                     chtJobofType.Titles[0].Text = rcScanner.GroupSummaryChartForJobType;
                     chtJobofType.Titles[0].Text += "\n\r\r" + string.Format(rcScanner.GroupSummaryJobType, "PA Repository", vPARepTotalJob.ToString());
@@ -680,17 +680,17 @@ namespace Quest.Tuning.SQLSvr.Scanner
             switch (aJobType)
             {
                 case "Database Object":
-                    return TCommonScanJobType.DatabaseObject;
+                    return TCommonScanJobType.ScanJobType_DatabaseObject;
 
                 case "PA Repository":
-                    return TCommonScanJobType.PARepository;
+                    return TCommonScanJobType.ScanJobType_QuestPARepository;
 
 
                 case "Source Code":
-                    return TCommonScanJobType.SourceCode;
+                    return TCommonScanJobType.ScanJobType_File;
 
                 case "SQL Profiler":
-                    return TCommonScanJobType.SQLProfiler;
+                    return TCommonScanJobType.ScanJobType_SQLProfiler;
 
             }
             // An unknown name maps to -1, which matches no enum case, so the counting and

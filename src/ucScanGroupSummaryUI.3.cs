@@ -37,7 +37,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
     {
         public override object ExecuteInUIFromUserControl(object aAction, object bObject)
         {
-            TBaseLogMessage.SendLog(LogCategory.NavigationItemIsSelected, "ExecuteInUI - ucScanGroupSummaryUI : Action[" + aAction + "]");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "ExecuteInUI - ucScanGroupSummaryUI : Action[" + aAction + "]");
             object rv = null;
 
             if (aAction is TScannerControllerActions)
@@ -485,7 +485,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     rReportGroup = getGroupByGroupId(rGroup.GroupID);
                     List<string> rGroupIDParameters = new List<string>();
                     List<TConcurrentSearchingObj> rDeltaActionSet = new List<TConcurrentSearchingObj>();
-                    ConcurrentSearchingRtn rRtn = ConcurrentSearchingRtn.Succeeded;
+                    ConcurrentSearchingRtn rRtn = ConcurrentSearchingRtn.Available;
 
 
                     List<List<string>> rEditObjectSet = new List<List<string>>();
@@ -497,7 +497,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     // a warning.
                     rRtn = IsActionAllowed(TAction.Grp_GenerateGroupSummaryReport_Request, rEditObjectSet, ref rDeltaActionSet);
 
-                    if (rRtn == ConcurrentSearchingRtn.Succeeded)
+                    if (rRtn == ConcurrentSearchingRtn.Available)
                     {
                         BaseUserControlObj.ExecuteInUIToUserControl(new TCommandWithCallerID(TScannerMidUIActions.GenerateGroupSummaryReport_ForGroup, TScanMidUIs.GroupList), rReportGroup);
                     }

@@ -11,8 +11,6 @@ using Quest.Tuning.SQLSvr.Business.Common;
 using Quest.Tuning.SQLSvr.Common;
 using Quest.Tuning.SQLSvr.Common.BusinessLogic;
 
-using DataItem = Quest.Tuning.SQLSvr.Common.BusinessLogic.DataItem;
-using PreferenceSQLSvrManager = Quest.Tuning.Preferences.PreferenceSQLSvrManager;
 using Quest.Tuning.SQLSvr.ConnectionPoolWrapper;
 
 

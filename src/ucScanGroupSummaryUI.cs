@@ -474,7 +474,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             catch (Exception ex)
             {
-                TBaseLogMessage.SendError(LogCategory.usr3, ex.ToString());
+                TBaseLogMessage.SendError(LogCategory.Scanner, ex.ToString());
             }
         }
 

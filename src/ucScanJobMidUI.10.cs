@@ -98,7 +98,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
             List<string> aKey = new List<string>();
             List<TConcurrentSearchingObj> aSearchingRtn = new List<TConcurrentSearchingObj>();
-            ConcurrentSearchingRtn aExecutingRtn = ConcurrentSearchingRtn.Concurrent_Allow;
+            ConcurrentSearchingRtn aExecutingRtn = ConcurrentSearchingRtn.Available;
             List<List<string>> Keys = new List<List<string>>();
             // Key layout is [GroupID, JobID], the same as the job-level keys built in
             // GetKeyStocheck.
@@ -108,7 +108,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
             //if all target can be SetDatabase
             aExecutingRtn = IsActionAllowed(TAction.SetDatabase, Keys, ref aSearchingRtn);
-            if (aExecutingRtn == ConcurrentSearchingRtn.Concurrent_Allow)
+            if (aExecutingRtn == ConcurrentSearchingRtn.Available)
             {
                 if (this.ExecuteInController != null)
                 {
@@ -361,7 +361,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         return;
                     }
                 }
-                else if ((aColumn == grdcolObjectName) && (aCurrentRow.JobType != TCommonScanJobType.QueryStorePlanAnalysis))
+                else if ((aColumn == grdcolObjectName) && (aCurrentRow.JobType != TCommonScanJobType.ScanJobType_QuestPARepository))
                 {
                     e.Cancel = true;
                 }
@@ -480,7 +480,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             TConcurrentObj tConcurrentObj = null;
             TConcurrentSearchingObj tConcurrentSearchingObj = null;
             List<TConcurrentSearchingObj> SearchingObjList = new List<TConcurrentSearchingObj>();
-            ConcurrentSearchingRtn CurrentConcurrentAction = ConcurrentSearchingRtn.Concurrent_Allow;
+            ConcurrentSearchingRtn CurrentConcurrentAction = ConcurrentSearchingRtn.Available;
             // Each case removes one entry per key for the processing state matching the action.
             // Actions with no case leave the table untouched and return Concurrent_Allow.
             switch (aActionWantRemove)
@@ -662,7 +662,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             #region Added update on 2nd phase
 
             //Updating status 
-            ConcurrentSearchingRtn ESMRtn = ConcurrentSearchingRtn.Concurrent_Allow;
+            ConcurrentSearchingRtn ESMRtn = ConcurrentSearchingRtn.Available;
             List<TConcurrentSearchingObj> SearchStatusObjList;
 
             // The status is first written as an update to the existing entry with these keys. The
@@ -678,7 +678,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                 // Any result other than continueForAllOthers or finishForCurrentOther means the
                 // update found no entry to change, so the same status is added as a new entry.
-                if (ESMRtn != ConcurrentSearchingRtn.continueForAllOthers && ESMRtn != ConcurrentSearchingRtn.finishForCurrentOther)
+                if (ESMRtn != ConcurrentSearchingRtn.Available)
                 {
                     aTConcurrentObjAdd = new TConcurrentObj(akeys, null, aStatus);
                     ESMStatusObj = new TConcurrentSearchingObj(aTConcurrentObjAdd, ConcurrentAction.addOneAction);
@@ -770,33 +770,33 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 aScanJob.ParsingSchema = string.IsNullOrEmpty(aJob.ParsingSchema) ? LangTran("DefaultSchema") : aJob.ParsingSchema;
                 aScanJob.HasTempTable = aJob.HasTempTable;
 
-                if (aJob.JobType == TCommonScanJobType.QueryStorePlanAnalysis)
+                if (aJob.JobType == TCommonScanJobType.ScanJobType_QuestPARepository)
                 {
                     // The extra detail rows are shown only for QueryStorePlanAnalysis jobs and
                     // hidden for every other job type.
                     SetVGridRowVisible(true);
                     //  format connection name
-                    aScanJob.QstPARepo_ConnectionProfileForPA = TConnectionManager.ReverseConnectionString(aScanJob.QstPARepo_ConnectionProfileForPA);
+                    aScanJob.TelsanixPARepo_ConnectionProfileForPA = TConnectionManager.ReverseConnectionString(aScanJob.TelsanixPARepo_ConnectionProfileForPA);
 
                     // "%" in these filters means any value, so it is shown as "<All>".
-                    if (aScanJob.QstPARepo_InstanceName.Equals("%"))
+                    if (aScanJob.TelsanixPARepo_InstanceName.Equals("%"))
                     {
-                        aScanJob.QstPARepo_InstanceName = "<All>";
+                        aScanJob.TelsanixPARepo_InstanceName = "<All>";
                     }
 
-                    if (aScanJob.QstPARepo_ServerName.Equals("%"))
+                    if (aScanJob.TelsanixPARepo_ServerName.Equals("%"))
                     {
-                        aScanJob.QstPARepo_ServerName = "<All>";
+                        aScanJob.TelsanixPARepo_ServerName = "<All>";
                     }
 
-                    if (aScanJob.QstPARepo_OSUserName.Equals("%"))
+                    if (aScanJob.TelsanixPARepo_OSUserName.Equals("%"))
                     {
-                        aScanJob.QstPARepo_OSUserName = "<All>";
+                        aScanJob.TelsanixPARepo_OSUserName = "<All>";
                     }
 
-                    if (aScanJob.QstPARepo_ProgramName.Equals("%"))
+                    if (aScanJob.TelsanixPARepo_ProgramName.Equals("%"))
                     {
-                        aScanJob.QstPARepo_ProgramName = "<All>";
+                        aScanJob.TelsanixPARepo_ProgramName = "<All>";
                     }
                 }
                 else

@@ -41,7 +41,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 			/// <summary>
 			/// Starts the list from an existing array rather than empty.
 			/// </summary>
-			public TListOfJobProcessing(TJobProcessing[] aElement)
+			public TListOfJobProcessing(params TJobProcessing[] aElement)
 				: base(aElement)
 			{
 			}

@@ -46,7 +46,7 @@ namespace Quest.Tuning.SQLSvr.Scanner {
             aSearchingObjList = new System.Collections.Generic.List<TConcurrentSearchingObj>();
             TConcurrentObj lConcurrentObj;
             TConcurrentSearchingObj lNewSearchingObj;
-            ConcurrentSearchingRtn lResult = ConcurrentSearchingRtn.isOK;
+            ConcurrentSearchingRtn lResult = ConcurrentSearchingRtn.Available;
 
             // An empty key list returns before any entry is built and before the conflict warning,
             // so no message box appears for it.
@@ -219,7 +219,7 @@ namespace Quest.Tuning.SQLSvr.Scanner {
             case TAction.CreateBMF:
                 // lResult is still isOK at this point because nothing has been assigned since its
                 // declaration, so this test always passes.
-                if (lResult == ConcurrentSearchingRtn.isOK) {
+                if (lResult == ConcurrentSearchingRtn.Available) {
                     for (int m = 0; m < Keys.Count; m++) {
                         lConcurrentObj = new TConcurrentObj(Keys[m], TJobProcessing.Job_CreatingBMF);
                         lNewSearchingObj = new TConcurrentSearchingObj(lConcurrentObj, ConcurrentAction.Execute);
@@ -284,7 +284,7 @@ namespace Quest.Tuning.SQLSvr.Scanner {
                 break;
             }
 
-            if (lResult == ConcurrentSearchingRtn.isConflict) {
+            if (lResult == ConcurrentSearchingRtn.HitActionRule) {
                 // The progress bar check, the toolbar button check and the temp table actions run
                 // without the user asking for them, so a conflict for them is returned without a
                 // warning. Every other action shows the warning once per call, not once per key.

@@ -11,7 +11,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
     {
         private void Action_OnGrid (TAction AGridAction , SQLSvr.Common.TSqlsvrCommon.TActionScope AScope)
         {
-            TBaseLogMessage.SendLog(LogCategory.SQLScanner, "Action_OnGrid: GridAction(" + AGridAction.ToString() + "), Scope(" + AScope.ToString() + ")");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Action_OnGrid: GridAction(" + AGridAction.ToString() + "), Scope(" + AScope.ToString() + ")");
 
             //'stop editing
             this.grdViewScanJob.CloseEditor();
@@ -20,7 +20,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             this.grdViewScanJob.UpdateCurrentRow();
 
             //'concurrent locking
-            Quest.Tuning.Common.Business.Concurrent.ConcurrentSearchingRtn CCheckRtn = Quest.Tuning.Common.Business.Concurrent.ConcurrentSearchingRtn.ConcurrentLockSuccess;
+            Quest.Tuning.Common.Business.Concurrent.ConcurrentSearchingRtn CCheckRtn = Quest.Tuning.Common.Business.Concurrent.ConcurrentSearchingRtn.Available;
             List<Quest.Tuning.Common.Business.Concurrent.TConcurrentSearchingObj> CCoveringResult = new List<Quest.Tuning.Common.Business.Concurrent.TConcurrentSearchingObj>();
             // Each key is a list of strings; the job loop further down reads element 1 as the job
             // ID and skips keys with fewer than two entries, so the job ID must stay at index 1.
@@ -66,14 +66,14 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             switch (CCheckRtn)
             {
-                case Quest.Tuning.Common.Business.Concurrent.ConcurrentSearchingRtn.ConcurrentLockFailed:
+                case Quest.Tuning.Common.Business.Concurrent.ConcurrentSearchingRtn.HitActionRule:
                     // A failed lock ends the action here: no group is built, nothing is dispatched
                     // and UpdateActions is not called.
                     return;
-                case Quest.Tuning.Common.Business.Concurrent.ConcurrentSearchingRtn.ConcurrentCoveringQuery:
+                case Quest.Tuning.Common.Business.Concurrent.ConcurrentSearchingRtn.ActionAutoRemove:
                     foreach (Quest.Tuning.Common.Business.Concurrent.TConcurrentSearchingObj cso in CCoveringResult)
                     {
-                        if (cso.HitConcurrentRuleRtn == Quest.Tuning.Common.Business.Concurrent.ConcurrentSearchingRtn.ReleaseResource)
+                        if (cso.HitConcurrentRuleRtn == Quest.Tuning.Common.Business.Concurrent.ConcurrentSearchingRtn.ActionIdenticalToActionInfo)
                         {
                             // Keys that the covering query marks as ReleaseResource are dropped,
                             // so those jobs are left out of the group built below and the action
@@ -82,7 +82,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         }
                     }
                     break;
-                case Quest.Tuning.Common.Business.Concurrent.ConcurrentSearchingRtn.ConcurrentLockSuccess:
+                case Quest.Tuning.Common.Business.Concurrent.ConcurrentSearchingRtn.Available:
                     // The delete confirmation is asked only after the lock is taken, so a No
                     // answer has to release that lock again before returning.
                     if (AGridAction == TAction.DeleteJob || AGridAction == TAction.DeleteAllJob)
@@ -329,7 +329,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                                     case TScanStatus.Job_Database:
                                     case TScanStatus.Job_IOError:
                                         string sTag = job.Status.ToString();
-                                        strError = SQLSvr.Common.TLangTran.GetString(sTag);
+                                        strError = TLangTran.GetString(sTag);
                                         break;
                                 }
                             }
@@ -589,8 +589,6 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                 switch ( status ) 
                 {	
-                    case TScanStatus.Job_NoValidSqlFound:
-                        break;
                     case TScanStatus.Job_Terminating:
                         break;
                     case TScanStatus.Job_Completed:
@@ -644,7 +642,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         
         private object Return_ScanJobsWaitToUpdate()
         {
-            TBaseLogMessage.SendLog(LogCategory.SQLScanner, "Do Return_ScanJobsWaitToUpdate");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_ScanJobsWaitToUpdate");
 
             // The flag is set before the list is cleared, and Return_ScanJobsCompleteUpdate resets
             // it, so it brackets the whole reload.
@@ -663,7 +661,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         }
         private object Return_ScanJobsUpdate(object aGrp)
         {
-            TBaseLogMessage.SendLog(LogCategory.SQLScanner, "ScannerUI Do Return_ScanJobsUpdate");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "ScannerUI Do Return_ScanJobsUpdate");
  
             this.FSelectedJobCount = 0;
             // BeginDataUpdate and EndDataUpdate hold off grid redraws while the jobs are added one
@@ -700,12 +698,12 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 UpdateActions();
             }
 
-            TBaseLogMessage.SendLog(LogCategory.SQLScanner, "ScannerUI Do Return_ScanJobsUpdate Complete");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "ScannerUI Do Return_ScanJobsUpdate Complete");
             return null;
         }
         private object Return_ScanJobsCompleteUpdate()
         {
-            TBaseLogMessage.SendLog(LogCategory.SQLScanner, "Do Return_ScanJobsCompleteUpdate");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_ScanJobsCompleteUpdate");
 
             this.FIsGettingScanJobList = false;
 
@@ -721,7 +719,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         }
         private object Return_ScanJobsCompleteDeleteAll()
         {
-            TBaseLogMessage.SendLog(LogCategory.SQLScanner, "Do Return_ScanJobsCompleteDeleteAll");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_ScanJobsCompleteDeleteAll");
 
             if (this.grdScanJobs.IsHandleCreated)
             {
@@ -738,7 +736,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         }
         private object Return_ScanJobScanningProgressUpdate(object aScanJob)
         {
-            TBaseLogMessage.SendLog(LogCategory.SQLScanner, "Do Return_ScanJobScanningProgressUpdate");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_ScanJobScanningProgressUpdate");
 
             ScanJob CScanJob = aScanJob as ScanJob;
             if (CScanJob == null)
@@ -783,14 +781,14 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         private object Return_ScanJobWorkflowProgressUpdate(object aScanJob)
         {
-            TBaseLogMessage.SendLog(LogCategory.SQLScanner, "Do Return_ScanJobWorkflowProgressUpdate");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_ScanJobWorkflowProgressUpdate");
             DataSet_UpdateWorkflowJobProgress(aScanJob);
             UpdateActions();
             return null;
         }
         private object Return_ScanJobsWaitToDelete(object aGrp)
         {
-            TBaseLogMessage.SendLog(LogCategory.SQLScanner, "Do Return_ScanJobsWaitToDelete");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_ScanJobsWaitToDelete");
 
             Group aUDSGroup = (Group)aGrp;
             List<string> storeKey = null;

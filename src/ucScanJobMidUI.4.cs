@@ -29,7 +29,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// <returns>ReturnParam</returns>
         private object Return_ScanJobsDelete(object aGrp)
         {
-            TBaseLogMessage.SendLog(LogCategory.UI, "Do Return_ScanJobsDelete");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_ScanJobsDelete");
             if (grdScanJobs.IsHandleCreated)
             {
                 grdScanJobs.Invoke(new delegate_DeleteJob(this.DataSet_ScanJobsDelete), aGrp);
@@ -110,7 +110,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// <returns>ReturnParam</returns>
         private object Return_ScanJobWaitToAdd()
         {
-            TBaseLogMessage.SendLog(LogCategory.UI, "Do Return_ScanJobWaitToAdd");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_ScanJobWaitToAdd");
             this.FIsAddingJob = true;
 
             if (this.IsHandleCreated)
@@ -125,7 +125,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// <returns>ReturnParam</returns>
         private object Return_ScanJobAdd(object aGrp)
         {
-            TBaseLogMessage.SendLog(LogCategory.UI, "Do Return_ScanJobAdd");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_ScanJobAdd");
 
             CommonScanGroup cGrp = (CommonScanGroup)aGrp;
 
@@ -180,7 +180,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                     List<List<string>> concurrentAction = new List<List<string>>();
                     List<TConcurrentSearchingObj> runningActions = new List<TConcurrentSearchingObj>();
-                    ConcurrentSearchingRtn concurrentRtn = ConcurrentSearchingRtn.SearchFinished;
+                    ConcurrentSearchingRtn concurrentRtn = ConcurrentSearchingRtn.Available;
 
                     foreach (ScanJob job in allScanJobs)
                     {
@@ -189,13 +189,13 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         concurrentKEYS.Add(job.JobID.ToString());
                         concurrentAction.Add(concurrentKEYS);
                     }
-                    concurrentRtn = this.IsActionAllowed(TAction.ScanJob, concurrentAction, out runningActions);
+                    concurrentRtn = this.IsActionAllowed(TAction.ScanJob, concurrentAction, ref runningActions);
                     // Both branches dispatch the scan with the whole selectedGroupScanJobs group.
                     // Removing identical queued keys only changes concurrentAction, and that list
                     // is not passed on.
                     switch (concurrentRtn)
                     {
-                        case ConcurrentSearchingRtn.HitActionGroupRule:
+                        case ConcurrentSearchingRtn.ActionAutoRemove:
                             foreach (TConcurrentSearchingObj actionInfo in runningActions)
                             {
                                 if (actionInfo.HitConcurrentRuleRtn == ConcurrentSearchingRtn.ActionIdenticalToActionInfo)//The job is same as queued
@@ -238,7 +238,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// <returns>ReturnParam</returns>
         private object Return_ScanJobCompleteAdd()
         {
-            TBaseLogMessage.SendLog(LogCategory.UI, "Do Return_ScanJobCompleteAdd");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_ScanJobCompleteAdd");
             this.FIsAddingJob = false;
             // Each finished add lowers the pending add counter by one. A completion with no
             // matching start would leave it out of step.
@@ -313,7 +313,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// <returns>ReturnParam</returns>
         private object Return_ScanJobsWaitToDeleteAll()
         {
-            TBaseLogMessage.SendLog(LogCategory.UI, "Do Return_ScanJobsWaitToDeleteAll");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_ScanJobsWaitToDeleteAll");
             // Refreshes the status of every job in the selected group so that each row shows it is
             // waiting to be deleted.
             foreach (ScanJob job in this.FSelectedGroup.ScanJobs)
@@ -335,7 +335,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// <returns>ReturnParam</returns>
         private object Return_ScanJobsDeleteAll()
         {
-            TBaseLogMessage.SendLog(LogCategory.UI, "Do Return_ScanJobsDeleteAll");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_ScanJobsDeleteAll");
             if (grdScanJobs.IsHandleCreated)
             {
                 grdScanJobs.Invoke(new delegate_DeleteJob(this.DataSet_ScanJobsDelete), this.FSelectedGroup);
@@ -409,10 +409,10 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 return;
             }
 
-            ConcurrentSearchingRtn concurrentRtn = ConcurrentSearchingRtn.SearchFinished;
+            ConcurrentSearchingRtn concurrentRtn = ConcurrentSearchingRtn.Available;
             List<TConcurrentSearchingObj> runningActions = new List<TConcurrentSearchingObj>();
             List<List<string>> concurrentKEYS_Job_CheckProgressBar = GetKeyStocheck(TAction.Job_CheckProgressBar, TSqlsvrCommon.TActionScope.Selectedrows);
-            concurrentRtn = this.IsActionAllowed(TAction.Job_CheckProgressBar, concurrentKEYS_Job_CheckProgressBar, out runningActions);
+            concurrentRtn = this.IsActionAllowed(TAction.Job_CheckProgressBar, concurrentKEYS_Job_CheckProgressBar, ref runningActions);
             // The busy bar shows only while a progress-bar check for the selected rows is blocked
             // by a running action.
             if (concurrentRtn == ConcurrentSearchingRtn.HitActionRule)

@@ -245,7 +245,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 int lJobID = lJob.JobID;
 
                 string lName = lJob.Name;
-                string lLocation = lJob.Location;
+                string lLocation = lJob.PathORSchema;
                 TCommonScanJobType lJobType = lJob.JobType;
                 TCommonScanJobSubType lJobSubType = lJob.JobSubType;
 
@@ -253,51 +253,51 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 // their display text is only the format string filled with two empty values.
                 switch (lJobType)
                 {
-                    case TCommonScanJobType.Custom:
+                    case TCommonScanJobType.ScanJobType_NOTAssigned:
                         break;
 
-                    case TCommonScanJobType.File:
+                    case TCommonScanJobType.ScanJobType_File:
                         {
                             lLocationText = string.Format(rcScanner.GroupList_FilePathFormat, lLocation, lName);
-                            lJobTypeText = TCommonScanJobSubType_LangTran.Text(lJobSubType,
+                            lJobTypeText = TScanJobSubType_LangTran.Text(lJobSubType,
                                 Thread.CurrentThread.CurrentUICulture);
                         }
                         break;
 
-                    case TCommonScanJobType.DatabaseObject:
+                    case TCommonScanJobType.ScanJobType_DatabaseObject:
                         {
                             lLocationText = string.Format(rcScanner.GroupList_ObjectPathFormat, lLocation, lName);
-                            lJobTypeText = TCommonScanJobSubType_LangTran.Text(lJobSubType,
+                            lJobTypeText = TScanJobSubType_LangTran.Text(lJobSubType,
                                 Thread.CurrentThread.CurrentUICulture);
                         }
                         break;
 
-                    case TCommonScanJobType.Query_PA_Repository:
+                    case TCommonScanJobType.ScanJobType_SQLProfiler:
                         {
                             // Repository query jobs take their location format from the subtype;
                             // any subtype other than File or Database_Object leaves the location
                             // text empty while the type text is still filled.
                             switch (lJobSubType)
                             {
-                                case TCommonScanJobSubType.File:
+                                case TCommonScanJobSubType.ScanJobSubType_TraceFile:
                                     lLocationText = string.Format(rcScanner.GroupList_FilePathFormat, lLocation, lName);
                                     break;
 
-                                case TCommonScanJobSubType.Database_Object:
+                                case TCommonScanJobSubType.ScanJobSubType_TraceTable:
                                     lLocationText = string.Format(rcScanner.GroupList_ObjectPathFormat, lLocation, lName);
                                     break;
                             }
 
-                            lJobTypeText = TCommonScanJobSubType_LangTran.Text(lJobSubType,
+                            lJobTypeText = TScanJobSubType_LangTran.Text(lJobSubType,
                                 Thread.CurrentThread.CurrentUICulture);
                         }
                         break;
 
                     // Repository summary jobs show the repository database as their location and
                     // are labelled by job type rather than subtype.
-                    case TCommonScanJobType.Repository_Summary:
+                    case TCommonScanJobType.ScanJobType_QuestPARepository:
                         lLocationText = lJob.TelsanixPARepo_PADatabase;
-                        lJobTypeText = TCommonScanJobType_LangTran.Text(lJobType,
+                        lJobTypeText = TScanJobType_LangTran.Text(lJobType,
                             Thread.CurrentThread.CurrentUICulture);
                         break;
                 }

@@ -32,7 +32,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// </summary>
         public override object ExecuteInUIFromUserControl(object aAction, object bObject)
         {
-            TBaseLogMessage.SendLog(LogCategory.Debug, "ExecuteInUI - ucScanJobMidUI : Action[" + aAction + "]");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "ExecuteInUI - ucScanJobMidUI : Action[" + aAction + "]");
             object lReturn = null;
             System.Collections.Generic.List<string> lActionID = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<System.Collections.Generic.List<string>> lActionIDList = new System.Collections.Generic.List<System.Collections.Generic.List<string>>();
@@ -561,7 +561,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             // layout files in place and does not stop the reset.
             try
             {
-                frmTempTableManager.ResetDefaultLayout(FCurrentModule, TSqlsvrCommon.TLayoutsSubName.card);
+                frmTempTableManager.ResetDefaultLayout(FCurrentModule, TSqlsvrCommon.TLayoutsSubName.TempTableWindow);
 
                 SaveLoadLayout.DeleteLayout(fileScannerLayout);
                 SaveLoadLayout.DeleteLayout(filebarJobList);
@@ -570,7 +570,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             catch (Exception ex)
             {
-                TBaseLogMessage.SendError(LogCategory.Debug, ex.ToString());
+                TBaseLogMessage.SendError(LogCategory.Scanner, ex.ToString());
             }
         }
 

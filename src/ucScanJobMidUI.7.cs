@@ -276,36 +276,36 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 {
                     // Jobs with no type draw nothing and return at once, so the grid's default
                     // text is not replaced either.
-                    case TCommonScanJobType.None:
+                    case TCommonScanJobType.ScanJobType_NOTAssigned:
                         return;
-                    case TCommonScanJobType.File:
+                    case TCommonScanJobType.ScanJobType_File:
                         {
 
                             // The image list index follows the job type: 0 is File, 1 is Table, 2
                             // is Package and 3 is SQLBatch. The icon takes the left 18 pixels of
                             // the cell, and the text is moved right by the same amount.
                             e.Graphics.DrawImageUnscaled(this.iglJobType.Images[0], e.Bounds.Location);
-                            roleName = TCommonScanJobSubType_LangTran.Text(sValue.JobSubType, Thread.CurrentThread.CurrentUICulture);
+                            roleName = TScanJobSubType_LangTran.Text(sValue.JobSubType, Thread.CurrentThread.CurrentUICulture);
                             break;
                         }
-                    case TCommonScanJobType.Table:
+                    case TCommonScanJobType.ScanJobType_DatabaseObject:
                         {
                             e.Graphics.DrawImageUnscaled(this.iglJobType.Images[1], e.Bounds.Location);
-                            roleName = TCommonScanJobSubType_LangTran.Text(sValue.JobSubType, Thread.CurrentThread.CurrentUICulture);
+                            roleName = TScanJobSubType_LangTran.Text(sValue.JobSubType, Thread.CurrentThread.CurrentUICulture);
                             break;
                         }
-                    case TCommonScanJobType.Package:
+                    case TCommonScanJobType.ScanJobType_SQLProfiler:
                         {
                             e.Graphics.DrawImageUnscaled(this.iglJobType.Images[2], e.Bounds.Location);
-                            roleName = TCommonScanJobSubType_LangTran.Text(sValue.JobSubType, Thread.CurrentThread.CurrentUICulture);
+                            roleName = TScanJobSubType_LangTran.Text(sValue.JobSubType, Thread.CurrentThread.CurrentUICulture);
                             break;
                         }
-                    case TCommonScanJobType.SQLBatch:
+                    case TCommonScanJobType.ScanJobType_QuestPARepository:
                         {
                             e.Graphics.DrawImageUnscaled(this.iglJobType.Images[3], e.Bounds.Location);
                             // SQLBatch shows the name of its job type, while the other types show
                             // the name of their sub type.
-                            roleName = TCommonScanJobType_LangTran.Text(sValue.JobType, Thread.CurrentThread.CurrentUICulture);
+                            roleName = TScanJobType_LangTran.Text(sValue.JobType, Thread.CurrentThread.CurrentUICulture);
                             break;
                         }
                 }
@@ -325,7 +325,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             #region Adverisement mode(Grid column Location)
             else if (e.Column == grdcolLocation)
             {
-                e.DisplayText = sValue.Location;
+                e.DisplayText = sValue.PathORSchema;
                 if (grdViewScanJob.IsRowSelected(e.RowHandle))
                     e.Appearance.ForeColor = cDefaultLocationCellForeColor;/*It's Change back.*/
             }
@@ -593,7 +593,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 }
                 else if (e.Column == grdcolObjectName)
                 {
-                    if (sValue.JobType == TCommonScanJobType.SQLBatch)
+                    if (sValue.JobType == TCommonScanJobType.ScanJobType_QuestPARepository)
                     {
                         e.RepositoryItem = FpopupContainerPAInformation;
                         // This sets ShowButtonMode on the whole column, not on one row, so once
@@ -673,32 +673,32 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 TCommonScanJobSubType iJobSubType = aValue.JobSubType;
                 switch (iJobType)
                 {
-                    case TCommonScanJobType.None:
+                    case TCommonScanJobType.ScanJobType_NOTAssigned:
                         {
                             value = string.Empty;
                             // A group of jobs with no type returns without setting GroupText, so
                             // the grid keeps its default caption.
                             return;
                         }
-                    case TCommonScanJobType.File:
+                    case TCommonScanJobType.ScanJobType_File:
                         {
-                            value = TCommonScanJobSubType_LangTran.Text(iJobSubType, Thread.CurrentThread.CurrentUICulture);
+                            value = TScanJobSubType_LangTran.Text(iJobSubType, Thread.CurrentThread.CurrentUICulture);
                             break;
                         }
-                    case TCommonScanJobType.Table:
+                    case TCommonScanJobType.ScanJobType_DatabaseObject:
                         {
-                            value = TCommonScanJobSubType_LangTran.Text(iJobSubType, Thread.CurrentThread.CurrentUICulture);
+                            value = TScanJobSubType_LangTran.Text(iJobSubType, Thread.CurrentThread.CurrentUICulture);
 
                             break;
                         }
-                    case TCommonScanJobType.Package:
+                    case TCommonScanJobType.ScanJobType_SQLProfiler:
                         {
-                            value = TCommonScanJobSubType_LangTran.Text(iJobSubType, Thread.CurrentThread.CurrentUICulture);
+                            value = TScanJobSubType_LangTran.Text(iJobSubType, Thread.CurrentThread.CurrentUICulture);
                             break;
                         }
-                    case TCommonScanJobType.SQLBatch:
+                    case TCommonScanJobType.ScanJobType_QuestPARepository:
                         {
-                            value = TCommonScanJobType_LangTran.Text(iJobType, Thread.CurrentThread.CurrentUICulture);
+                            value = TScanJobType_LangTran.Text(iJobType, Thread.CurrentThread.CurrentUICulture);
                             break;
                         }
                 }

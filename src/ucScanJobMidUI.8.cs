@@ -145,7 +145,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                                 break;
                             case TScanStatus.Job_Error:
                                 barShowError.Caption = TUserAction_LangTran.Text(
-                                    TScanStatus.ShowError, Thread.CurrentThread.CurrentUICulture);
+                                    TScanStatus.ShowError, Thread.CurrentThread.CurrentUICulture, false);
                                 barStartScanforError.Caption = btn;
                                 popUserAction.AddItem(barShowError);
                                 popUserAction.AddItem(barStartScanforError);
@@ -158,7 +158,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                             case TScanStatus.Job_IOError:
                                 barShowError.Caption =
                                     TUserAction_LangTran.Text(TScanStatus.ShowError,
-                                                              Thread.CurrentThread.CurrentUICulture);
+                                                              Thread.CurrentThread.CurrentUICulture, false);
                                 barStartScanforError.Caption = btn;
                                 popUserAction.AddItem(barShowError);
                                 popUserAction.AddItem(barStartScanforError);
@@ -257,7 +257,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                 List<string> oNewValue = new List<string>(); //for concurrent checking
                 var aNameOfObjectWithConflictActionofSame = new List<TConcurrentSearchingObj>();
-                ConcurrentSearchingRtn oAllowed = ConcurrentSearchingRtn.SucessfulToAdd; //for concurrent checking
+                ConcurrentSearchingRtn oAllowed = ConcurrentSearchingRtn.Available; //for concurrent checking
                 List<List<string>> aNameOfObject = new List<List<string>>();
 
                 // The concurrency key is the pair group ID then job ID; the same pair is used by
@@ -268,7 +268,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 oAllowed = IsActionAllowed(TAction.SetDatabase, aNameOfObject,
                                            ref aNameOfObjectWithConflictActionofSame);
 
-                if (oAllowed == ConcurrentSearchingRtn.SucessfulToAdd && ExecuteInController != null)
+                if (oAllowed == ConcurrentSearchingRtn.Available && ExecuteInController != null)
                 {
                     try
                     {
@@ -277,7 +277,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         // The user is warned only when the controller returns a group with jobs
                         // and the job already holds SQL; answering No cancels before anything is
                         // updated.
-                        if (p != null && p.GroupID != null && p.ScanJobs.Count > 0 && IsContainSQLs()
+                        if (p != null && p.GroupID != null && p.ScanJobs.Count > 0 && IsContainSQLs(TSqlsvrCommon.TActionScope.SelectScope, false)
                             && ShowMessage.Warning(
                                 LangTran(TLangTranName_ScannerUI.Error_ChangeDatabaseWarning.ToString()),
                                 MessageBoxButtons.YesNo) == DialogResult.No)
@@ -369,7 +369,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                 List<string> oNewValue = new List<string>(); //for concurrent checking
                 var aNameOfObjectWithConflictActionofSame = new List<TConcurrentSearchingObj>();
-                ConcurrentSearchingRtn oAllowed = ConcurrentSearchingRtn.SucessfulToAdd; //for concurrent checking
+                ConcurrentSearchingRtn oAllowed = ConcurrentSearchingRtn.Available; //for concurrent checking
                 List<List<string>> aNameOfObject = new List<List<string>>();
 
                 oNewValue.Add(oCurrentGroup.GroupID.ToString());
@@ -377,13 +377,13 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 aNameOfObject.Add(oNewValue);
                 oAllowed = IsActionAllowed(TAction.SetSchema, aNameOfObject, ref aNameOfObjectWithConflictActionofSame);
 
-                if (oAllowed == ConcurrentSearchingRtn.SucessfulToAdd && ExecuteInController != null)
+                if (oAllowed == ConcurrentSearchingRtn.Available && ExecuteInController != null)
                 {
                     try
                     {
                         Group p = null;
                         p = ExecuteInController(TScannerUIActions.SQLs_Check, oCurrentGroup) as Group;
-                        if (p != null && p.GroupID != null && p.ScanJobs.Count > 0 && IsContainSQLs()
+                        if (p != null && p.GroupID != null && p.ScanJobs.Count > 0 && IsContainSQLs(TSqlsvrCommon.TActionScope.SelectScope, false)
                             && ShowMessage.Warning(
                                 LangTran(TLangTranName_ScannerUI.Error_ChangeParsingSchemaWarning.ToString()),
                                 MessageBoxButtons.YesNo) == DialogResult.No)
@@ -457,7 +457,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                 List<string> oNewValue = new List<string>(); //for concurrent checking
                 var aNameOfObjectWithConflictActionofSame = new List<TConcurrentSearchingObj>();
-                ConcurrentSearchingRtn oAllowed = ConcurrentSearchingRtn.SucessfulToAdd; //for concurrent checking
+                ConcurrentSearchingRtn oAllowed = ConcurrentSearchingRtn.Available; //for concurrent checking
                 List<List<string>> aNameOfObject = new List<List<string>>();
 
                 oNewValue.Add(oCurrentGroup.GroupID.ToString());
@@ -465,13 +465,13 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 aNameOfObject.Add(oNewValue);
                 oAllowed = IsActionAllowed(TAction.ChangeElimSQL, aNameOfObject,
                                            ref aNameOfObjectWithConflictActionofSame);
-                if (oAllowed == ConcurrentSearchingRtn.SucessfulToAdd && ExecuteInController != null)
+                if (oAllowed == ConcurrentSearchingRtn.Available && ExecuteInController != null)
                 {
                     try
                     {
                         Group p = null;
                         p = ExecuteInController(TScannerUIActions.SQLs_Check, oCurrentGroup) as Group;
-                        if (p != null && p.GroupID != null && p.ScanJobs.Count > 0 && IsContainSQLs()
+                        if (p != null && p.GroupID != null && p.ScanJobs.Count > 0 && IsContainSQLs(TSqlsvrCommon.TActionScope.SelectScope, false)
                             && ShowMessage.Warning(
                                 LangTran(TLangTranName_ScannerUI.Error_ChangeEliSqlWarning.ToString()),
                                 MessageBoxButtons.YesNo) == DialogResult.No)
@@ -611,7 +611,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                     List<string> oNewValue = new List<string>(); //for concurrent checking
                     var aNameOfObjectWithConflictActionofSame = new List<TConcurrentSearchingObj>();
-                    ConcurrentSearchingRtn oAllowed = ConcurrentSearchingRtn.SucessfulToAdd; //for concurrent checking
+                    ConcurrentSearchingRtn oAllowed = ConcurrentSearchingRtn.Available; //for concurrent checking
                     List<List<string>> aNameOfObject = new List<List<string>>();
 
                     oNewValue.Add(oCurrentGroup.GroupID.ToString());
@@ -624,7 +624,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     // just the group and job IDs.
                     oCurrentGroup.ScanJobs.Add(oScanJob);
 
-                    if (oAllowed == ConcurrentSearchingRtn.SucessfulToAdd)
+                    if (oAllowed == ConcurrentSearchingRtn.Available)
                     {
                         try
                         {

@@ -8,6 +8,7 @@ using System.Diagnostics;
 using Quest.Tuning.Common;
 using Quest.Tuning.SQLSvr.Common;
 using Quest.Tuning.Common.Business;
+using DebugLog = Quest.Tuning.Common.Business.DebugLog;
 using Quest.Tuning.Common.Business.Concurrent;
 using Quest.Tuning.MessageBox;
 
@@ -560,7 +561,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         private void Return_SQLsUpdateComplete(object aGroup)
         {
-            DebugLog.TBaseLogMessage.SendLog(DebugLog.LogCategory.TScanJobMid, "Do Return_SQLsUpdate Complete");
+            DebugLog.TBaseLogMessage.SendLog(DebugLog.LogCategory.Scanner, "Do Return_SQLsUpdate Complete");
             Group group = (Group)aGroup;
 
             if (group == null || group.ScanJobs.Count == 0)
@@ -570,7 +571,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
             // Only a reply whose CommandTime matches a pending SQLList_Request is handled. The
             // pending entry is removed, and stale or repeated replies are dropped.
-            if (!FActionTime.RemoveAction(TScannerUIActions.SQLList_Request, group.CommandTime))
+            if (!FActionTime.RemoveAction(TScannerUIActions.SQLList_Request, group.ScanJobs[0].CommandTime))
             {
                 return;
             }
@@ -587,7 +588,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         private void Return_SQLsUpdate(object aGroup)
         {
-            DebugLog.TBaseLogMessage.SendLog(DebugLog.LogCategory.TScanJobMid, "Do Return_SQLsUpdate");
+            DebugLog.TBaseLogMessage.SendLog(DebugLog.LogCategory.Scanner, "Do Return_SQLsUpdate");
             Group group = (Group)aGroup;
 
             if (group == null || group.ScanJobs.Count == 0)
@@ -598,11 +599,11 @@ namespace Quest.Tuning.SQLSvr.Scanner
             ScanJob job = group.ScanJobs[0];
             long timeStamp = FActionTime.GetActionTimeStamp(TScannerUIActions.SQLList_Request);
 
-            DebugLog.TBaseLogMessage.SendLog(DebugLog.LogCategory.TScanJobMid, "Group time stamp : " + timeStamp.ToString());
+            DebugLog.TBaseLogMessage.SendLog(DebugLog.LogCategory.Scanner, "Group time stamp : " + timeStamp.ToString());
 
             // -1 means no request is pending. Actions are refreshed only for a reply to the latest
             // request, and nothing else is removed.
-            if (timeStamp != -1L && timeStamp == group.CommandTime)
+            if (timeStamp != -1L && timeStamp == group.ScanJobs[0].CommandTime)
             {
                 if (IsHandleCreated)
                 {
@@ -616,7 +617,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// </summary>
         private void Return_SQLsUpdateWait()
         {
-            DebugLog.TBaseLogMessage.SendLog(DebugLog.LogCategory.TScanJobMid, "Do Return_SQLsUpdate Wait");
+            DebugLog.TBaseLogMessage.SendLog(DebugLog.LogCategory.Scanner, "Do Return_SQLsUpdate Wait");
 
             if (IsHandleCreated)
             {
@@ -833,7 +834,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                     List<string> cIds = new List<string>();
                     List<TConcurrentSearchingObj> concurrentSearchingObjs = new List<TConcurrentSearchingObj>();
-                    ConcurrentSearchingRtn concurrentSearchingRtn = ConcurrentSearchingRtn.TRtn_ok;
+                    ConcurrentSearchingRtn concurrentSearchingRtn = ConcurrentSearchingRtn.Available;
 
                     List<List<string>> selectJobsIDs = new List<List<string>>();
                     cIds.Add(group.GroupID.ToString());
@@ -843,7 +844,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                     // The update runs only when no concurrent action blocks a comment change and a
                     // controller is attached. Otherwise the edit is rejected.
-                    if (concurrentSearchingRtn == ConcurrentSearchingRtn.TRtn_ok && ExecuteInController != null)
+                    if (concurrentSearchingRtn == ConcurrentSearchingRtn.Available && ExecuteInController != null)
                     {
                         try
                         {

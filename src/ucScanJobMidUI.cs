@@ -15,6 +15,7 @@ using DevExpress.Data;
 using Quest.Tuning.Common;
 using Quest.Tuning.Common.Business;
 using Quest.Tuning.SQLSvr.Common;
+using Quest.Tuning.SQLSvr.Business.Common;
 using Quest.Tuning.MessageBox;
 using System.Threading;
 using Quest.Tuning.Common.Business.DebugLog;
@@ -280,7 +281,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         {
             // A finalizer runs on the finalizer thread, so disposing child controls here touches
             // window handles outside the UI thread. The log lines bracket that work.
-            TBaseLogMessage.SendLog(LogCategory.Debugging, "Begin: ~ScannerUI");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Begin: ~ScannerUI");
 
             // Disposing a control removes it from its parent's Controls. Enumerating Controls
             // while disposing its members can therefore change the collection during the loop.
@@ -289,7 +290,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 c.Dispose();
             }
 
-            TBaseLogMessage.SendLog(LogCategory.Debugging, "Done: ~ScannerUI");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Done: ~ScannerUI");
         }
 
         #endregion Dispose
@@ -320,7 +321,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         private void InitTempTablePopupControl()
         {
-            TBaseLogMessage.SendLog(LogCategory.Debugging, "Begin: InitTempTablePopupControl");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Begin: InitTempTablePopupControl");
             try
             {
                 // The popup control is created in code rather than by the designer. It is attached
@@ -369,7 +370,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             finally
             {
-                TBaseLogMessage.SendLog(LogCategory.Debugging, "End: InitTempTablePopupControl");
+                TBaseLogMessage.SendLog(LogCategory.Scanner, "End: InitTempTablePopupControl");
             }
         }
 
@@ -377,7 +378,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         private void InitPAInformationPopupControl()
         {
-            TBaseLogMessage.SendLog(LogCategory.Debugging, "Begin: InitPAInformationPopupControl");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Begin: InitPAInformationPopupControl");
             try
             {
                 this.popPAInforLookup = new DevExpress.XtraEditors.PopupContainerControl();
@@ -409,7 +410,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             finally
             {
-                TBaseLogMessage.SendLog(LogCategory.Debugging, "End: InitPAInformationPopupControl");
+                TBaseLogMessage.SendLog(LogCategory.Scanner, "End: InitPAInformationPopupControl");
             }
         }
 

@@ -83,7 +83,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         public override object ExecuteInUIFromUserControl(object aAction, object bObject)
         {
-            TBaseLogMessage.SendLog(LogCategory.SqlsvrScanner, "ExecuteInUI - ucScanSQLMidUI : Action[" + aAction + "]");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "ExecuteInUI - ucScanSQLMidUI : Action[" + aAction + "]");
 
             object result = null;
             
@@ -161,7 +161,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         private object Return_SQLUpdated(object aSQL)
         {
-            TBaseLogMessage.SendLog(LogCategory.SqlsvrScanner, "Do Return_SQLUpdated");
+            TBaseLogMessage.SendLog(LogCategory.Scanner, "Do Return_SQLUpdated");
             
             // Casting fails with an exception if the payload is not a TSQL; FSelectSQL keeps the
             // statement the send-to commands forward.
@@ -209,7 +209,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             catch (Exception)
             {
-                TBaseLogMessage.SendWarning(LogCategory.SqlsvrScanner,rcScanner.FaileWarning1);
+                TBaseLogMessage.SendWarning(LogCategory.Scanner,rcScanner.FaileWarning1);
             }
              
             return null;
@@ -240,7 +240,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             catch (Exception vE)
             {
-                TBaseLogMessage.SendWarning(LogCategory.SqlsvrScanner, rcScanner.FaileWarning1 + "\n" + vE.Message);
+                TBaseLogMessage.SendWarning(LogCategory.Scanner, rcScanner.FaileWarning1 + "\n" + vE.Message);
             }
         }
 
@@ -317,7 +317,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             catch (Exception e)
             {
-                TBaseLogMessage.SendError(LogCategory.SqlsvrScanner, e.ToString());
+                TBaseLogMessage.SendError(LogCategory.Scanner, e.ToString());
             }
         }
 

@@ -372,7 +372,7 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 
 			List<string> keystocheck = new List<string>();
 			List<TConcurrentSearchingObj> enList = new List<TConcurrentSearchingObj>();
-			ConcurrentSearchingRtn aRtn = ConcurrentSearchingRtn.OK;
+			ConcurrentSearchingRtn aRtn = ConcurrentSearchingRtn.Available;
 			List<List<string>> KeysToCheck = new List<List<string>>();
 
 			keystocheck.Add(sqlGroup.GroupID.ToString());
@@ -383,7 +383,7 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 			// load is already running or was refused, and the tentative entry is removed again in
 			// the else branch.
 			aRtn = IsActionAllowed(TAction.GetSQLList, KeysToCheck, ref enList);
-			if (aRtn == ConcurrentSearchingRtn.OK && (object)ExecuteInController!=null)
+			if (aRtn == ConcurrentSearchingRtn.Available && (object)ExecuteInController!=null)
 			{
 				try
 				{
@@ -414,13 +414,13 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 		{
 			List<string> strList = new List<string>();
 			List<List<string>> KeysToCheck = new List<List<string>>();
-			ConcurrentSearchingRtn rst = ConcurrentSearchingRtn.OK;
+			ConcurrentSearchingRtn rst = ConcurrentSearchingRtn.Available;
 			List<TConcurrentSearchingObj> enList = new List<TConcurrentSearchingObj>();
 			KeysToCheck = GetKeys(TAction.AbortGetSQLList);
 			rst = IsActionAllowed(TAction.AbortGetSQLList, KeysToCheck, ref enList);
 			switch (rst)
 			{
-				case ConcurrentSearchingRtn.TotallyIsSame:
+				case ConcurrentSearchingRtn.HitActionRule:
 					if (ExecuteInController != null)
 					{
 						try
@@ -433,8 +433,8 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 						catch (Exception ex) { ShowMessage.Error(ex.Message, MessageBoxButtons.OK); }
 					}
 					break;
-				case ConcurrentSearchingRtn.IsContain:
-				case ConcurrentSearchingRtn.OK:
+				case ConcurrentSearchingRtn.ActionAutoRemove:
+				case ConcurrentSearchingRtn.Available:
 					RemoveActionFormConCurrent(TAction.AbortGetSQLList, KeysToCheck);
 					break;
 			}
@@ -642,13 +642,13 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 		btnReportSelected.Enabled = grdViewSQLList.GetSelectedRows() == null ? false : (grdViewSQLList.DataRowCount > 0 ? true : false);
 		if (FSelectGroup != null && FSelectJob != null)
 		{
-			ConcurrentSearchingRtn rst = ConcurrentSearchingRtn.OK;
+			ConcurrentSearchingRtn rst = ConcurrentSearchingRtn.Available;
 			List<TConcurrentSearchingObj> enList = new List<TConcurrentSearchingObj>();
 			List<List<string>> keystocheck = GetKeys(TAction.SQL_CheckProgressBar);
 			rst = IsActionAllowed(TAction.SQL_CheckProgressBar, keystocheck, ref enList);
 			// TotallyIsSame means a per-statement operation is running for this job, so the
 			// working bar is shown. Any other result hides it.
-			if (rst == ConcurrentSearchingRtn.TotallyIsSame)
+			if (rst == ConcurrentSearchingRtn.HitActionRule)
 			{
 				if (this.IsHandleCreated)
 					( this).Invoke(new delegate_GeneralProc(ActivateWorkingBar));
@@ -686,7 +686,7 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 		if (frmForm.ShowDialog() == DialogResult.OK)
 		{
 			List<List<string>> keystocheck = new List<List<string>>();
-			ConcurrentSearchingRtn rst = ConcurrentSearchingRtn.OK;
+			ConcurrentSearchingRtn rst = ConcurrentSearchingRtn.Available;
 			List<TConcurrentSearchingObj> enList = new List<TConcurrentSearchingObj>();
 			Group group = (Group)FSelectGroup.CloneWithoutJobs();
 			ScanJob selectedJob = new ScanJob();
@@ -701,10 +701,6 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 					SQLIDRows = FSelectedSQLRows;
 					break;
 				case TSqlsvrCommon.TActionScope.ScopeAll:
-				case TSqlsvrCommon.TActionScope.ScopeSelectAll:
-				case TSqlsvrCommon.TActionScope.ScopeSelectBefore:
-				case TSqlsvrCommon.TActionScope.ScopeSelectAfter:
-				case TSqlsvrCommon.TActionScope.ScopeSelectPrevPage:
 					SQLIDRows = new List<TSQL>(TSqlsvrCommon.GetRows<TSQL>(grdViewSQLList, aActionScope, null));
 					break;
 				default:
@@ -722,7 +718,7 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 			keystocheck = GetKeys(TAction.GenerateScannedSQLReport);
 			group.ScanJobs.Add(selectedJob);
 			rst = IsActionAllowed(TAction.GenerateScannedSQLReport, keystocheck, ref enList);
-			if (ExecuteInController != null && rst == ConcurrentSearchingRtn.OK)
+			if (ExecuteInController != null && rst == ConcurrentSearchingRtn.Available)
 			{
 				try
 				{
@@ -909,10 +905,10 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 		List<string> deterministicKeys = new List<string>();
 		TConcurrentObj concurrentObj;
 		TConcurrentSearchingObj searchingObj;
-		ConcurrentSearchingRtn rst = ConcurrentSearchingRtn.OK;
+		ConcurrentSearchingRtn rst = ConcurrentSearchingRtn.Available;
 		if (Keys.Count <= 0)
 		{
-			rst = ConcurrentSearchingRtn.IsContain;
+			rst = ConcurrentSearchingRtn.ActionAutoRemove;
 			return rst;
 		}
 		switch (aActionWantToPerform)
@@ -1007,14 +1003,14 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 				group.ScanJobs.Add(aJob);
 				List<string> DeteministicsKeys = new List<string>();
 				List<TConcurrentSearchingObj> enList = new List<TConcurrentSearchingObj>();
-				ConcurrentSearchingRtn aRtn = ConcurrentSearchingRtn.OK;
+				ConcurrentSearchingRtn aRtn = ConcurrentSearchingRtn.Available;
 				List<List<string>> KeysToCheck = new List<List<string>>();
 				DeteministicsKeys.Add(group.GroupID.ToString());
 				DeteministicsKeys.Add(aJob.JobID.ToString());
 				DeteministicsKeys.Add(sqlid.SQLID.ToString());
 				KeysToCheck.Add(DeteministicsKeys);
 				aRtn = IsActionAllowed(TAction.SQL_Request, KeysToCheck, ref enList);
-				if (aRtn == ConcurrentSearchingRtn.OK && ExecuteInController != null)
+				if (aRtn == ConcurrentSearchingRtn.Available && ExecuteInController != null)
 				{
 					try
 					{

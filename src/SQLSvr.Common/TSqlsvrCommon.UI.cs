@@ -91,7 +91,7 @@ namespace Quest.Tuning.SQLSvr.Common
         /// <summary>A PA statistic's name as words: "TotalCPUTime" or "total_cpu_time" gives "Total CPU Time".</summary>
         public static string GetPAStatisticDisplayText(string aStatistic)
         {
-            string lText = Regex.Replace(aStatistic.Replace('_', ' '), "(?<=[a-z])(?=[A-Z])|(?<=[A-Z])(?=[A-Z][a-z])", " ");
+            string lText = Regex.Replace((aStatistic ?? "").Replace('_', ' '), "(?<=[a-z])(?=[A-Z])|(?<=[A-Z])(?=[A-Z][a-z])", " ");
             return Regex.Replace(lText, @"\b[a-z]", m => m.Value.ToUpper());
         }
     }
