@@ -34,7 +34,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             rbExistGroup = AddTo(this, new RadioButton() { Name = "rbExistGroup", Text = "Add to an existing group" }, 8, 124, 300);
             lstGroups = AddTo(this, new ListBox() { Name = "lstGroups", Height = 120 }, 26, 150, 384, AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left);
             lblLoading = AddTo(this, new Label() { Name = "lblLoading", Text = "Loading the group list...", ForeColor = Color.Gray, AutoSize = true, Visible = false }, 220, 128, 10);
-            rbNewGroup.CheckedChanged += (s, e) => txtGroupName.Enabled = txtDescription.Enabled = !(lstGroups.Enabled = rbExistGroup.Checked);
+            rbNewGroup.CheckedChanged += (s, e) => lstGroups.Enabled = !(txtGroupName.Enabled = txtDescription.Enabled = rbNewGroup.Checked);
             lstGroups.Enabled = false;
         }
 

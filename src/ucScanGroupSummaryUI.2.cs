@@ -617,10 +617,9 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// <remarks></remarks>
         private int SetSelectedScannerGroup()
         {
-            // The list is cleared and refilled with every grid row, so the count returned is the
-            // total number of rows.
+            // The list is cleared and refilled with the selected rows (the status bar's selected count).
             FSelectedScannerGroup.Clear();
-            FSelectedScannerGroup.AddRange(TSqlsvrCommon.GetRows<Group>(grdViewGroupSummary, TSqlsvrCommon.TActionScope.All, null));
+            FSelectedScannerGroup.AddRange(TSqlsvrCommon.GetRows<Group>(grdViewGroupSummary, TSqlsvrCommon.TActionScope.Selected, null));
             return FSelectedScannerGroup.Count;
         }
 

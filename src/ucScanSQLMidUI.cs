@@ -987,7 +987,7 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 		{
 			// Nothing is fetched again when only the display handle changed, for example after
 			// regrouping, while the underlying data row is the same.
-			if ((FSelectJob != null) && (grdViewSQLList.PreviousFocusedInfo.DataSourceRowIndexByFocused != grdViewSQLList.GetDataSourceRowIndex(e.FocusedRowHandle)))
+			if ((FSelectJob != null) && (grdViewSQLList.PreviousFocusedInfo.DataSourceRowIndexByFocused != grdViewSQLList.GetDataSourceRowIndex(e.FocusedRowHandle) || sqlViewer.SQLText.Length == 0))
 			{
 				Group group = null;
 				group = (Group)FSelectGroup.CloneWithoutJobs();

@@ -370,6 +370,13 @@ namespace DevExpress.XtraBars
             e.Control.SizeChanged += (s, a) => FitToStrips();
         }
 
+        // A strip added while the panel was hidden counted as hidden: fit again once shown.
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            FitToStrips();
+        }
+
         private void FitToStrips()
         {
             int l = 0;
@@ -479,11 +486,13 @@ namespace DevExpress.XtraBars
             FStrip = new ContextMenuStrip();
             ItemLinks.FillStripItems(FStrip.Items, true);
             ContextMenuStrip l = FStrip;
+            // WinForms closes the menu before it raises the clicked item's Click: CloseUp comes after ItemClick.
             l.Closed += (s, e) =>
             {
-                CloseUp?.Invoke(this, EventArgs.Empty);
                 if (Manager?.Form != null && Manager.Form.IsHandleCreated)
-                    Manager.Form.BeginInvoke((Action)l.Dispose);
+                    Manager.Form.BeginInvoke((Action)(() => { CloseUp?.Invoke(this, EventArgs.Empty); l.Dispose(); }));
+                else
+                    CloseUp?.Invoke(this, EventArgs.Empty);
             };
             l.Show(aScreenPoint);
         }

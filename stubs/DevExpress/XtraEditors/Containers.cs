@@ -110,6 +110,7 @@ namespace DevExpress.XtraEditors
             Point _lScreen = l != null ? l.PointToScreen(aPoint) : aPoint;
             ToolStripDropDown _lDrop = new ToolStripDropDown { Padding = Padding.Empty };
             Visible = true;
+            Location = Point.Empty;
             _lDrop.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = Size, Margin = Padding.Empty, Padding = Padding.Empty });
             _lDrop.Closed += (s, e) =>
             {
