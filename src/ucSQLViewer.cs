@@ -9,8 +9,9 @@ using Quest.Tuning.SQLSvr.Common;
 namespace Quest.Tuning.SQLSvr.Scanner
 {
     /// <summary>
-    /// Read-only SQL text with keywords, strings and comments highlighted, and a toolbar that hands the SQL on: to optimize
-    /// (SendToOptimizeSQL) and to plan control (SendSQLToPlanControl). A button shows while its event has a handler.
+    /// Read-only SQL text with keywords, strings and comments highlighted, and a context menu (a toolbar too when the viewer
+    /// is taller than a few lines) that hands the SQL on: to optimize (SendToOptimizeSQL) and to plan control
+    /// (SendSQLToPlanControl). An action shows while its event has a handler.
     /// </summary>
     public partial class ucSQLViewer : UserControl
     {
@@ -22,6 +23,8 @@ namespace Quest.Tuning.SQLSvr.Scanner
         private readonly ToolStrip FToolBar = new ToolStrip() { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top };
         private readonly ToolStripButton FOptimizeButton = new ToolStripButton("Optimize SQL") { Visible = false };
         private readonly ToolStripButton FPlanControlButton = new ToolStripButton("Send to Plan Control") { Visible = false };
+        private readonly ToolStripMenuItem FOptimizeMenu = new ToolStripMenuItem("Optimize SQL");
+        private readonly ToolStripMenuItem FPlanControlMenu = new ToolStripMenuItem("Send to Plan Control");
         private readonly BarButtonItem FOptimizeItem = new BarButtonItem() { Caption = "Optimize SQL", Name = "btnOptimizeSQL" };
         private readonly BarButtonItem FPlanControlItem = new BarButtonItem() { Caption = "Send to Plan Control", Name = "btnSendSQLToPlanControl" };
         private readonly RichTextBox FText = new RichTextBox() { ReadOnly = true, Dock = DockStyle.Fill, WordWrap = false, BackColor = Color.White,
@@ -34,8 +37,12 @@ namespace Quest.Tuning.SQLSvr.Scanner
         public ucSQLViewer()
         {
             FToolBar.Items.AddRange(new ToolStripItem[] { FOptimizeButton, FPlanControlButton });
-            FOptimizeButton.Click += (s, e) => FSendToOptimizeSQL?.Invoke(this, new ItemClickEventArgs(FOptimizeItem, null));
-            FPlanControlButton.Click += (s, e) => FSendSQLToPlanControl?.Invoke(this, new ItemClickEventArgs(FPlanControlItem, null));
+            FOptimizeButton.Click += OptimizeClick;
+            FOptimizeMenu.Click += OptimizeClick;
+            FPlanControlButton.Click += PlanControlClick;
+            FPlanControlMenu.Click += PlanControlClick;
+            FText.ContextMenuStrip = new ContextMenuStrip();
+            FText.ContextMenuStrip.Items.AddRange(new ToolStripItem[] { FOptimizeMenu, FPlanControlMenu });
             Controls.Add(FText);
             Controls.Add(FToolBar);
             UpdateButtons();
@@ -81,14 +88,30 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
         }
 
+        private void OptimizeClick(object sender, EventArgs e)
+        {
+            FSendToOptimizeSQL?.Invoke(this, new ItemClickEventArgs(FOptimizeItem, null));
+        }
+
+        private void PlanControlClick(object sender, EventArgs e)
+        {
+            FSendSQLToPlanControl?.Invoke(this, new ItemClickEventArgs(FPlanControlItem, null));
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            UpdateButtons();
+        }
+
         private void UpdateButtons()
         {
             bool lOptimize = FSendToOptimizeSQL != null && FShowOptimizeInSQLabBtn;
             bool lPlanControl = FSendSQLToPlanControl != null;
-            FOptimizeButton.Visible = lOptimize;
-            FPlanControlButton.Visible = lPlanControl;
-            FOptimizeButton.Enabled = FPlanControlButton.Enabled = FSQLText.Trim().Length > 0;
-            FToolBar.Visible = lOptimize || lPlanControl;
+            FOptimizeButton.Visible = FOptimizeMenu.Visible = lOptimize;
+            FPlanControlButton.Visible = FPlanControlMenu.Visible = lPlanControl;
+            FOptimizeButton.Enabled = FPlanControlButton.Enabled = FOptimizeMenu.Enabled = FPlanControlMenu.Enabled = FSQLText.Trim().Length > 0;
+            FToolBar.Visible = (lOptimize || lPlanControl) && Height >= 60;
         }
 
         /// <summary>

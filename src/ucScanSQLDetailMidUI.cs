@@ -142,7 +142,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 // Only the first layout load after construction sets the SQL text pane to a third
                 // of the control's width, e.g. 878 / 3 = 292 pixels; later loads keep whatever the
                 // restored layout gave.
-                tlwSql.Height = this.Height/3;
+                tlwSql.Width = this.Width/3;
                 IsFirstLoadLayout = false;
             }
             else

@@ -99,28 +99,23 @@ namespace ActiproSoftware.UIStudio.Dock
             Parent?.Invalidate();
         }
 
-        // Setting Width (Height) from code (e.g. a third of the panel) sizes the outermost side-docked (top/bottom-docked) container.
+        // Setting Width from code (e.g. a third of the panel) sizes the outermost side-docked container.
         protected override void SetBoundsCore(int x, int y, int aWidth, int aHeight, BoundsSpecified aSpecified)
         {
-            bool lWidth = aSpecified == BoundsSpecified.Width && aWidth != Width;
-            if ((lWidth || aSpecified == BoundsSpecified.Height && aHeight != Height) && OwnerContainer != null && !OwnerContainer.FLayingOut
+            if (aSpecified == BoundsSpecified.Width && aWidth != Width && OwnerContainer != null && !OwnerContainer.FLayingOut
                 && FDockManager != null && FDockManager.FInitialized)
             {
                 DockContainer lOuter = null;
                 for (Control l = Parent; l is DockContainer; l = l.Parent)
                 {
-                    if (lWidth ? l.Dock == DockStyle.Left || l.Dock == DockStyle.Right : l.Dock == DockStyle.Top || l.Dock == DockStyle.Bottom)
+                    if (l.Dock == DockStyle.Left || l.Dock == DockStyle.Right)
                     {
                         lOuter = (DockContainer)l;
                     }
                 }
-                if (lOuter != null && lWidth)
+                if (lOuter != null)
                 {
                     lOuter.Width += aWidth - Width;
-                }
-                else if (lOuter != null)
-                {
-                    lOuter.Height += aHeight - Height;
                 }
             }
             base.SetBoundsCore(x, y, aWidth, aHeight, aSpecified);

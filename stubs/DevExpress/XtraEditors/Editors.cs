@@ -119,7 +119,8 @@ namespace DevExpress.XtraEditors
                 FInner.Font = l.Font;
             if (l.Options.UseForeColor)
                 FInner.ForeColor = l.ForeColor;
-            if (l.Options.UseBackColor)
+            // A transparent back colour shows the parent, which the hosted control does already (most refuse it).
+            if (l.Options.UseBackColor && l.BackColor.A == 255)
                 FInner.BackColor = l.BackColor;
             TabStop = TabStop && FProperties.AllowFocused;
         }
