@@ -50,8 +50,8 @@ namespace Quest.Tuning.SQLSvr.Scanner
         public delegate bool TDropingAllHandler(object sender, OnDropingAllEventAgrs e);
 
         private readonly ComboBox FJobs = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Fill };
-        private readonly ListBox FTables = new ListBox() { Dock = DockStyle.Fill, IntegralHeight = false };
-        private readonly TextBox FScript = new TextBox() { Dock = DockStyle.Fill, Multiline = true, ScrollBars = ScrollBars.Both, WordWrap = false,
+        private readonly ListBox FTables = new ListBox() { Name = "lstTempTables", Dock = DockStyle.Fill, IntegralHeight = false };
+        private readonly TextBox FScript = new TextBox() { Name = "txtScript", Dock = DockStyle.Fill, Multiline = true, ScrollBars = ScrollBars.Both, WordWrap = false,
             AcceptsReturn = true, Font = new Font("Courier New", 9F) };
         private readonly SplitContainer FSplit = new SplitContainer() { Dock = DockStyle.Fill };
         private readonly FlowLayoutPanel FButtons = new FlowLayoutPanel() { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
@@ -104,7 +104,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         private void AddButton(string aText, EventHandler aClick)
         {
-            Button lButton = new Button() { Text = aText, AutoSize = true };
+            Button lButton = new Button() { Name = "btn" + aText.Replace(" ", ""), Text = aText, AutoSize = true };
             lButton.Click += aClick;
             FButtons.Controls.Add(lButton);
         }

@@ -45,6 +45,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             FText.ContextMenuStrip.Items.AddRange(new ToolStripItem[] { FOptimizeMenu, FPlanControlMenu });
             Controls.Add(FText);
             Controls.Add(FToolBar);
+            FText.VisibleChanged += (s, e) => { if (FText.Visible) FText.Rtf = RtfText; };
             UpdateButtons();
         }
 
@@ -83,7 +84,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             set
             {
                 FSQLText = value ?? "";
-                FText.Rtf = TRtfText.Document("\\f1\\fs18 " + Highlight(FSQLText), Color.Blue, Color.DarkRed, Color.Green);
+                FText.Rtf = RtfText;
                 UpdateButtons();
             }
         }
@@ -102,6 +103,11 @@ namespace Quest.Tuning.SQLSvr.Scanner
         {
             base.OnSizeChanged(e);
             UpdateButtons();
+        }
+
+        private string RtfText
+        {
+            get { return TRtfText.Document("\\f1\\fs18 " + Highlight(FSQLText), Color.Blue, Color.DarkRed, Color.Green); }
         }
 
         private void UpdateButtons()

@@ -186,7 +186,8 @@ namespace Quest.Tuning.SQLSvr.Scanner
 						BaseUserControlObj.ExecuteInUIToUserControl(new TCommandWithCallerID(TScannerControllerActions.ScanJobs_Delete, TScanMidUIs.JobList), bObject);
 						break;
                     case TScannerControllerActions.ScanJobs_CompleteDelete:
-						BaseUserControlObj.ExecuteInUIToUserControl(new TCommandWithCallerID(TScannerControllerActions.ScanJobs_CompleteDelete, TScanMidUIs.JobList), bObject);
+                    case TScannerControllerActions.ScanJobs_CannotDelete:
+						BaseUserControlObj.ExecuteInUIToUserControl(new TCommandWithCallerID(scannerIndex, TScanMidUIs.JobList), bObject);
 						break;
                     case TScannerControllerActions.ScanJobs_WaittoDeleteALL:
 						BaseUserControlObj.ExecuteInUIToUserControl(new TCommandWithCallerID(TScannerControllerActions.ScanJobs_WaittoDeleteALL, TScanMidUIs.JobList), bObject);

@@ -154,7 +154,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             this.hyperLinkEdit5.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.hyperLinkEdit5.OpenLink += new DevExpress.XtraEditors.Controls.OpenLinkEventHandler(this.hplPAJob_OpenLink);
             this.labelControl2.Name = "labelControl2";
-            this.labelControl2.Text = "The groups then show under Scanner Tasks.";
+            this.labelControl2.Text = "New groups show under Tasks.";
             // 
             // layoutControlGroup1 and its items (one row of 24 pixels each)
             // 

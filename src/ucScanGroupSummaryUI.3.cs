@@ -165,6 +165,11 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     case TScannerMidUIActions.LoadLayouts:
                         LoadLayout();
                         break;
+                    // Broadcast after the scanner preferences are saved: the charts are drawn again.
+                    case TScannerMidUIActions.UpdateChartData:
+                        if (IsHandleCreated)
+                            Invoke(new delegate_GeneralProc(BindDataForChart));
+                        break;
                     case TScannerMidUIActions.RestoreLayouts:
                         // This restores the default layout rather than the saved one.
                         ResetDefaultLayout();

@@ -165,6 +165,17 @@ namespace Quest.Tuning.SQLSvr.Scanner
             grdViewGroupSummary.ShowEditor();
         }
 
+        private void btnSelectAll_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            for (int i = 0; i < grdViewGroupSummary.RowCount; i++)
+                grdViewGroupSummary.SelectRow(i);
+        }
+
+        private void btnUnSelectAll_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            grdViewGroupSummary.ClearSelection();
+        }
+
         private void grdViewGroupSummary_KeyDown(object sender, KeyEventArgs e)
         {
             //Up,Down,Left,Right

@@ -72,6 +72,10 @@ namespace Quest.Tuning.SQLSvr.Scanner
             btnShowCaption = TCommonPopupActions.ToolBar.AttachShowCaptionMenuItem(barManager1);
             TCommonPopupActions.OnColumnPopupforMultipleRow += new System.EventHandler(TCommonPopupActions_OnColumnPopupforMultipleRow);
             CustomFontUtil.Subscribe(CustomFontUserType.Tuning, grdViewGroupSummary);
+            // The grid menu's select all / unselect all: the designer hides them and wires no handler.
+            btnSelectAll.Visibility = btnUnSelectAll.Visibility = BarItemVisibility.Always;
+            btnSelectAll.ItemClick += new ItemClickEventHandler(btnSelectAll_ItemClick);
+            btnUnSelectAll.ItemClick += new ItemClickEventHandler(btnUnSelectAll_ItemClick);
         }
 
 

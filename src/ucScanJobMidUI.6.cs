@@ -228,7 +228,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     // comparison reads FSelectedGroup without a null check, so it expects a group
                     // to be selected.
                     case TScannerControllerActions.ScanJobs_CannotDelete:
-                        if (lGroup.GroupID != FSelectedGroup.GroupID)
+                        if (((TScanDeleteJobError)bObject).JobsNotDeleted.GroupID != FSelectedGroup.GroupID)
                             return null;
 
                         if (this.IsHandleCreated)
@@ -278,7 +278,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         break;
                     case TScannerControllerActions.ScanJob_CompleteAdd:
                     case TScannerControllerActions.ScanJob_CannotBeAdded:
-                        if (((CommonScanGroup)bObject).GroupID != FSelectedGroup.GroupID)
+                        if (Group.Parse(bObject).GroupID != FSelectedGroup.GroupID)
                             return null;
 
                         if (this.IsHandleCreated)

@@ -14,7 +14,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         public ucTempTableLookupCtrl()
         {
-            SplitContainer lSplit = new SplitContainer() { Dock = DockStyle.Fill, SplitterDistance = 90 };
+            SplitContainer lSplit = new SplitContainer() { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1, SplitterDistance = 90 };
             SQLTextEditor.Dock = DockStyle.Fill;
             lSplit.Panel1.Controls.Add(FNames);
             lSplit.Panel2.Controls.Add(SQLTextEditor);

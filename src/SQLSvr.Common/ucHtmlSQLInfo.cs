@@ -30,11 +30,15 @@ namespace Quest.Tuning.SQLSvr.Common
                     ForeColor = Color.Blue });
                 Controls.Add(Page);
                 Controls.Add(FBar);
+                Page.VisibleChanged += (s, e) => { if (Page.Visible) Page.Rtf = FRtf ?? ""; };
             }
 
             public event EventHandler OnHelpClick;
 
             internal readonly RichTextBox Page = new RichTextBox();
+
+            /// <summary>The page's text, kept to show it again when the page gets its window (Mono keeps only the plain text of one set while hidden).</summary>
+            internal string FRtf;
         }
 
         private string FPrefix;
@@ -71,7 +75,7 @@ namespace Quest.Tuning.SQLSvr.Common
                 }
                 lBody.Append("\\par ");
             }
-            InnerHtmlPanel.Page.Rtf = TRtfText.Document(lBody.ToString(), Color.FromArgb(0, 51, 153), Color.FromArgb(64, 64, 64));
+            InnerHtmlPanel.Page.Rtf = InnerHtmlPanel.FRtf = TRtfText.Document(lBody.ToString(), Color.FromArgb(0, 51, 153), Color.FromArgb(64, 64, 64));
         }
 
         /// <summary>

@@ -1,6 +1,12 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraTreeList;
 using Quest.Tuning.Common;
 using Quest.Tuning.SQLSvr.Business.Common;
 using Quest.Tuning.SQLSvr.Common;
@@ -14,7 +20,7 @@ namespace Scanner.Tests
 {
     /// <summary>
     /// The SQL detail (text, information, plan) of statements that the real controller and engine scanned over the SQL Server
-    /// stand-in, shown in a form under Xvfb.
+    /// stand-in, and a job's temp tables through the workspace's job list; in forms under Xvfb.
     /// </summary>
     [Collection("SCANNER_DATA")]
     public class SqlDetailTests : IClassFixture<ControllerFixture>
@@ -96,9 +102,93 @@ namespace Scanner.Tests
             }
         }
 
-        private static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNodeCollection aNodes)
+        private static IEnumerable<TreeNode> Flatten(TreeNodeCollection aNodes)
         {
             return aNodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Flatten(n.Nodes)));
+        }
+
+        [Fact]
+        public void TempTableAddedInTheManagerIsListedAfterReopening()
+        {
+            Group lGroup = F.InsertFileJobs(F.CreateGroup("temp tables"), ControllerFixture.WriteSource("temptables.sql", new[] { "SELECT a FROM #t1;" }));
+            using (Form lForm = new Form() { Size = new System.Drawing.Size(1000, 700) })
+            {
+                ScannerBaseUserControl lWorkspace = new ScannerBaseUserControl() { Dock = DockStyle.Fill };
+                lForm.Controls.Add(lWorkspace);
+                ControllerFixture.Forward = lWorkspace.ExecuteInUI;
+                try
+                {
+                    lForm.Show();
+                    TreeList lTree = (TreeList)lWorkspace.Controls.Find("trlNav", true).Single();
+                    Until(() => lTree.Nodes.Count == 1 && lTree.Nodes[0].Nodes.Any(n => (n.GetValue(2) as Group)?.GroupID == lGroup.GroupID), "the group in the explorer");
+                    lTree.FocusedNode = lTree.Nodes[0].Nodes.First(n => (n.GetValue(2) as Group)?.GroupID == lGroup.GroupID);
+                    ColumnView lJobs = (ColumnView)((GridControl)lWorkspace.Controls.Find("grdScanJobs", true).Single()).MainView;
+                    Until(() => lJobs.RowCount == 1 && (lJobs.GetRow(0) as ScanJob)?.JobID == lGroup.ScanJobs[0].JobID, "the job in the job list");
+                    ToolStripItem lManage = Descendants(lWorkspace).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Text == "Manage Temp Tables");
+
+                    Assert.Equal(new[] { "#t1" }, InManager(lManage, m =>
+                    {
+                        m.Controls.Find("txtScript", true).Single().Text = "CREATE TABLE #t1 (a int, b varchar(10))";
+                        ((Button)m.Controls.Find("btnAdd", true).Single()).PerformClick();
+                        Until(() => Listed(m).Contains("#t1") && m.Controls.Find("btnNew", true).Single().Enabled, "the added table in the manager");
+                    }));
+                    Assert.Equal(new[] { "#t1" }, InManager(lManage, m => Until(() => Listed(m).Length > 0, "the tables listed on reopening")));
+                }
+                finally
+                {
+                    ControllerFixture.Forward = null;
+                }
+            }
+        }
+
+        private static string[] Listed(Form aManager)
+        {
+            return ((ListBox)aManager.Controls.Find("lstTempTables", true).Single()).Items.Cast<string>().ToArray();
+        }
+
+        /// <summary>Opens the temp-table manager as the job list's toolbar does, uses it and closes it; gives the tables it lists then.</summary>
+        private static string[] InManager(ToolStripItem aManage, Action<Form> aUse)
+        {
+            string[] lListed = null;
+            Exception lError = null;
+            aManage.Owner.BeginInvoke(new Action(() =>
+            {
+                Form lManager = null;
+                try
+                {
+                    Until(() => (lManager = Application.OpenForms.OfType<frmTempTableManager>().FirstOrDefault()) != null && lManager.Visible, "the temp-table manager");
+                    aUse(lManager);
+                    lListed = Listed(lManager);
+                }
+                catch (Exception e)
+                {
+                    lError = e;
+                }
+                lManager?.Close();
+            }));
+            aManage.PerformClick();
+            if (lError != null)
+            {
+                throw lError;
+            }
+            return lListed;
+        }
+
+        private static IEnumerable<Control> Descendants(Control aRoot)
+        {
+            return aRoot.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        /// <summary>Runs the UI (replies come through Invoke) until aDone holds, at most 60 s.</summary>
+        private static void Until(Func<bool> aDone, string aWhat)
+        {
+            DateTime lEnd = DateTime.Now.AddSeconds(60);
+            while (!aDone())
+            {
+                Assert.True(DateTime.Now < lEnd, "No " + aWhat);
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
         }
     }
 }

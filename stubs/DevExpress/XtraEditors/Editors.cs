@@ -64,6 +64,20 @@ namespace DevExpress.XtraEditors
 
         public bool IsModified { get; set; }
 
+        // Places the editor (aPlace) and gives it its starting value (an in-place editor the cell's): no change events, not modified.
+        internal void InitEditValue(object aValue, Action aPlace)
+        {
+            FReverting = true;
+            try
+            {
+                aPlace();
+                EditValue = aValue;
+            }
+            finally { FReverting = false; }
+            FLastValue = EditValue;
+            IsModified = false;
+        }
+
         // Called by the hosted control when its value changed; a cancelled EditValueChanging puts the old value back.
         protected void OnInnerValueChanged()
         {
@@ -239,8 +253,18 @@ namespace DevExpress.XtraEditors
     // Opens a drop-down on its button; CloseUp tells how it closed.
     public partial class PopupBaseEdit : ButtonEdit
     {
-        private ToolStripDropDown FDropDown;
+        private TDropDown FDropDown;
         private PopupCloseMode FCloseMode;
+
+        // Closes as Escape does: Mono lets go of the drop-down's keyboard capture only on that path (a plain Close
+        // leaves the disposed drop-down capturing the keys, which kills the message loop).
+        private sealed class TDropDown : ToolStripDropDown
+        {
+            public void CloseAsEscape()
+            {
+                ProcessDialogKey(Keys.Escape);
+            }
+        }
 
         public PopupBaseEdit(RepositoryItemPopupBase aProperties) : base(aProperties)
         {
@@ -274,7 +298,7 @@ namespace DevExpress.XtraEditors
             if (_lContent == null)
                 return;
             ToolStripControlHost _lHost = new ToolStripControlHost(_lContent) { AutoSize = false, Size = _lContent.Size, Margin = Padding.Empty, Padding = Padding.Empty };
-            FDropDown = new ToolStripDropDown { Padding = Padding.Empty };
+            FDropDown = new TDropDown { Padding = Padding.Empty };
             FDropDown.Items.Add(_lHost);
             FCloseMode = PopupCloseMode.Immediate;
             FDropDown.Closed += (s, e) =>
@@ -311,7 +335,7 @@ namespace DevExpress.XtraEditors
             if (FDropDown == null)
                 return;
             FCloseMode = aMode;
-            FDropDown.Close();
+            FDropDown.CloseAsEscape();
         }
     }
 
@@ -359,7 +383,17 @@ namespace DevExpress.XtraEditors
 
         protected override Control CreatePopupContent()
         {
-            return new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, Size = new Size(Math.Max(Width, 200), 120), Text = Text, ReadOnly = Properties.ReadOnly };
+            TextBox l = new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, Size = new Size(Math.Max(Width, 200), 120), Text = Text, ReadOnly = Properties.ReadOnly };
+            // Ctrl+Enter accepts the text (PopupCloseMode.Normal), as the vendor's memo popup does; a click outside drops it.
+            l.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == Keys.Enter && e.Control)
+                {
+                    e.SuppressKeyPress = true;
+                    ClosePopup();
+                }
+            };
+            return l;
         }
 
         protected override object GetPopupValue(Control aContent)
@@ -432,7 +466,8 @@ namespace DevExpress.XtraEditors
 
         public LookUpEdit(RepositoryItemLookUpEditBase aProperties) : base(new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, aProperties)
         {
-            ComboBox.SelectedIndexChanged += (s, e) => OnInnerValueChanged();
+            // A pick by the user changes the value; a refill of the bound list only moves the combo's index.
+            ComboBox.SelectionChangeCommitted += (s, e) => OnInnerValueChanged();
         }
 
         public new RepositoryItemLookUpEditBase Properties
@@ -452,10 +487,13 @@ namespace DevExpress.XtraEditors
             {
                 if (ComboBox.DataSource == null)
                     ApplyProperties();
+                object l = EditValue;
                 if (value == null || value is DBNull)
                     ComboBox.SelectedIndex = -1;
                 else
                     ComboBox.SelectedValue = value;
+                if (!Equals(l, EditValue))
+                    OnInnerValueChanged();
             }
         }
 

@@ -21,12 +21,10 @@ namespace DevExpress.XtraGrid
             FPost = aPost;
             FHidden = aHidden;
             Editor = (aItem ?? new RepositoryItemTextEdit()).CreateEditor();
-            Editor.EditValue = aValue;
-            Editor.IsModified = false;
             Editor.Bounds = aBounds;
             Editor.KeyDown += Editor_KeyDown;
             Editor.Leave += (s, e) => Close(true);
-            aOwner.Controls.Add(Editor);
+            Editor.InitEditValue(aValue, () => aOwner.Controls.Add(Editor));
             Editor.BringToFront();
             Editor.Focus();
         }

@@ -405,6 +405,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal bool HandleMouseDown(MouseEventArgs e)
         {
             DXMouseEventArgs l = new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
+            // A press elsewhere in the grid ends the open editor first, before the view's handlers refill lists.
+            CloseEditor();
             RaiseMouseDown(l);
             if (l.Handled)
                 return false;

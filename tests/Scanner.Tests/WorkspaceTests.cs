@@ -1,0 +1,102 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraTreeList;
+using Quest.Tuning.Common;
+using Quest.Tuning.SQLSvr.Scanner;
+using Xunit;
+
+namespace Scanner.Tests
+{
+    /// <summary>
+    /// The workspace in a Form, as the program hosts it, over the test run's controller (its UI actions forwarded to the
+    /// workspace).
+    /// </summary>
+    [Collection("SCANNER_DATA")]
+    public class WorkspaceTests : IClassFixture<ControllerFixture>
+    {
+        private readonly ControllerFixture FFixture;
+
+        public WorkspaceTests(ControllerFixture aFixture)
+        {
+            FFixture = aFixture;
+        }
+
+        private void InWorkspace(Action<ScannerBaseUserControl> aTest)
+        {
+            using (Form lForm = new Form { Size = new Size(1000, 700) })
+            {
+                ScannerBaseUserControl lWorkspace = new ScannerBaseUserControl { Dock = DockStyle.Fill };
+                lForm.Controls.Add(lWorkspace);
+                ControllerFixture.Forward = lWorkspace.ExecuteInUI;
+                try
+                {
+                    lForm.Show();
+                    aTest(lWorkspace);
+                }
+                finally
+                {
+                    ControllerFixture.Forward = null;
+                }
+            }
+        }
+
+        private static T Find<T>(Control aRoot, string aName) where T : Control
+        {
+            return (T)aRoot.Controls.Find(aName, true).Single();
+        }
+
+        // Runs the UI (the panels' replies come through Invoke) until aDone holds, at most 60 s.
+        private static void Until(Func<bool> aDone, string aWhat)
+        {
+            DateTime lEnd = DateTime.Now.AddSeconds(60);
+            while (!aDone())
+            {
+                Assert.True(DateTime.Now < lEnd, "No " + aWhat);
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private static bool ExplorerHolds(TreeList aTree, string aGroupID)
+        {
+            return aTree.Nodes.Count == 1 && aTree.Nodes[0].Nodes.Any(n => (n.GetValue(2) as Group)?.GroupID == aGroupID);
+        }
+
+        private static bool SummaryHolds(ColumnView aView, string aGroupID)
+        {
+            return Enumerable.Range(0, aView.RowCount).Any(i => (aView.GetRow(i) as Group)?.GroupID == aGroupID);
+        }
+
+        [Fact]
+        public void BaseUILoaded_TheExplorerListsTheEnginesGroups()
+        {
+            Group lGroup = FFixture.CreateGroup("listed by the explorer");
+            InWorkspace(w =>
+            {
+                TreeList lTree = Find<TreeList>(w, "trlNav");
+                Until(() => ExplorerHolds(lTree, lGroup.GroupID), "group node in the explorer");
+                Assert.Equal("listed by the explorer", ((Group)lTree.Nodes[0].Nodes.First(n => (n.GetValue(2) as Group)?.GroupID == lGroup.GroupID).GetValue(2)).GroupName);
+            });
+        }
+
+        [Fact]
+        public void ANewGroup_ReachesTheSummary()
+        {
+            Group lOld = FFixture.CreateGroup("before");
+            InWorkspace(w =>
+            {
+                ColumnView lView = (ColumnView)Find<GridControl>(w, "grdGroupSummary").MainView;
+                Until(() => SummaryHolds(lView, lOld.GroupID), "group list in the summary");
+                // What the explorer does once the add-job wizard named a new group.
+                Group lNew = (Group)w.ExecuteInController(TScannerUIActions.ScanGroup_Add, new Group() { GroupName = "new in the summary" });
+                w.ExecuteInUIToUserControl(new TCommandWithCallerID(TScannerMidUIActions.CreateNewGroup, TScanMidUIs.GroupSummary), lNew);
+                Until(() => SummaryHolds(lView, lNew.GroupID), "new group in the summary grid");
+            });
+        }
+    }
+}
