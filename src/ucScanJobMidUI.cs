@@ -268,6 +268,10 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 TCommonPopupActions.OnColumnPopupforMultipleRow += new EventHandler(TCommonPopupActions_OnColumnPopupforMultipleRow);
                 InitShowCardViewColumnList();
                 CustomFontUtil.Subscribe(CustomFontUserType.Grid, grdViewScanJob);
+                // The group summary report for the job has a handler but no button in the designer.
+                BarButtonItem lGroupSummaryReport = new BarButtonItem() { Caption = "Generate Group Summary Report", Manager = barManagerJobList };
+                lGroupSummaryReport.ItemClick += new ItemClickEventHandler(btnGroupSummaryReport_ItemClick);
+                pumScanJobsGrid.AddItem(lGroupSummaryReport);
             }
         }
 

@@ -10,6 +10,9 @@ using Quest.Tuning.Common;
 using Quest.Tuning.SQLSvr.Scanner;
 using Xunit;
 
+// Mono's WinForms shares one X connection between threads: test classes that show controls must not run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Scanner.Tests
 {
     /// <summary>
@@ -37,6 +40,8 @@ namespace Scanner.Tests
                 {
                     lForm.Show();
                     aTest(lWorkspace);
+                    // The replies still queued belong to this workspace, not to the next test's.
+                    Until(() => !FFixture.Controller.IsAnyJobInProcessing, "end of the queued requests");
                 }
                 finally
                 {

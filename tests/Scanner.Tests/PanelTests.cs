@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Quest.Tuning.Common;
+using Quest.Tuning.SQLSvr.Business.Common;
+using Quest.Tuning.SQLSvr.Common;
+using Quest.Tuning.SQLSvr.Scanner;
+using Xunit;
+using A = Quest.Tuning.SQLSvr.Scanner.TScannerControllerActions;
+
+namespace Scanner.Tests
+{
+    /// <summary>
+    /// The group summary and job list panels in the workspace in a Form, over the test run's controller and engine: their
+    /// buttons clicked as a user does, confirmations answered Yes.
+    /// </summary>
+    [Collection("SCANNER_DATA")]
+    public class PanelTests : IClassFixture<ControllerFixture>
+    {
+        private const string CServer = "Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=postgres";
+        // Simple, complex, problematic and invalid on the stand-in server.
+        private static readonly string[] CStatements = { "SELECT name FROM sys.databases;", "SELECT name FROM sys.databases WHERE name IN (SELECT name FROM sys.databases);",
+            "CREATE TABLE x (a int);", "UPDATE t WHERE a = 1;" };
+        private readonly ControllerFixture F;
+
+        public PanelTests(ControllerFixture aFixture)
+        {
+            F = aFixture;
+            ControllerFixture.UseDataFolder();
+        }
+
+        #region Helpers
+        /// <summary>The workspace in a Form with the group's jobs listed in the job list, as a double click in the summary opens it.</summary>
+        private void InJobList(Group aGroup, Action<ScannerBaseUserControl, ucScanJobMidUI, GridView> aTest)
+        {
+            InWorkspace(w =>
+            {
+                ucScanJobMidUI lJobList = (ucScanJobMidUI)w.Controls.Find("ucScannerJobList", true).Single();
+                GridView lView = View(lJobList, "grdScanJobs");
+                Until(() => Find(View(w, "grdGroupSummary"), aGroup.GroupID) >= 0, "group in the summary");
+                w.ExecuteInUIToUserControl(new TCommandWithCallerID(TScannerMidUIActions.DobuleClickGroup, TScanMidUIs.GroupList), aGroup.CloneWithoutJobs());
+                Until(() => lView.RowCount == aGroup.ScanJobs.Count && Jobs(lView).All(j => j.GroupID == aGroup.GroupID), "jobs in the job list");
+                aTest(w, lJobList, lView);
+            });
+        }
+
+        private void InWorkspace(Action<ScannerBaseUserControl> aTest)
+        {
+            using (Form lForm = new Form { Size = new Size(1100, 800) })
+            using (System.Windows.Forms.Timer lYes = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                ScannerBaseUserControl lWorkspace = new ScannerBaseUserControl { Dock = DockStyle.Fill };
+                lForm.Controls.Add(lWorkspace);
+                // Confirmations are answered Yes.
+                lYes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != lForm).SelectMany(f => f.Controls.OfType<Button>())
+                    .Where(b => b.Text.Replace("&", "") == "Yes").ToList().ForEach(b => b.PerformClick());
+                lYes.Start();
+                ControllerFixture.Forward = lWorkspace.ExecuteInUI;
+                try
+                {
+                    lForm.Show();
+                    aTest(lWorkspace);
+                }
+                finally
+                {
+                    ControllerFixture.Forward = null;
+                }
+            }
+        }
+
+        private static GridView View(Control aRoot, string aGrid)
+        {
+            return (GridView)((GridControl)aRoot.Controls.Find(aGrid, true).Single()).MainView;
+        }
+
+        private static IEnumerable<ScanJob> Jobs(GridView aView)
+        {
+            return Enumerable.Range(0, aView.RowCount).Select(i => aView.GetRow(i)).OfType<ScanJob>();
+        }
+
+        private static int Find(GridView aView, string aGroupID)
+        {
+            return Enumerable.Range(0, aView.RowCount).Where(i => (aView.GetRow(i) as Group)?.GroupID == aGroupID).DefaultIfEmpty(-1).First();
+        }
+
+        /// <summary>Focuses the row and makes it the only selected one, as a click on it does.</summary>
+        private static void Select(GridView aView, int aRow)
+        {
+            aView.ClearSelection();
+            aView.FocusedRowHandle = aRow;
+            aView.SelectRow(aRow);
+        }
+
+        /// <summary>Clicks the panel's bar item (a tool bar button or a menu item) once it is enabled.</summary>
+        private static void Click(Control aPanel, string aItem)
+        {
+            BarItem lItem = (BarItem)aPanel.GetType().GetField(aItem, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aPanel);
+            Until(() => lItem.Enabled, aItem + " enabled");
+            typeof(BarItem).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lItem, new object[] { null });
+        }
+
+        // Runs the UI (the panels' replies come through Invoke) until aDone holds, at most 60 s.
+        private static void Until(Func<bool> aDone, string aWhat)
+        {
+            DateTime lEnd = DateTime.Now.AddSeconds(60);
+            while (!aDone())
+            {
+                Assert.True(DateTime.Now < lEnd, "No " + aWhat);
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>A new group with a source-file job per file, on the stand-in server.</summary>
+        private Group GroupWithFiles(string aName, params IEnumerable<string>[] aFiles)
+        {
+            Group lGroup = F.CreateGroup(aName);
+            CommonScanGroup lAdd = new CommonScanGroup() { GroupID = lGroup.GroupID, GroupName = lGroup.GroupName };
+            for (int i = 0; i < aFiles.Length; i++)
+            {
+                string lFile = ControllerFixture.WriteSource(aName.Replace(' ', '_') + i + ".sql", aFiles[i]);
+                lAdd.CommonScanJobs.Add(new CommonScanJob() { JobType = TCommonScanJobType.ScanJobType_File, JobSubType = TCommonScanJobSubType.ScanJobSubType_Default,
+                    Name = System.IO.Path.GetFileName(lFile), PathORSchema = System.IO.Path.GetDirectoryName(lFile), ConnectionProfile = CServer });
+            }
+            int lMark = F.Mark();
+            F.Dispatch(TScannerUIActions.ScanJob_Insert, TScanMidUIs.GroupList, lAdd);
+            F.WaitFor(lMark, A.ScanJob_CompleteAdd, lGroup.GroupID);
+            F.Records(lMark).Where(r => r.Action == A.ScanJob_Add).ToList().ForEach(r => lGroup.ScanJobs.AddRange(Group.Clone((CommonScanGroup)r.Payload).ScanJobs));
+            return lGroup;
+        }
+        #endregion
+
+        [Fact]
+        public void Scan_TheRowShowsTheJobsCounts()
+        {
+            Group lGroup = GroupWithFiles("panel scan", CStatements);
+            InJobList(lGroup, (w, p, v) =>
+            {
+                Select(v, 0);
+                Click(p, "btnScanMenu");
+                Until(() => v.GetRow(0) is ScanJob && ((ScanJob)v.GetRow(0)).Status == TScanStatus.Job_Completed, "completed scan in the row");
+                ScanJob lJob = (ScanJob)v.GetRow(0);
+                Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { lJob.SimpleSqlNum, lJob.ComplexSqlNum, lJob.ProblemSqlNum, lJob.InvalidSqlNum });
+            });
+        }
+
+        [Fact]
+        public void AbortAll_StopsTheScan()
+        {
+            Group lGroup = GroupWithFiles("panel abort", Enumerable.Range(0, 300000).Select(i => CStatements[i % 4]));
+            InJobList(lGroup, (w, p, v) =>
+            {
+                Select(v, 0);
+                Click(p, "btnScanMenu");
+                Until(() => ((ScanJob)v.GetRow(0)).Status == TScanStatus.Job_ScanningSQL, "scanning row");
+                Click(p, "btnScanAbort");
+                Until(() => ((ScanJob)v.GetRow(0)).Status == TScanStatus.Job_Aborted, "aborted row");
+                Assert.True(((ScanJob)v.GetRow(0)).SimpleSqlNum < 75000);
+            });
+        }
+
+        [Fact]
+        public void Delete_RemovesTheSelectedJob()
+        {
+            Group lGroup = GroupWithFiles("panel delete", CStatements, CStatements);
+            InJobList(lGroup, (w, p, v) =>
+            {
+                string lKept = ((ScanJob)v.GetRow(1)).Name;
+                Select(v, 0);
+                Click(p, "btnDeleteJobs");
+                Until(() => v.RowCount == 1, "one row left");
+                Assert.Equal(lKept, ((ScanJob)v.GetRow(0)).Name);
+            });
+        }
+
+        [Fact]
+        public void SetUser_ChangesTheJobsParsingUser()
+        {
+            Group lGroup = GroupWithFiles("panel user", CStatements);
+            InJobList(lGroup, (w, p, v) =>
+            {
+                Select(v, 0);
+                p.QA_SetUserForSelectedJob("postgres");
+                Assert.Equal("postgres", ((ScanJob)v.GetRow(0)).ParsingSchema);
+            });
+            // The engine keeps it: the group's jobs as read again.
+            int lMark = F.Mark();
+            F.Dispatch(TScannerUIActions.ScanJobs_Request, TScanMidUIs.SQLText, lGroup.CloneWithoutJobs());
+            Group lRead = (Group)F.WaitFor(lMark, A.ScanJobs_Update, lGroup.GroupID).Payload;
+            Assert.Equal("postgres", lRead.ScanJobs[0].ParsingSchema);
+        }
+
+        [Fact]
+        public void DeleteInTheSummary_RemovesTheSelectedGroupOnly()
+        {
+            Group lGone = F.CreateGroup("panel group gone");
+            Group lKept = F.CreateGroup("panel group kept");
+            InWorkspace(w =>
+            {
+                Control lSummary = w.Controls.Find("ucGroupSummary", true).Single();
+                GridView lView = View(lSummary, "grdGroupSummary");
+                Until(() => Find(lView, lGone.GroupID) >= 0 && Find(lView, lKept.GroupID) >= 0, "groups in the summary");
+                Select(lView, Find(lView, lGone.GroupID));
+                Click(lSummary, "btnDeleteGroup");
+                Until(() => Find(lView, lGone.GroupID) < 0, "deleted group gone from the summary");
+                Assert.True(Find(lView, lKept.GroupID) >= 0);
+            });
+            // The engine's group list as read again.
+            int lMark = F.Mark();
+            F.Dispatch(TScannerUIActions.ScanGroupDetails_Request, TScanMidUIs.SQLText, null);
+            F.WaitFor(lMark, r => r.Action == A.ScanGroups_CompleteUpdate, "group list");
+            List<string> lIDs = F.Records(lMark).Where(r => r.Action == A.ScanGroups_Update).SelectMany(r => ((Groups)r.Payload).GroupCollection).Select(g => g.GroupID).ToList();
+            Assert.DoesNotContain(lGone.GroupID, lIDs);
+            Assert.Contains(lKept.GroupID, lIDs);
+        }
+    }
+}
