@@ -47,6 +47,14 @@ namespace Scanner.Tests
             return lGroup;
         }
 
+        /// <summary>
+        /// The SQL an aborted big scan kept would slow every later save of the shared repository: the group goes once its test is done.
+        /// </summary>
+        private void DeleteBigGroup(Group aGroup)
+        {
+            F.Controller.ExecuteInController(UI.ScanGroup_Delete, aGroup);
+        }
+
         private static string BigSource(string aName)
         {
             return ControllerFixture.WriteSource(aName + ".sql", Enumerable.Range(0, 400000).Select(i => "UPDATE t SET a = " + i + " WHERE b IN (SELECT b FROM u);"));
@@ -142,6 +150,7 @@ namespace Scanner.Tests
             Assert.Equal(TScanStatus.Job_Aborted, lDone.Status);
             Assert.True(lDone.ComplexSqlNum < 400000);
             F.WaitFor(lMark, A.ScanJob_UpdateAbortedJob_Complete, lGroup.GroupID);
+            DeleteBigGroup(lGroup);
         }
 
         [Fact]
@@ -208,6 +217,7 @@ namespace Scanner.Tests
             F.WaitFor(lMark, r => r.Action == A.ScanJob_UpdateAbortedJob_Content && ((Group)r.Payload).ScanJobs.Count == 1
                 && ((Group)r.Payload).ScanJobs[0].JobID == lWaiting.JobID, "the dequeued job's update");
             Assert.DoesNotContain(F.Records(lMark), r => r.Action == A.ScanJob_CompleteScan && ((ScanJob)r.Payload).JobID == lWaiting.JobID);
+            DeleteBigGroup(lGroup);
         }
 
         [Fact]
