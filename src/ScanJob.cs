@@ -365,6 +365,17 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
         }
 
+        /// <summary>
+        /// Where the job's SQL is: the path of its file, or the schema of its object.
+        /// </summary>
+        public string Location
+        {
+            get
+            {
+                return PathORSchema;
+            }
+        }
+
         #endregion
 
         #region Construct & Destruct

@@ -371,22 +371,22 @@ namespace Quest.Tuning.SQLSvr.Scanner
             switch (jobType)
             {
                 case TCommonScanJobType.ScanJobType_File:
-                   tbcJobNameValue.Text = string.Format(rcScanner.GroupList_FilePathFormat, aJobInfo.PathORSchema, aJobInfo.Name);
+                   tbcJobNameValue.Text = string.Format(rcScanner.GroupList_FilePathFormat, aJobInfo.Location, aJobInfo.Name);
                    break;
                 case TCommonScanJobType.ScanJobType_SQLProfiler:
                    switch (jobSubType)
                    {
                        case TCommonScanJobSubType.ScanJobSubType_TraceFile:
-                           tbcJobNameValue.Text = string.Format(rcScanner.GroupList_FilePathFormat, aJobInfo.PathORSchema, aJobInfo.Name);
+                           tbcJobNameValue.Text = string.Format(rcScanner.GroupList_FilePathFormat, aJobInfo.Location, aJobInfo.Name);
                            break;
                        case TCommonScanJobSubType.ScanJobSubType_TraceTable:
-                           tbcJobNameValue.Text = string.Format(rcScanner.GroupList_ObjectPathFormat, aJobInfo.PathORSchema, aJobInfo.Name);
+                           tbcJobNameValue.Text = string.Format(rcScanner.GroupList_ObjectPathFormat, aJobInfo.Location, aJobInfo.Name);
                            break;
                    }
                    break;
 
                 case TCommonScanJobType.ScanJobType_DatabaseObject:
-                   tbcJobNameValue.Text = string.Format(rcScanner.GroupList_ObjectPathFormat, aJobInfo.PathORSchema, aJobInfo.Name);
+                   tbcJobNameValue.Text = string.Format(rcScanner.GroupList_ObjectPathFormat, aJobInfo.Location, aJobInfo.Name);
                    break;
 
                 // For this job type the plain name cell is cleared and the nested table in it is

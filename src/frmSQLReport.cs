@@ -223,7 +223,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             {
                 case TCommonScanJobType.ScanJobType_File:
                     tbcJobNameValue.Text = String.Format(rcScanner.GroupList_FilePathFormat, 
-                                                         aJobInfo.PathORSchema, //File path.
+                                                         aJobInfo.Location, //File path.
                                                          aJobInfo.Name); //File name.   ;
                     break;
                 case TCommonScanJobType.ScanJobType_SQLProfiler:
@@ -235,12 +235,12 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         {
                             case TCommonScanJobSubType.ScanJobSubType_TraceFile:
                                 tbcJobNameValue.Text = String.Format(rcScanner.GroupList_FilePathFormat,
-                                                                     aJobInfo.PathORSchema, //File path.
+                                                                     aJobInfo.Location, //File path.
                                                                      aJobInfo.Name); //File name.   ;
                                 break;
                             case TCommonScanJobSubType.ScanJobSubType_TraceTable:
                                 tbcJobNameValue.Text = String.Format(rcScanner.GroupList_ObjectPathFormat,
-                                                                     aJobInfo.PathORSchema, //Object path.
+                                                                     aJobInfo.Location, //Object path.
                                                                      aJobInfo.Name); // Object name.   ;
                                 break;
                         }
@@ -250,7 +250,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                 case TCommonScanJobType.ScanJobType_DatabaseObject:
                     tbcJobNameValue.Text = String.Format(rcScanner.GroupList_ObjectPathFormat,
-                                                     aJobInfo.PathORSchema, //Object path.
+                                                     aJobInfo.Location, //Object path.
                                                      aJobInfo.Name); // Object name.   ;
                     break;
 

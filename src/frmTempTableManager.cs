@@ -244,9 +244,14 @@ namespace Quest.Tuning.SQLSvr.Scanner
             UpdateButtons();
         }
 
+        /// <summary>Ends the add or modify under way; one that the owner saw fail tells the user that the table was not added.</summary>
         public void AddTable_Complete()
         {
             SetBusy(false);
+            if (!SaveTempTableSuccess)
+            {
+                ShowMessage.Error("The temp table was not added: the scan engine refused its script.");
+            }
         }
 
         public void DropAll_Update(string aMessage)

@@ -58,8 +58,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     : aSQL.PlanXML.TrimStart().StartsWith("<") ? string.Join("\r\n", lNodes.Select(n => new string(' ', 4 * n.Key) + n.Value)) : aSQL.PlanXML;
                 return;
             }
-            if (picPlan.Image != null)
-                picPlan.Image.Dispose();
+            // The page laid out for the previous statement still holds its image: each statement draws its own.
             picPlan.Image = DrawPlan(lNodes, aMode == TPlanImageMode.Graph ? CGreys : CColors);
             picPlan.Height = picPlan.Image.Height;
         }

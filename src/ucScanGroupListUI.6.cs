@@ -497,21 +497,21 @@ namespace Quest.Tuning.SQLSvr.Scanner
 							switch (job.JobType)
 							{
 								case TCommonScanJobType.ScanJobType_DatabaseObject:
-									tooltip = string.Format(rcScanner.GroupList_FilePathFormat,job.PathORSchema , job.Name);
+									tooltip = string.Format(rcScanner.GroupList_FilePathFormat,job.Location , job.Name);
 								break;
 								case TCommonScanJobType.ScanJobType_QuestPARepository:
 									switch(job.JobSubType)
 									{
 										case TCommonScanJobSubType.ScanJobSubType_WorkloadRepository:
-											tooltip = string.Format(rcScanner.GroupList_FilePathFormat,job.PathORSchema , job.Name);
+											tooltip = string.Format(rcScanner.GroupList_FilePathFormat,job.Location , job.Name);
 										break;
 									}
 									break;
 									case TCommonScanJobType.ScanJobType_SQLProfiler:
-									tooltip = string.Format(rcScanner.GroupList_ObjectPathFormat,job.PathORSchema , job.Name);
+									tooltip = string.Format(rcScanner.GroupList_ObjectPathFormat,job.Location , job.Name);
 									break;
 									case TCommonScanJobType.ScanJobType_File:
-									tooltip = string.Format(rcScanner.GroupList_ObjectPathFormat,job.PathORSchema , job.Name);
+									tooltip = string.Format(rcScanner.GroupList_ObjectPathFormat,job.Location , job.Name);
 									break;
 							}
 							break;

@@ -292,6 +292,9 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         break;
 
                     case TAction.GenerateGroupSummaryReport:
+                        // The report applies to the focused job (scope One), which the group-level key does not name.
+                        if (grdViewScanJob.GetFocusedRow() is ScanJob)
+                            usdGroup.ScanJobs.Add(((ScanJob)grdViewScanJob.GetFocusedRow()).CloneWithoutSqls());
                         this.BaseUserControlObj.ExecuteInUIToUserControl(new Quest.Tuning.Common.TCommandWithCallerID(TScannerMidUIActions.GenerateGroupSummaryReport_ForJob, TScanMidUIs.GroupList ), usdGroup); 
                         break;
 

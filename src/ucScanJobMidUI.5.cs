@@ -245,7 +245,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 int lJobID = lJob.JobID;
 
                 string lName = lJob.Name;
-                string lLocation = lJob.PathORSchema;
+                string lLocation = lJob.Location;
                 TCommonScanJobType lJobType = lJob.JobType;
                 TCommonScanJobSubType lJobSubType = lJob.JobSubType;
 

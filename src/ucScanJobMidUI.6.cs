@@ -488,6 +488,8 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         break;
                     case TScannerMidUIActions.LoadLayouts:
                         LoadLayout();
+                        // A loaded detail layout shows every row: the focused job's type sets the PA rows again.
+                        BindDataToCardView();
                         break;
                     case TScannerMidUIActions.RestoreLayouts:
                         ResetDefaultLayout();

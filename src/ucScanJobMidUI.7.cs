@@ -325,7 +325,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             #region Adverisement mode(Grid column Location)
             else if (e.Column == grdcolLocation)
             {
-                e.DisplayText = sValue.PathORSchema;
+                e.DisplayText = sValue.Location;
                 if (grdViewScanJob.IsRowSelected(e.RowHandle))
                     e.Appearance.ForeColor = cDefaultLocationCellForeColor;/*It's Change back.*/
             }

@@ -212,6 +212,12 @@ namespace Quest.Tuning.SQLSvr.Scanner
             previewJob1.TempTableList.AddRange(previewJob.TempTableList);
 
             HandleTempTableFunc(TScannerUIActions.ScanModifyTempTables, previewJob1, previewJob.JobID, ref MsgStr);
+            // A refused list leaves the job's tables as they were; the manager shows why and is usable again.
+            if (MsgStr != "")
+            {
+                FfrmTempTableManager.AddTable_Update(null, MsgStr);
+                FfrmTempTableManager.AddTable_Complete();
+            }
         }
 
         private bool IncludeBindVars(ScanJob aJob)

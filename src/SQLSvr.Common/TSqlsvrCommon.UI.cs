@@ -68,12 +68,12 @@ namespace Quest.Tuning.SQLSvr.Common
             return lRows;
         }
 
-        /// <summary>Warns with aMessage and returns true when more than one row is selected.</summary>
+        /// <summary>Warns that the action aMessage names takes one row at a time, and returns true, when more than one row is selected.</summary>
         public static bool WarningSingleOnly(GridView aView, string aMessage)
         {
             if (GetRows<object>(aView, TActionScope.Selected, null).Count <= 1)
                 return false;
-            ShowMessage.Warning(aMessage);
+            ShowMessage.Warning(aMessage + " takes one row at a time: select a single row and try again.");
             return true;
         }
 

@@ -106,8 +106,16 @@ namespace QTScanLib
                         lOut.Add(g.ToXml(false, lJobs.Select(lJob => lJob.ToXml(null))));
                         lOut.Add(g.ToXml(true, null));
                         break;
-                    case "ScanGetJobs":
                     case "ScanGenerateGroupSummaryReport":
+                        // A report asked for some jobs (the job list's focused job) sums up those jobs only.
+                        if (lJobs.Count > 0)
+                        {
+                            RepoGroup lPart = new RepoGroup { GroupID = g.GroupID, Name = g.Name, Description = g.Description, ModifyDT = g.ModifyDT, Jobs = lJobs };
+                            lOut.Add(lPart.ToXml(true, lJobs.Select(lJob => lJob.ToXml(null))));
+                            break;
+                        }
+                        goto case "ScanGetJobs";
+                    case "ScanGetJobs":
                         lOut.Add(g.ToXml(true, g.Jobs.Select(lJob => lJob.ToXml(null))));
                         break;
                     case "ScanModifyJob":
@@ -161,7 +169,14 @@ namespace QTScanLib
                             .Select(s => new XElement("STATEMENT", new XAttribute("JobID", lJob.JobID), new XAttribute("SQLID", s.SQLID), new XCData(System.Net.WebUtility.HtmlEncode(s.Text)))))));
                         break;
                     case "ScanModifyTempTables":
-                        j.TempTables = aPayload.Descendants("TempTable").Select(t => new XElement(t)).ToList();
+                        // A modified list is checked as an added script is: each script must create its temp table, on the job's server too.
+                        List<XElement> lTemps = aPayload.Descendants("TempTable").Select(t => new XElement(t)).ToList();
+                        foreach (XElement lTemp in lTemps)
+                        {
+                            TempTableName(Xml.Val(lTemp, "Script") ?? "");
+                            CreateTempTable(j, Xml.Val(lTemp, "Script") ?? "");
+                        }
+                        j.TempTables = lTemps;
                         goto case "ScanLoadTempTables";
                     case "ScanLoadTempTables":
                         lOut.Add(new XElement("TempTableList", j.TempTables.Select(t => new XElement(t))));
@@ -212,12 +227,18 @@ namespace QTScanLib
         /// <summary>Adds (or replaces) the temp table that the script creates (CREATE TABLE #t / SELECT .. INTO #t).</summary>
         static void AddTempTable(RepoJob aJob, string aScript)
         {
+            string lTable = TempTableName(aScript);
+            aJob.TempTables.RemoveAll(t => string.Equals(Xml.Val(t, "TableName"), lTable, StringComparison.OrdinalIgnoreCase));
+            aJob.TempTables.Add(new XElement("TempTable", Xml.Text("TableName", lTable), Xml.Text("Script", aScript)));
+        }
+
+        /// <summary>The temp table that the script creates; an error when it creates none.</summary>
+        static string TempTableName(string aScript)
+        {
             System.Text.RegularExpressions.Match lName = System.Text.RegularExpressions.Regex.Match(aScript, @"\b(?:CREATE\s+TABLE|INTO)\s+(##?\w+)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             if (!lName.Success)
                 throw new InvalidOperationException("The script does not create a temporary table (CREATE TABLE #name ...).");
-            string lTable = lName.Groups[1].Value;
-            aJob.TempTables.RemoveAll(t => string.Equals(Xml.Val(t, "TableName"), lTable, StringComparison.OrdinalIgnoreCase));
-            aJob.TempTables.Add(new XElement("TempTable", Xml.Text("TableName", lTable), Xml.Text("Script", aScript)));
+            return lName.Groups[1].Value;
         }
 
         /// <summary>The file a source-code or trace-file job reads: SchemaOrPath (its folder, or the whole path) and Name.</summary>

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Quest.Tuning.Common;
 using Quest.Tuning.SQLSvr.Business.Common;
 using Quest.Tuning.SQLSvr.Common;
@@ -36,6 +38,8 @@ namespace Scanner.Tests
         /// it comes through this fixture; a test that wants the actions delivered elsewhere too (e.g. to panels) sets this.
         /// </summary>
         public static TExecuteInUI Forward;
+
+        public const string CServer = "Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=postgres";
 
         public ControllerFixture()
         {
@@ -130,6 +134,34 @@ namespace Scanner.Tests
                 : aPayload is CommonScanGroup ? ((CommonScanGroup)aPayload).GroupID : null;
         }
 
+        /// <summary>
+        /// Catches the message boxes shown while it lives: their texts (Mono's message box keeps it in msgbox_text), each box
+        /// closed at once.
+        /// </summary>
+        public sealed class MessageBoxes : IDisposable
+        {
+            private readonly System.Windows.Forms.Timer FTimer = new System.Windows.Forms.Timer { Interval = 100 };
+            public readonly List<string> Texts = new List<string>();
+
+            public MessageBoxes()
+            {
+                FTimer.Tick += (s, e) =>
+                {
+                    foreach (Form lBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        Texts.Add((string)lBox.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lBox));
+                        lBox.Close();
+                    }
+                };
+                FTimer.Start();
+            }
+
+            public void Dispose()
+            {
+                FTimer.Dispose();
+            }
+        }
+
         #region Requests as the panels make them
         public void Dispatch(TScannerUIActions aAction, TScanMidUIs aCaller, object aMessage)
         {
@@ -148,10 +180,15 @@ namespace Scanner.Tests
         /// </summary>
         public Group InsertFileJobs(Group aGroup, params string[] aFiles)
         {
+            return InsertFileJobs(aGroup, TCommonScanJobType.ScanJobType_File, TCommonScanJobSubType.ScanJobSubType_Default, aFiles);
+        }
+
+        public Group InsertFileJobs(Group aGroup, TCommonScanJobType aType, TCommonScanJobSubType aSubType, params string[] aFiles)
+        {
             CommonScanGroup lAdd = new CommonScanGroup() { GroupID = aGroup.GroupID, GroupName = aGroup.GroupName };
             foreach (string lFile in aFiles)
             {
-                lAdd.CommonScanJobs.Add(new CommonScanJob() { JobType = TCommonScanJobType.ScanJobType_File, JobSubType = TCommonScanJobSubType.ScanJobSubType_Default,
+                lAdd.CommonScanJobs.Add(new CommonScanJob() { JobType = aType, JobSubType = aSubType,
                     Name = Path.GetFileName(lFile), PathORSchema = Path.GetDirectoryName(lFile) });
             }
             int lMark = Mark();
@@ -163,6 +200,24 @@ namespace Scanner.Tests
                 lGroup.ScanJobs.AddRange(Group.Clone((CommonScanGroup)lAdded.Payload).ScanJobs);
             }
             Assert.Equal(aFiles.Length, lGroup.ScanJobs.Count);
+            return lGroup;
+        }
+
+        /// <summary>A scanned source-file job whose statements the stand-in server explains.</summary>
+        public Group ScannedServerJob(string aName, params string[] aStatements)
+        {
+            Group lGroup = CreateGroup(aName);
+            CommonScanGroup lAdd = new CommonScanGroup() { GroupID = lGroup.GroupID, GroupName = aName };
+            string lFile = WriteSource(aName + ".sql", aStatements);
+            lAdd.CommonScanJobs.Add(new CommonScanJob() { JobType = TCommonScanJobType.ScanJobType_File, JobSubType = TCommonScanJobSubType.ScanJobSubType_Default,
+                Name = Path.GetFileName(lFile), PathORSchema = Path.GetDirectoryName(lFile), ConnectionProfile = CServer });
+            int lMark = Mark();
+            Dispatch(TScannerUIActions.ScanJob_Insert, TScanMidUIs.GroupList, lAdd);
+            WaitFor(lMark, TScannerControllerActions.ScanJob_CompleteAdd, lGroup.GroupID);
+            lGroup.ScanJobs.AddRange(Group.Clone((CommonScanGroup)Records(lMark).Single(r => r.Action == TScannerControllerActions.ScanJob_Add).Payload).ScanJobs);
+            lMark = Mark();
+            Dispatch(TScannerUIActions.ScanJob_Scan, TScanMidUIs.JobList, Only(lGroup, lGroup.ScanJobs[0]));
+            WaitFor(lMark, TScannerControllerActions.ScanJob_CompleteScan, lGroup.GroupID);
             return lGroup;
         }
 

@@ -121,6 +121,52 @@ namespace Scanner.Tests
             Assert.Equal(3, lSQL.Line);
         }
 
+        private string[] SQLTexts(Group aGroup)
+        {
+            int lMark = F.Mark();
+            F.Dispatch(UI.SQLList_Request, TScanMidUIs.SQLList, ControllerFixture.Only(aGroup, aGroup.ScanJobs[0]));
+            return ((Group)F.WaitFor(lMark, A.SQLList_Update, aGroup.GroupID).Payload).ScanJobs[0].SQLs.Select(s => s.OriginalSQL.SQLText).ToArray();
+        }
+
+        [Fact]
+        public void TraceFileJobGivesTheStatementsOfSqlEvents()
+        {
+            Group lGroup = F.InsertFileJobs(F.CreateGroup("trace"), TCommonScanJobType.ScanJobType_SQLProfiler, TCommonScanJobSubType.ScanJobSubType_TraceFile,
+                ControllerFixture.WriteSource("trace.xml", new[] { "<?xml version=\"1.0\"?>", "<TraceData xmlns=\"http://tempuri.org/TracePersistence.xsd\"><Events>",
+                "<Event id=\"12\" name=\"SQL:BatchCompleted\"><Column id=\"1\" name=\"TextData\">SELECT a FROM t WHERE b &lt; 3; DELETE FROM t</Column></Event>",
+                "<Event id=\"15\" name=\"Audit Logout\"><Column id=\"1\" name=\"TextData\">SELECT x FROM y</Column></Event>",
+                "<Event id=\"10\" name=\"RPC:Completed\"><Column id=\"1\" name=\"TextData\">exec sp_executesql N'SELECT 1'</Column></Event>", "</Events></TraceData>" }));
+            ScanJob lJob = Scan(lGroup, lGroup.ScanJobs[0]);
+            Assert.Equal(new[] { 2, 0, 1, 0 }, new[] { lJob.SimpleSqlNum, lJob.ComplexSqlNum, lJob.ProblemSqlNum, lJob.InvalidSqlNum });
+            Assert.Equal(new[] { "SELECT a FROM t WHERE b < 3", "DELETE FROM t", "exec sp_executesql N'SELECT 1'" }, SQLTexts(lGroup));
+        }
+
+        [Fact]
+        public void ScanSkipsCommentsAndDuplicatesAsTheOptionsSay()
+        {
+            Group lGroup = F.InsertFileJobs(F.CreateGroup("options"), ControllerFixture.WriteSource("options.sql", new[] { "-- SELECT a FROM hidden", "SELECT a FROM t;", "select  a", "FROM t;" }));
+            Scan(lGroup, lGroup.ScanJobs[0]);
+            Assert.Equal(new[] { "SELECT a FROM t", "select  a\nFROM t" }, SQLTexts(lGroup));
+
+            // The job list's "eliminate duplicate SQL" box.
+            Group lEliminate = ControllerFixture.Only(lGroup, lGroup.ScanJobs[0]);
+            lEliminate.ScanJobs[0].EliminSQL = 1;
+            F.Controller.ExecuteInController(UI.ScanJob_Update, lEliminate);
+            Scan(lGroup, lGroup.ScanJobs[0]);
+            Assert.Equal(new[] { "SELECT a FROM t" }, SQLTexts(lGroup));
+
+            TConnectionManager.SetParameterValue(SSParameterKey.SC_SkipComment, "F");
+            try
+            {
+                Scan(lGroup, lGroup.ScanJobs[0]);
+                Assert.Equal("SELECT a FROM hidden", SQLTexts(lGroup)[0]);
+            }
+            finally
+            {
+                TConnectionManager.SetParameterValue(SSParameterKey.SC_SkipComment, "T");
+            }
+        }
+
         [Fact]
         public void DeletedJobLeavesTheGroup()
         {

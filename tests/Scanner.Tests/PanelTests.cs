@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraCharts;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Quest.Tuning.Common;
@@ -198,27 +200,100 @@ namespace Scanner.Tests
         }
 
         [Fact]
-        public void DeleteInTheSummary_RemovesTheSelectedGroupOnly()
+        public void JobDetail_ShowsTheJobsLocation()
         {
-            Group lGone = F.CreateGroup("panel group gone");
+            Group lGroup = GroupWithFiles("panel detail", CStatements);
+            InJobList(lGroup, (w, p, v) =>
+            {
+                Select(v, 0);
+                DataGridView lDetail = (DataGridView)p.Controls.Find("vgrdControlJobDetail", true).Single();
+                Until(() => lDetail.Rows.Count > 0, "job detail");
+                Assert.Equal(ControllerFixture.DataFolder, lDetail.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Location:").Cells[1].Value);
+            });
+        }
+
+        [Fact]
+        public void GroupSummaryReport_ReportsTheFocusedJobOnly()
+        {
+            Group lGroup = GroupWithFiles("panel job summary", CStatements, CStatements);
+            InJobList(lGroup, (w, p, v) =>
+            {
+                Select(v, 1);
+                int lMark = F.Mark();
+                using (System.Windows.Forms.Timer lAnswer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    // The report's options are confirmed and its preview closed.
+                    lAnswer.Tick += (s, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(f =>
+                    {
+                        if (f is frmScannedGroupReportOption)
+                            ((Button)f.Controls.Find("btnOk", true).Single()).PerformClick();
+                        else if (f.GetType().Name == "ReportPreviewForm")
+                            f.Close();
+                    });
+                    lAnswer.Start();
+                    typeof(ucScanJobMidUI).GetMethod("btnGroupSummaryReport_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { null, null });
+                    Until(() => F.Records(lMark).Any(r => r.Action == A.Report_GroupSummary_ForJob_Complete), "the report");
+                }
+                Group lSummary = (Group)F.Records(lMark).First(r => r.Action == A.Report_GroupSummary_ForJob_Complete).Payload;
+                Assert.Equal(1, lSummary.TotalNumberOfJobs);
+            });
+        }
+
+        [Fact]
+        public void TwoGroupsInTheSummary_AReportWarnsAndDeleteTakesBothSelectionFollowsTheRows()
+        {
             Group lKept = F.CreateGroup("panel group kept");
+            Group[] lGone = { F.CreateGroup("panel group gone 1"), F.CreateGroup("panel group gone 2") };
+            Group lLast = F.CreateGroup("panel group last");
             InWorkspace(w =>
             {
+                PanelControl lStatus = new PanelControl { Dock = DockStyle.Bottom };
+                w.Parent.Controls.Add(lStatus);
+                w.StartStatusBar(lStatus);
                 Control lSummary = w.Controls.Find("ucGroupSummary", true).Single();
                 GridView lView = View(lSummary, "grdGroupSummary");
-                Until(() => Find(lView, lGone.GroupID) >= 0 && Find(lView, lKept.GroupID) >= 0, "groups in the summary");
-                Select(lView, Find(lView, lGone.GroupID));
+                Until(() => Find(lView, lLast.GroupID) >= 0, "groups in the summary");
+                Select(lView, Find(lView, lGone[0].GroupID));
+                lView.SelectRow(Find(lView, lGone[1].GroupID));
+                using (ControllerFixture.MessageBoxes lBoxes = new ControllerFixture.MessageBoxes())
+                {
+                    Click(lSummary, "btnGroupReport");
+                    Until(() => lBoxes.Texts.Count == 1, "warning");
+                    Assert.Contains("one row at a time", lBoxes.Texts[0]);
+                }
                 Click(lSummary, "btnDeleteGroup");
-                Until(() => Find(lView, lGone.GroupID) < 0, "deleted group gone from the summary");
-                Assert.True(Find(lView, lKept.GroupID) >= 0);
+                Until(() => Find(lView, lGone[0].GroupID) < 0 && Find(lView, lGone[1].GroupID) < 0, "deleted groups gone from the summary");
+                // No group that the user did not pick is left selected, and the status bar says so.
+                Assert.Empty(lView.GetSelectedRows());
+                Until(() => lStatus.Controls[0].Controls.OfType<StatusStrip>().Single().Items[0].Text.EndsWith(" 0 selected"), "no group selected in the status bar");
+                Assert.True(Find(lView, lKept.GroupID) >= 0 && Find(lView, lLast.GroupID) >= 0);
             });
             // The engine's group list as read again.
             int lMark = F.Mark();
             F.Dispatch(TScannerUIActions.ScanGroupDetails_Request, TScanMidUIs.SQLText, null);
             F.WaitFor(lMark, r => r.Action == A.ScanGroups_CompleteUpdate, "group list");
             List<string> lIDs = F.Records(lMark).Where(r => r.Action == A.ScanGroups_Update).SelectMany(r => ((Groups)r.Payload).GroupCollection).Select(g => g.GroupID).ToList();
-            Assert.DoesNotContain(lGone.GroupID, lIDs);
+            Assert.Empty(lIDs.Intersect(lGone.Select(g => g.GroupID)));
             Assert.Contains(lKept.GroupID, lIDs);
+        }
+
+        [Fact]
+        public void ASliceOfTheJobTypeChart_ShowsItsSubTypes()
+        {
+            Group lGroup = GroupWithFiles("panel chart", CStatements);
+            InWorkspace(w =>
+            {
+                Control lSummary = w.Controls.Find("ucGroupSummary", true).Single();
+                GridView lView = View(lSummary, "grdGroupSummary");
+                Until(() => Find(lView, lGroup.GroupID) >= 0, "group in the summary");
+                Select(lView, Find(lView, lGroup.GroupID));
+                ChartControl lChart = (ChartControl)lSummary.Controls.Find("chtJobofType", true).Single();
+                lChart.Refresh();
+                Point lSlice = Enumerable.Range(0, lChart.Width * lChart.Height / 25).Select(i => new Point(i * 5 % lChart.Width, i * 5 / lChart.Width * 5))
+                    .First(pt => lChart.CalcHitInfo(pt).InSeries && lChart.CalcHitInfo(pt).SeriesPoint.Argument != "PA Repository");
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lChart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, lSlice.X, lSlice.Y, 0) });
+                Assert.True(lSummary.Controls.Find("hyBackToJobType", true).Single().Visible);
+            });
         }
     }
 }

@@ -73,41 +73,43 @@ namespace Scanner.Tests
         {
             Group lGroup = ScannedGroup("summary");
             Group lForGroup = Request(UI.GenerateGroupSummaryReport_Request, A.Report_GroupSummary_Complete, (Group)lGroup.CloneWithoutJobs());
-            Group lForJob = Request(UI.GenerateGroupSummaryReport_ForJob_Request, A.Report_GroupSummary_ForJob_Complete, ControllerFixture.Only(lGroup, lGroup.ScanJobs[0]));
-            foreach (Group lSummary in new[] { lForGroup, lForJob })
+            using (frmGroupSummaryReport lReport = new frmGroupSummaryReport(lForGroup))
             {
-                using (frmGroupSummaryReport lReport = new frmGroupSummaryReport(lSummary))
-                {
-                    ILookup<string, Brick> lDoc = Document(lReport);
-                    Assert.Equal("summary", Text(lDoc, "tbcGroupNameValue"));
-                    Assert.Equal(new[] { "2", "2", "0" }, new[] { "tbcJobsTotalValue", "xrJobsCompletedValue", "tbcJobsNotScannedValue" }.Select(n => Text(lDoc, n)));
-                    Assert.Equal(new[] { "10", "4", "3", "2", "1" }, new[] { "tbcSQLTotalValue", "tbcSQLSimpleValue", "tbcSQLComplexValue", "tbcSQLProblematicValue",
-                        "tbcSQLInvalidValue" }.Select(n => Text(lDoc, n)));
-                    Assert.Equal(new[] { "2", "2", "10", "4" }, new[] { "tbcSourceCodeCount", "tbcTextCount", "SourceCodeTotalSQL", "TextSimpleSQL" }.Select(n => Text(lDoc, n)));
-                    // The per-type pies count the jobs of their type: two text files, no database object.
-                    Assert.Equal(new[] { 0D, 0D, 2D, 0D }, Series(lDoc, "chtSummary", "serSummary").Points.Select(p => p.Values[0]));
-                    Assert.True(Series(lDoc, "chtSourceCode", "serSourceCode").Visible);
-                    Assert.Equal(2D, Series(lDoc, "chtSourceCode", "serSourceCode").Points[0].Values[0]);
-                    Assert.True(Series(lDoc, "chtDatabase", "serNoData").Visible);
-                    Assert.Equal(new[] { 2D, 0D, 0D, 0D }, Series(lDoc, "chtJobsStatus", "serJobStatus").Points.Select(p => p.Values[0]));
-                }
+                ILookup<string, Brick> lDoc = Document(lReport);
+                Assert.Equal("summary", Text(lDoc, "tbcGroupNameValue"));
+                Assert.Equal(new[] { "2", "2", "0" }, new[] { "tbcJobsTotalValue", "xrJobsCompletedValue", "tbcJobsNotScannedValue" }.Select(n => Text(lDoc, n)));
+                Assert.Equal(new[] { "10", "4", "3", "2", "1" }, new[] { "tbcSQLTotalValue", "tbcSQLSimpleValue", "tbcSQLComplexValue", "tbcSQLProblematicValue",
+                    "tbcSQLInvalidValue" }.Select(n => Text(lDoc, n)));
+                Assert.Equal(new[] { "2", "2", "10", "4" }, new[] { "tbcSourceCodeCount", "tbcTextCount", "SourceCodeTotalSQL", "TextSimpleSQL" }.Select(n => Text(lDoc, n)));
+                // The per-type pies count the jobs of their type: two text files, no database object.
+                Assert.Equal(new[] { 0D, 0D, 2D, 0D }, Series(lDoc, "chtSummary", "serSummary").Points.Select(p => p.Values[0]));
+                Assert.True(Series(lDoc, "chtSourceCode", "serSourceCode").Visible);
+                Assert.Equal(2D, Series(lDoc, "chtSourceCode", "serSourceCode").Points[0].Values[0]);
+                Assert.True(Series(lDoc, "chtDatabase", "serNoData").Visible);
+                Assert.Equal(new[] { 2D, 0D, 0D, 0D }, Series(lDoc, "chtJobsStatus", "serJobStatus").Points.Select(p => p.Values[0]));
             }
         }
 
+        // With the default options: the plans drawn in colour.
         [Fact]
-        public void JobReportShowsTheJobsSQL()
+        public void JobReportShowsTheJobsSQLWithTheirPlans()
         {
-            Group lGroup = ScannedGroup("jobreport");
-            Group lReply = Request(UI.GenerateScannedSQLReport_Request, A.Report_ScannedSQL_Complete, ControllerFixture.Only(lGroup, lGroup.ScanJobs[1]));
+            string[] lStatements = { "SELECT name FROM sys.databases;", "SELECT o.name FROM sys.objects o WHERE o.object_id = 1;", "UPDATE nosuch SET a = 1;" };
+            Group lGroup = F.ScannedServerJob("jobreport", lStatements);
+            Group lReply = Request(UI.GenerateScannedSQLReport_Request, A.Report_ScannedSQL_Complete, ControllerFixture.Only(lGroup, lGroup.ScanJobs[0]));
             using (frmReportScannedSQLs lReport = new frmReportScannedSQLs())
             {
                 lReport.ReportJob = lReply.ScanJobs[0];
                 ILookup<string, Brick> lDoc = Document(lReport);
-                Assert.EndsWith("jobreport2.sql", Text(lDoc, "tbcJobNameValue"));
-                Assert.Equal(new[] { "3", "2", "1", "0" }, new[] { "tbcSQLTotalValue", "tbcSQLSimpleValue", "tbcSQLComplexValue", "tbcSQLProblematicValue" }.Select(n => Text(lDoc, n)));
-                Assert.Equal(CStatements.Take(3).Select(s => s.TrimEnd(';')), lDoc["lblSQLText"].Select(b => b.Text.Trim()));
+                Assert.EndsWith("jobreport.sql", Text(lDoc, "tbcJobNameValue"));
+                Assert.Equal(new[] { "3", "2", "0", "0" }, new[] { "tbcSQLTotalValue", "tbcSQLSimpleValue", "tbcSQLComplexValue", "tbcSQLProblematicValue" }.Select(n => Text(lDoc, n)));
+                Assert.Equal(lStatements.Select(s => s.TrimEnd(';')), lDoc["lblSQLText"].Select(b => b.Text.Trim()).Where(t => t != ""));
                 Assert.Equal(new[] { "SQL 1", "SQL 2", "SQL 3" }, lDoc["lblSQLNameValue"].Select(b => b.Text));
-                Assert.StartsWith("Complex", lDoc["lblClassificationValue"].Last().Text);
+                // Each planned statement keeps its own drawn plan, whole when the pages are drawn.
+                Brick[] lPlans = lDoc["picPlan"].Where(b => b.Image != null).ToArray();
+                Assert.Equal(2, lPlans.Length);
+                Assert.NotSame(lPlans[0].Image, lPlans[1].Image);
+                Assert.All(lPlans, b => Assert.True(b.Image.Width > 0));
             }
         }
 

@@ -25,31 +25,12 @@ namespace Scanner.Tests
     [Collection("SCANNER_DATA")]
     public class SqlDetailTests : IClassFixture<ControllerFixture>
     {
-        private const string CServer = "Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=postgres";
         private readonly ControllerFixture F;
 
         public SqlDetailTests(ControllerFixture aFixture)
         {
             F = aFixture;
             ControllerFixture.UseDataFolder();
-        }
-
-        /// <summary>A scanned source-file job whose statements the stand-in server explains.</summary>
-        private Group ScannedJob(string aName, params string[] aStatements)
-        {
-            Group lGroup = F.CreateGroup(aName);
-            CommonScanGroup lAdd = new CommonScanGroup() { GroupID = lGroup.GroupID, GroupName = aName };
-            string lFile = ControllerFixture.WriteSource(aName + ".sql", aStatements);
-            lAdd.CommonScanJobs.Add(new CommonScanJob() { JobType = TCommonScanJobType.ScanJobType_File, JobSubType = TCommonScanJobSubType.ScanJobSubType_Default,
-                Name = Path.GetFileName(lFile), PathORSchema = Path.GetDirectoryName(lFile), ConnectionProfile = CServer });
-            int lMark = F.Mark();
-            F.Dispatch(UI.ScanJob_Insert, TScanMidUIs.GroupList, lAdd);
-            F.WaitFor(lMark, A.ScanJob_CompleteAdd, lGroup.GroupID);
-            lGroup.ScanJobs.AddRange(Group.Clone((CommonScanGroup)F.Records(lMark).Single(r => r.Action == A.ScanJob_Add).Payload).ScanJobs);
-            lMark = F.Mark();
-            F.Dispatch(UI.ScanJob_Scan, TScanMidUIs.JobList, ControllerFixture.Only(lGroup, lGroup.ScanJobs[0]));
-            F.WaitFor(lMark, A.ScanJob_CompleteScan, lGroup.GroupID);
-            return lGroup;
         }
 
         /// <summary>The statement as the SQL panels ask for it: SQL_Request with the job and the SQL's ID.</summary>
@@ -63,7 +44,7 @@ namespace Scanner.Tests
         [Fact]
         public void SelectedSQLShowsItsTextInformationAndPlan()
         {
-            Group lGroup = ScannedJob("detail", "SELECT o.name, c.name FROM sys.objects o JOIN sys.columns c ON c.object_id = o.object_id;",
+            Group lGroup = F.ScannedServerJob("detail", "SELECT o.name, c.name FROM sys.objects o JOIN sys.columns c ON c.object_id = o.object_id;",
                 "UPDATE nosuch SET a = @p1;");
             ucSQLViewer lViewer = new ucSQLViewer() { Dock = DockStyle.Top };
             ucHtmlSQLInfo lInfo = new ucHtmlSQLInfo() { Dock = DockStyle.Left };
@@ -108,9 +89,9 @@ namespace Scanner.Tests
         }
 
         [Fact]
-        public void TempTableAddedInTheManagerIsListedAfterReopening()
+        public void TempTableAddedInTheManagerIsListedAfterReopeningAndARefusedScriptIsSaid()
         {
-            Group lGroup = F.InsertFileJobs(F.CreateGroup("temp tables"), ControllerFixture.WriteSource("temptables.sql", new[] { "SELECT a FROM #t1;" }));
+            Group lGroup = F.ScannedServerJob("temp tables", "SELECT a FROM #t1;");
             using (Form lForm = new Form() { Size = new System.Drawing.Size(1000, 700) })
             {
                 ScannerBaseUserControl lWorkspace = new ScannerBaseUserControl() { Dock = DockStyle.Fill };
@@ -126,19 +107,43 @@ namespace Scanner.Tests
                     Until(() => lJobs.RowCount == 1 && (lJobs.GetRow(0) as ScanJob)?.JobID == lGroup.ScanJobs[0].JobID, "the job in the job list");
                     ToolStripItem lManage = Descendants(lWorkspace).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Text == "Manage Temp Tables");
 
+                    const string CScript = "CREATE TABLE #t1 (a int, b varchar(10))";
                     Assert.Equal(new[] { "#t1" }, InManager(lManage, m =>
                     {
-                        m.Controls.Find("txtScript", true).Single().Text = "CREATE TABLE #t1 (a int, b varchar(10))";
-                        ((Button)m.Controls.Find("btnAdd", true).Single()).PerformClick();
-                        Until(() => Listed(m).Contains("#t1") && m.Controls.Find("btnNew", true).Single().Enabled, "the added table in the manager");
+                        Use(m, "btnAdd", CScript);
+                        Until(() => Listed(m).Contains("#t1"), "the added table in the manager");
+                        // Scripts that the server refuses, added or put in place of the table's own, are said to be refused and change nothing.
+                        using (ControllerFixture.MessageBoxes lBoxes = new ControllerFixture.MessageBoxes())
+                        {
+                            Use(m, "btnAdd", "CREATE TABLE #t2 (a nosuchtype)");
+                            Until(() => lBoxes.Texts.Count == 1, "the refusal of the added script");
+                            Assert.Contains("not added", lBoxes.Texts[0]);
+                            ((ListBox)m.Controls.Find("lstTempTables", true).Single()).SelectedIndex = 0;
+                            Use(m, "btnModify", "CREATE TABLE #t1 (a nosuchtype)");
+                            Until(() => lBoxes.Texts.Count == 2, "the refusal of the modified script");
+                            Assert.Contains("nosuchtype", lBoxes.Texts[1]);
+                        }
                     }));
-                    Assert.Equal(new[] { "#t1" }, InManager(lManage, m => Until(() => Listed(m).Length > 0, "the tables listed on reopening")));
+                    Assert.Equal(new[] { "#t1" }, InManager(lManage, m =>
+                    {
+                        Until(() => Listed(m).Length > 0, "the tables listed on reopening");
+                        ((ListBox)m.Controls.Find("lstTempTables", true).Single()).SelectedIndex = 0;
+                        Assert.Equal(CScript, m.Controls.Find("txtScript", true).Single().Text.Trim());
+                    }));
                 }
                 finally
                 {
                     ControllerFixture.Forward = null;
                 }
             }
+        }
+
+        /// <summary>Writes the script and clicks the manager's button, once the manager is ready for it.</summary>
+        private static void Use(Form aManager, string aButton, string aScript)
+        {
+            Until(() => aManager.Controls.Find("btnNew", true).Single().Enabled, "the manager ready");
+            aManager.Controls.Find("txtScript", true).Single().Text = aScript;
+            ((Button)aManager.Controls.Find(aButton, true).Single()).PerformClick();
         }
 
         private static string[] Listed(Form aManager)

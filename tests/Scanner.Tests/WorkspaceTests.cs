@@ -90,6 +90,31 @@ namespace Scanner.Tests
         }
 
         [Fact]
+        public void ResetLayoutInTheMainWindow_ShowsTheDefaultLayoutAtOnce()
+        {
+            using (Form lMain = (Form)Activator.CreateInstance(typeof(ScannerBaseUserControl).Assembly.GetType("Quest.Tuning.SQLSvr.Scanner.frmScannerMain"), true))
+            {
+                ScannerBaseUserControl lWorkspace = lMain.Controls.OfType<ScannerBaseUserControl>().Single();
+                ControllerFixture.Forward = lWorkspace.ExecuteInUI;
+                try
+                {
+                    lMain.Show();
+                    Control lExplorer = lWorkspace.Controls["toolWindowContainer2"];
+                    Until(() => lExplorer.Width == 204, "the default width of the explorer");
+                    // As the user drags the explorer's splitter.
+                    lExplorer.Width = 420;
+                    lMain.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Reset Layout").PerformClick();
+                    Assert.Equal(204, lExplorer.Width);
+                    Until(() => !FFixture.Controller.IsAnyJobInProcessing, "end of the queued requests");
+                }
+                finally
+                {
+                    ControllerFixture.Forward = null;
+                }
+            }
+        }
+
+        [Fact]
         public void ANewGroup_ReachesTheSummary()
         {
             Group lOld = FFixture.CreateGroup("before");

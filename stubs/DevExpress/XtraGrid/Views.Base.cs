@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -94,6 +95,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal int FFocusedRowHandle = GridControl.InvalidRowHandle;
         private GridColumn FFocusedColumn;
         internal readonly HashSet<int> FSelected = new HashSet<int>();
+        private object[] FRows = new object[0];
         private bool FRefreshPending;
 
         public ColumnView()
@@ -315,11 +317,23 @@ namespace DevExpress.XtraGrid.Views.Base
             int _lFocusedSource = GetDataSourceRowIndex(FFocusedRowHandle);
             bool _lFocusedGroup = FFocusedRowHandle < 0 && FFocusedRowHandle != GridControl.InvalidRowHandle;
             int _lOldCount = RowCount;
+            // The selected and focused rows are found again by their row objects, not by their old positions.
+            HashSet<object> _lSelectedRows = new HashSet<object>(FSelected.Where(s => s < FRows.Length).Select(s => FRows[s]));
+            object _lFocusedRow = _lFocusedSource >= 0 && _lFocusedSource < FRows.Length ? FRows[_lFocusedSource] : null;
             FList = GridControl.GetList();
             int n = FList == null ? 0 : FList.Count;
             List<int> l = new List<int>(n);
+            FRows = new object[n];
+            FSelected.Clear();
             for (int i = 0; i < n; i++)
+            {
                 l.Add(i);
+                FRows[i] = FList[i] is System.Data.DataRowView ? ((System.Data.DataRowView)FList[i]).Row : FList[i];
+                if (_lSelectedRows.Contains(FRows[i]))
+                    FSelected.Add(i);
+                if (_lFocusedRow != null && Equals(FRows[i], _lFocusedRow))
+                    _lFocusedSource = i;
+            }
             // While sorting, a row's handle is its index in the data source (unbound column handlers read rows by handle).
             FDataRows = new List<int>(l);
             FHandleOfList = l.ToArray();
@@ -328,7 +342,6 @@ namespace DevExpress.XtraGrid.Views.Base
             FDataRows = l;
             for (int i = 0; i < n; i++)
                 FHandleOfList[l[i]] = i;
-            FSelected.RemoveWhere(s => s >= n);
             BuildShownRows();
             int _lFocus = FFocusedRowHandle;
             if (_lFocusedSource >= 0 && _lFocusedSource < n && !_lFocusedGroup)
@@ -337,7 +350,9 @@ namespace DevExpress.XtraGrid.Views.Base
                 _lFocus = RowCount == 0 ? GridControl.InvalidRowHandle : GetVisibleRowHandle(Math.Min(Math.Max(GetVisibleIndex(FFocusedRowHandle), 0), RowCount - 1));
             SyncGrid();
             if (_lFocus != FFocusedRowHandle)
-                ChangeFocusedRow(_lFocus, false, FSelected.Count == 0);
+                ChangeFocusedRow(_lFocus, false, FSelected.Count == 0 && _lSelectedRows.Count == 0);
+            if (FSelected.Count < _lSelectedRows.Count)
+                RaiseSelectionChanged();
             if (_lOldCount != RowCount)
                 RowCountChanged?.Invoke(this, EventArgs.Empty);
         }

@@ -578,13 +578,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (_lSelected)
             {
                 a.BackColor = g.Focused || !_lFocused ? SystemColors.Highlight : SystemColors.ControlDark;
-                a.ForeColor = SystemColors.HighlightText;
+                a.ForeColor = g.Focused || !_lFocused ? SystemColors.HighlightText : SystemColors.ControlText;
             }
             using (Brush _lBrush = new SolidBrush(a.BackColor.IsEmpty ? SystemColors.Window : a.BackColor))
                 _lGraphics.FillRectangle(_lBrush, b);
             object v = GetRowCellValue(h, c);
             RowCellCustomDrawEventArgs _lArgs = new RowCellCustomDrawEventArgs(new GraphicsCache(_lGraphics), b, a, h, c, v, GetDisplayText(c, v));
             CustomDrawCell?.Invoke(this, _lArgs);
+            // Text too close in lightness to the selection's background (grey text on a focused row) is drawn in black or white, whichever shows on it.
+            if (_lSelected && Math.Abs(Lightness(a.ForeColor) - Lightness(a.BackColor)) < 0.4)
+                a.ForeColor = Lightness(a.BackColor) > 0.5 ? Color.Black : Color.White;
             if (!_lArgs.Handled)
             {
                 Rectangle r = Rectangle.Inflate(b, -2, 0);
@@ -602,6 +605,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (OptionsView.ShowVertLines)
                     _lGraphics.DrawLine(_lPen, b.Right - 1, b.Top, b.Right - 1, b.Bottom - 1);
             }
+        }
+
+        private static double Lightness(Color aColor)
+        {
+            return (0.299 * aColor.R + 0.587 * aColor.G + 0.114 * aColor.B) / 255;
         }
 
         // Each cell of a group row paints its slice of the one row-wide caption.
