@@ -19,7 +19,6 @@ namespace Scanner.Tests
     [Collection("SCANNER_DATA")]
     public class DatabaseTests : IClassFixture<ControllerFixture>, IDisposable
     {
-        private const string CServer = "Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=postgres";
         private readonly ControllerFixture F;
         private readonly string FDatabase = "scan_" + Guid.NewGuid().ToString("N").Substring(0, 10);
         private readonly string FUser;
@@ -50,7 +49,7 @@ namespace Scanner.Tests
 
         private static void Admin(string aDatabase, params string[] aSQL)
         {
-            using (DbConnection lConnection = TConnectionManager.OpenConnection(CServer, aDatabase))
+            using (DbConnection lConnection = TConnectionManager.OpenConnection(ControllerFixture.CServer, aDatabase))
             {
                 foreach (string lSQL in aSQL)
                 {
@@ -63,7 +62,7 @@ namespace Scanner.Tests
 
         private CommonScanJob Job(TCommonScanJobType aType, TCommonScanJobSubType aSubType, string aName)
         {
-            return new CommonScanJob() { JobType = aType, JobSubType = aSubType, Name = aName, PathORSchema = "dbo", DatabaseName = FDatabase, ConnectionProfile = CServer };
+            return new CommonScanJob() { JobType = aType, JobSubType = aSubType, Name = aName, PathORSchema = "dbo", DatabaseName = FDatabase, ConnectionProfile = ControllerFixture.CServer };
         }
 
         /// <summary>
@@ -97,7 +96,7 @@ namespace Scanner.Tests
         [Fact]
         public void HelperListsDatabasesUsersAndObjectsAndChecksSwitches()
         {
-            TScanDBAccessHelper lHelper = new TScanDBAccessHelper() { ProfileString = CServer };
+            TScanDBAccessHelper lHelper = new TScanDBAccessHelper() { ProfileString = ControllerFixture.CServer };
             Assert.True(lHelper.CheckConnection());
             Assert.Contains(FDatabase, lHelper.GetDatabases());
             Assert.Contains(FUser, lHelper.GetUsers(FDatabase));
@@ -111,8 +110,8 @@ namespace Scanner.Tests
             Assert.Equal(new[] { "dbo.p_orders ScanJobSubType_Procedure", "dbo.trace1 ScanJobSubType_TraceTable", "dbo.v_orders ScanJobSubType_View" },
                 lObjects.Rows.Cast<DataRow>().Where(r => (string)r["SchemaName"] == "dbo" && (string)r["Name"] != "pa_sqlstatements")
                 .Select(r => r["SchemaName"] + "." + r["Name"] + " " + r["SubType"]).OrderBy(s => s));
-            Assert.Equal("postgres@127.0.0.1", TConnectionManager.ReverseConnectionString(CServer));
-            Assert.Equal("postgres", TDBAccessHelper.ExtractTheConnectToDatabase(CServer));
+            Assert.Equal("postgres@127.0.0.1", TConnectionManager.ReverseConnectionString(ControllerFixture.CServer));
+            Assert.Equal("postgres", TDBAccessHelper.ExtractTheConnectToDatabase(ControllerFixture.CServer));
         }
 
         [Fact]
@@ -160,7 +159,7 @@ namespace Scanner.Tests
         public void PARepositoryJobReadsTheFilteredTopStatements()
         {
             CommonScanJob lPA = Job(TCommonScanJobType.ScanJobType_QuestPARepository, TCommonScanJobSubType.ScanJobSubType_WorkloadRepository, "PA");
-            lPA.TelsanixPARepo_ConnectionProfileForPA = CServer;
+            lPA.TelsanixPARepo_ConnectionProfileForPA = ControllerFixture.CServer;
             lPA.TelsanixPARepo_PADatabase = FDatabase;
             lPA.TelsanixPARepo_InstanceName = "%";
             lPA.TelsanixPARepo_ProgramName = "app1";
@@ -176,7 +175,7 @@ namespace Scanner.Tests
         [Fact]
         public void UnreachableProfileIsReported()
         {
-            string lBad = CServer.Replace("Database=postgres", "Database=" + FDatabase + "_none");
+            string lBad = ControllerFixture.CServer.Replace("Database=postgres", "Database=" + FDatabase + "_none");
             Assert.False(TConnectionManager.CheckConnProfile(lBad));
             Assert.False(TDBAccessHelper.CheckConnection(lBad));
             Group lGroup = F.CreateGroup(FDatabase);

@@ -26,7 +26,6 @@ namespace Scanner.Tests
     [Collection("SCANNER_DATA")]
     public class PanelTests : IClassFixture<ControllerFixture>
     {
-        private const string CServer = "Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=postgres";
         // Simple, complex, problematic and invalid on the stand-in server.
         private static readonly string[] CStatements = { "SELECT name FROM sys.databases;", "SELECT name FROM sys.databases WHERE name IN (SELECT name FROM sys.databases);",
             "CREATE TABLE x (a int);", "UPDATE t WHERE a = 1;" };
@@ -129,7 +128,7 @@ namespace Scanner.Tests
             {
                 string lFile = ControllerFixture.WriteSource(aName.Replace(' ', '_') + i + ".sql", aFiles[i]);
                 lAdd.CommonScanJobs.Add(new CommonScanJob() { JobType = TCommonScanJobType.ScanJobType_File, JobSubType = TCommonScanJobSubType.ScanJobSubType_Default,
-                    Name = System.IO.Path.GetFileName(lFile), PathORSchema = System.IO.Path.GetDirectoryName(lFile), ConnectionProfile = CServer });
+                    Name = System.IO.Path.GetFileName(lFile), PathORSchema = System.IO.Path.GetDirectoryName(lFile), ConnectionProfile = ControllerFixture.CServer });
             }
             int lMark = F.Mark();
             F.Dispatch(TScannerUIActions.ScanJob_Insert, TScanMidUIs.GroupList, lAdd);

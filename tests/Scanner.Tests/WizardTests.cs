@@ -19,7 +19,6 @@ namespace Scanner.Tests
     [Collection("SCANNER_DATA")]
     public class WizardTests : IClassFixture<ControllerFixture>, IDisposable
     {
-        private const string CServer = "Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=postgres";
         private readonly ControllerFixture F;
         private readonly string FDatabase = "wiz_" + Guid.NewGuid().ToString("N").Substring(0, 10);
 
@@ -40,7 +39,7 @@ namespace Scanner.Tests
 
         private static void Admin(string aDatabase, params string[] aSQL)
         {
-            using (DbConnection lConnection = TConnectionManager.OpenConnection(CServer, aDatabase))
+            using (DbConnection lConnection = TConnectionManager.OpenConnection(ControllerFixture.CServer, aDatabase))
             {
                 foreach (string lSQL in aSQL)
                 {
@@ -63,7 +62,7 @@ namespace Scanner.Tests
             lWizard.Show();
             Application.DoEvents();
             lWizard.OnClickMenuItem(1);
-            lWizard.SetAddJobConnectionProfile(CServer);
+            lWizard.SetAddJobConnectionProfile(ControllerFixture.CServer);
             return lWizard;
         }
 
@@ -103,7 +102,7 @@ namespace Scanner.Tests
 
             CommonScanJob lJob = Finish(lWizard).Cast<CommonScanJob>().Single();
             Assert.Equal("wizard new", lWizard.NewGroup.GroupName);
-            Assert.Equal(new object[] { TCommonScanJobType.ScanJobType_File, TCommonScanJobSubType.ScanJobSubType_Binary, "wizard.sql", Path.GetDirectoryName(lFile), FDatabase, CServer },
+            Assert.Equal(new object[] { TCommonScanJobType.ScanJobType_File, TCommonScanJobSubType.ScanJobSubType_Binary, "wizard.sql", Path.GetDirectoryName(lFile), FDatabase, ControllerFixture.CServer },
                 new object[] { lJob.JobType, lJob.JobSubType, lJob.Name, lJob.PathORSchema, lJob.ParsingDatabase, lJob.ConnectionProfile });
         }
 
@@ -122,7 +121,7 @@ namespace Scanner.Tests
             CommonScanJob lJob = Finish(lWizard).Cast<CommonScanJob>().Single();
             Assert.Null(lWizard.NewGroup.GroupName);
             Assert.Equal(lExisting.GroupID, lWizard.SelectedGroup.GroupID);
-            Assert.Equal(new object[] { TCommonScanJobType.ScanJobType_DatabaseObject, TCommonScanJobSubType.ScanJobSubType_Procedure, "p_orders", "sales", FDatabase, CServer },
+            Assert.Equal(new object[] { TCommonScanJobType.ScanJobType_DatabaseObject, TCommonScanJobSubType.ScanJobSubType_Procedure, "p_orders", "sales", FDatabase, ControllerFixture.CServer },
                 new object[] { lJob.JobType, lJob.JobSubType, lJob.Name, lJob.PathORSchema, lJob.DatabaseName, lJob.ConnectionProfile });
         }
     }
