@@ -577,8 +577,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             Merge(a, c.AppearanceCell);
             if (_lSelected)
             {
-                a.BackColor = g.Focused || !_lFocused ? SystemColors.Highlight : SystemColors.ControlDark;
-                a.ForeColor = g.Focused || !_lFocused ? SystemColors.HighlightText : SystemColors.ControlText;
+                // The focused row of a grid without focus is drawn inactive: dark text on grey.
+                bool _lActive = g.Focused || !_lFocused;
+                a.BackColor = _lActive ? SystemColors.Highlight : SystemColors.ControlDark;
+                a.ForeColor = _lActive ? SystemColors.HighlightText : SystemColors.ControlText;
             }
             using (Brush _lBrush = new SolidBrush(a.BackColor.IsEmpty ? SystemColors.Window : a.BackColor))
                 _lGraphics.FillRectangle(_lBrush, b);
