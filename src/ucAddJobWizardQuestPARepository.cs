@@ -73,8 +73,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         JobSubType = TCommonScanJobSubType.ScanJobSubType_WorkloadRepository, Name = (string)cboPADatabase.SelectedItem,
                         TelsanixPARepo_ConnectionProfileForPA = FPAHelper.ProfileString, TelsanixPARepo_PADatabase = (string)cboPADatabase.SelectedItem,
                         TelsanixPARepo_InstanceName = Filter(0), TelsanixPARepo_ServerName = Filter(1), TelsanixPARepo_OSUserName = Filter(2), TelsanixPARepo_ProgramName = Filter(3),
-                        TelsanixPARepo_StartTime = dtpStartTime.Checked ? dtpStartTime.Value : DateTime.MinValue,
-                        TelsanixPARepo_EndTime = dtpEndTime.Checked ? dtpEndTime.Value : DateTime.MinValue,
+                        TelsanixPARepo_StartTime = ShownMinute(dtpStartTime), TelsanixPARepo_EndTime = ShownMinute(dtpEndTime),
                         TelsanixPARepo_Statistic = lStatistic, TelsanixPARepo_RowCount = lStatistic == "" ? -1 : (int)nudRowCount.Value });
                 }
                 return lGroup;
@@ -85,6 +84,12 @@ namespace Quest.Tuning.SQLSvr.Scanner
         public void ResetDBSchema()
         {
             cboPAConnection.SelectedIndex = -1;
+        }
+
+        /// <summary>The minute a checked picker shows (its seconds and below dropped); none while unchecked.</summary>
+        private static DateTime ShownMinute(DateTimePicker aPicker)
+        {
+            return aPicker.Checked ? aPicker.Value.AddTicks(-(aPicker.Value.Ticks % TimeSpan.TicksPerMinute)) : DateTime.MinValue;
         }
 
         private string Filter(int aIndex)

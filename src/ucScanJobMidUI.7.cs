@@ -615,9 +615,9 @@ namespace Quest.Tuning.SQLSvr.Scanner
         {
             if (!grdViewScanJob.IsValidRowHandle(e.RowHandle))
                 return;
-            // Invoke blocks until the card view has been rebound, and it needs the control handle
-            // to exist.
-            this.Invoke(new delegate_GeneralProc(BindDataToCardView));
+            // Invoke blocks until the chart and the card view have been rebound (a change that
+            // clears the job's results empties both), and it needs the control handle to exist.
+            this.Invoke(new delegate_GeneralProc(UpdateInfoWindow));
         }
         #endregion grdViewScanJob_CellValueChanging and RefreshCardView
         #region Grid group

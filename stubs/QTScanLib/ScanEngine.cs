@@ -120,7 +120,12 @@ namespace QTScanLib
                         break;
                     case "ScanModifyJob":
                         foreach (RepoJob lJob in lJobs)
+                        {
+                            string lSettings = lJob.ScanSettings;
                             lJob.Merge(aPayload.Descendants("Job").First(x => Xml.Val(x, "ID") == lJob.JobID.ToString()));
+                            if (lJob.ScanSettings != lSettings)
+                                lJob.ClearResults();
+                        }
                         lOut.Add(g.ToXml(false, lJobs.Select(lJob => lJob.ToXml(null))));
                         lOut.Add(g.ToXml(true, null));
                         break;

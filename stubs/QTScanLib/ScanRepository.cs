@@ -95,6 +95,24 @@ namespace QTScanLib
             return Counts.TryGetValue(aClass, out l) ? l : 0;
         }
 
+        /// <summary>The settings a scan's results depend on: connection, parsing database and user, and the duplicate option.</summary>
+        public string ScanSettings
+        {
+            get { return string.Join("\n", Prop("ConnectionProfile"), Prop("ParsingDatabase"), Prop("ParsingSchema"), EliSQL); }
+        }
+
+        /// <summary>Drops the scan's results: the job is as not scanned (no SQL, counts 0) until it is scanned again.</summary>
+        public void ClearResults()
+        {
+            SQLs.Clear();
+            Counts.Clear();
+            Status = "Blank";
+            StatusText = "";
+            Percent = -1;
+            Start = DateTime.MinValue;
+            Duration = 0;
+        }
+
         public void AddSQL(RepoSQL aSQL)
         {
             SQLs.Add(aSQL);

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using System.Windows.Forms;
 using Quest.Tuning.SQLSvr.Business.Common;
 using Quest.Tuning.SQLSvr.Common;
 using Quest.Tuning.SQLSvr.ConnectionPoolWrapper;
@@ -158,18 +159,27 @@ namespace Scanner.Tests
         [Fact]
         public void PARepositoryJobReadsTheFilteredTopStatements()
         {
-            CommonScanJob lPA = Job(TCommonScanJobType.ScanJobType_QuestPARepository, TCommonScanJobSubType.ScanJobSubType_WorkloadRepository, "PA");
-            lPA.TelsanixPARepo_ConnectionProfileForPA = ControllerFixture.CServer;
-            lPA.TelsanixPARepo_PADatabase = FDatabase;
-            lPA.TelsanixPARepo_InstanceName = "%";
-            lPA.TelsanixPARepo_ProgramName = "app1";
-            lPA.TelsanixPARepo_StartTime = new DateTime(2024, 1, 1);
-            lPA.TelsanixPARepo_EndTime = new DateTime(2024, 2, 1);
-            lPA.TelsanixPARepo_Statistic = "TotalCPUTime";
-            lPA.TelsanixPARepo_RowCount = 1;
-            ScanJob lJob = AddAndScan(lPA)[0];
+            // The job as the wizard's PA page makes it; From shows the wanted row's minute while the picker's value holds seconds.
+            ucAddJobWizardQuestPARepository lPage = new ucAddJobWizardQuestPARepository();
+            ComboBox lRepository = Find<ComboBox>(lPage, "cboPAConnection");
+            lRepository.SelectedIndex = lRepository.FindStringExact("postgres@127.0.0.1");
+            Find<ComboBox>(lPage, "cboPADatabase").SelectedItem = FDatabase;
+            Find<TextBox>(lPage, "txtProgram").Text = "app1";
+            DateTimePicker lFrom = Find<DateTimePicker>(lPage, "dtpStartTime"), lTo = Find<DateTimePicker>(lPage, "dtpEndTime");
+            lFrom.Checked = lTo.Checked = true;
+            lFrom.Value = new DateTime(2024, 1, 1, 11, 0, 37);
+            lTo.Value = new DateTime(2024, 2, 1);
+            Find<ComboBox>(lPage, "cboStatistic").SelectedIndex = 2;
+            Find<NumericUpDown>(lPage, "nudRowCount").Value = 1;
+            ScanJob lJob = AddAndScan(lPage.AddGroupJob_PARepository.CommonScanJobs.Single())[0];
             Assert.Equal("DELETE FROM orders WHERE id = 2", lJob.SQLs.Single().OriginalSQL.SQLText);
             Assert.Equal(1, lJob.SimpleSqlNum);
+            Assert.Equal(new DateTime(2024, 1, 1, 11, 0, 0), lJob.TelsanixPARepo_StartTime);
+        }
+
+        private static T Find<T>(Control aPage, string aName) where T : Control
+        {
+            return (T)aPage.Controls.Find(aName, true).Single();
         }
 
         [Fact]

@@ -184,18 +184,21 @@ namespace Scanner.Tests
         [Fact]
         public void SetUser_ChangesTheJobsParsingUser()
         {
-            Group lGroup = GroupWithFiles("panel user", CStatements);
+            // A scanned job: the change clears its results (the warning answered Yes).
+            Group lGroup = F.ScannedServerJob("panel user", CStatements);
             InJobList(lGroup, (w, p, v) =>
             {
                 Select(v, 0);
+                Until(() => ((ScanJob)v.GetRow(0)).SimpleSqlNum == 1, "the scan's counts");
                 p.QA_SetUserForSelectedJob("postgres");
-                Assert.Equal("postgres", ((ScanJob)v.GetRow(0)).ParsingSchema);
+                ScanJob lJob = (ScanJob)v.GetRow(0);
+                Assert.Equal(new object[] { "postgres", TScanStatus.Job_Blank, 0, 0 }, new object[] { lJob.ParsingSchema, lJob.Status, lJob.SimpleSqlNum, lJob.InvalidSqlNum });
             });
             // The engine keeps it: the group's jobs as read again.
             int lMark = F.Mark();
             F.Dispatch(TScannerUIActions.ScanJobs_Request, TScanMidUIs.SQLText, lGroup.CloneWithoutJobs());
             Group lRead = (Group)F.WaitFor(lMark, A.ScanJobs_Update, lGroup.GroupID).Payload;
-            Assert.Equal("postgres", lRead.ScanJobs[0].ParsingSchema);
+            Assert.Equal(new object[] { "postgres", 0 }, new object[] { lRead.ScanJobs[0].ParsingSchema, lRead.ScanJobs[0].ComplexSqlNum });
         }
 
         [Fact]
