@@ -245,4 +245,32 @@ namespace Scanner.Tests
         }
         #endregion
     }
+
+    /// <summary>The WinForms steps that the tests which show forms share.</summary>
+    public static class WinFormsKit
+    {
+        /// <summary>Runs the UI (the panels' replies come through Invoke) until aDone holds, at most 60 s.</summary>
+        public static void Until(Func<bool> aDone, string aWhat)
+        {
+            DateTime lEnd = DateTime.Now.AddSeconds(60);
+            while (!aDone())
+            {
+                Assert.True(DateTime.Now < lEnd, "No " + aWhat);
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>The one control of that name below aRoot.</summary>
+        public static T Find<T>(Control aRoot, string aName) where T : Control
+        {
+            return (T)aRoot.Controls.Find(aName, true).Single();
+        }
+
+        /// <summary>Every control below aRoot, each before its own children.</summary>
+        public static IEnumerable<Control> Descendants(Control aRoot)
+        {
+            return aRoot.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+    }
 }

@@ -8,6 +8,7 @@ using Quest.Tuning.SQLSvr.Common;
 using Quest.Tuning.SQLSvr.ConnectionPoolWrapper;
 using Quest.Tuning.SQLSvr.Scanner;
 using Xunit;
+using static Scanner.Tests.WinFormsKit;
 using A = Quest.Tuning.SQLSvr.Scanner.TScannerControllerActions;
 using UI = Quest.Tuning.SQLSvr.Scanner.TScannerUIActions;
 
@@ -175,11 +176,6 @@ namespace Scanner.Tests
             Assert.Equal("DELETE FROM orders WHERE id = 2", lJob.SQLs.Single().OriginalSQL.SQLText);
             Assert.Equal(1, lJob.SimpleSqlNum);
             Assert.Equal(new DateTime(2024, 1, 1, 11, 0, 0), lJob.TelsanixPARepo_StartTime);
-        }
-
-        private static T Find<T>(Control aPage, string aName) where T : Control
-        {
-            return (T)aPage.Controls.Find(aName, true).Single();
         }
 
         [Fact]

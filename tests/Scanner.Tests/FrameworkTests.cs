@@ -9,6 +9,7 @@ using Quest.Tuning.Common;
 using Quest.Tuning.Common.Business.Concurrent;
 using Quest.Tuning.SQLSvr.Scanner;
 using Xunit;
+using static Scanner.Tests.WinFormsKit;
 
 namespace Scanner.Tests
 {
@@ -108,16 +109,6 @@ namespace Scanner.Tests
                 Assert.False(lInclude.Enabled);
                 lCreate.Checked = true;
                 Assert.True(lInclude.Enabled);
-            }
-        }
-
-        static IEnumerable<Control> Descendants(Control aControl)
-        {
-            foreach (Control l in aControl.Controls)
-            {
-                yield return l;
-                foreach (Control d in Descendants(l))
-                    yield return d;
             }
         }
     }

@@ -15,6 +15,7 @@ using Quest.Tuning.SQLSvr.Business.Common;
 using Quest.Tuning.SQLSvr.Common;
 using Quest.Tuning.SQLSvr.Scanner;
 using Xunit;
+using static Scanner.Tests.WinFormsKit;
 using A = Quest.Tuning.SQLSvr.Scanner.TScannerControllerActions;
 
 namespace Scanner.Tests
@@ -105,18 +106,6 @@ namespace Scanner.Tests
             BarItem lItem = (BarItem)aPanel.GetType().GetField(aItem, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aPanel);
             Until(() => lItem.Enabled, aItem + " enabled");
             typeof(BarItem).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lItem, new object[] { null });
-        }
-
-        // Runs the UI (the panels' replies come through Invoke) until aDone holds, at most 60 s.
-        private static void Until(Func<bool> aDone, string aWhat)
-        {
-            DateTime lEnd = DateTime.Now.AddSeconds(60);
-            while (!aDone())
-            {
-                Assert.True(DateTime.Now < lEnd, "No " + aWhat);
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         /// <summary>A new group with a source-file job per file, on the stand-in server.</summary>

@@ -13,6 +13,7 @@ using Quest.Tuning.SQLSvr.Common;
 using Quest.Tuning.SQLSvr.Common.CommonCtrls;
 using Quest.Tuning.SQLSvr.Scanner;
 using Xunit;
+using static Scanner.Tests.WinFormsKit;
 using A = Quest.Tuning.SQLSvr.Scanner.TScannerControllerActions;
 using UI = Quest.Tuning.SQLSvr.Scanner.TScannerUIActions;
 
@@ -177,23 +178,6 @@ namespace Scanner.Tests
                 throw lError;
             }
             return lListed;
-        }
-
-        private static IEnumerable<Control> Descendants(Control aRoot)
-        {
-            return aRoot.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
-        }
-
-        /// <summary>Runs the UI (replies come through Invoke) until aDone holds, at most 60 s.</summary>
-        private static void Until(Func<bool> aDone, string aWhat)
-        {
-            DateTime lEnd = DateTime.Now.AddSeconds(60);
-            while (!aDone())
-            {
-                Assert.True(DateTime.Now < lEnd, "No " + aWhat);
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
     }
 }

@@ -8,6 +8,7 @@ using Quest.Tuning.SQLSvr.Common;
 using Quest.Tuning.SQLSvr.ConnectionPoolWrapper;
 using Quest.Tuning.SQLSvr.Scanner;
 using Xunit;
+using static Scanner.Tests.WinFormsKit;
 using A = Quest.Tuning.SQLSvr.Scanner.TScannerControllerActions;
 
 namespace Scanner.Tests
@@ -48,11 +49,6 @@ namespace Scanner.Tests
                     lCommand.ExecuteNonQuery();
                 }
             }
-        }
-
-        private static T Find<T>(Form aForm, string aName) where T : Control
-        {
-            return (T)aForm.Controls.Find(aName, true).Single();
         }
 
         /// <summary>A wizard for one job type, shown on its job page with the stand-in's connection picked.</summary>

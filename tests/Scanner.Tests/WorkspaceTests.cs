@@ -9,6 +9,7 @@ using DevExpress.XtraTreeList;
 using Quest.Tuning.Common;
 using Quest.Tuning.SQLSvr.Scanner;
 using Xunit;
+using static Scanner.Tests.WinFormsKit;
 
 // Mono's WinForms shares one X connection between threads: test classes that show controls must not run at once.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -47,23 +48,6 @@ namespace Scanner.Tests
                 {
                     ControllerFixture.Forward = null;
                 }
-            }
-        }
-
-        private static T Find<T>(Control aRoot, string aName) where T : Control
-        {
-            return (T)aRoot.Controls.Find(aName, true).Single();
-        }
-
-        // Runs the UI (the panels' replies come through Invoke) until aDone holds, at most 60 s.
-        private static void Until(Func<bool> aDone, string aWhat)
-        {
-            DateTime lEnd = DateTime.Now.AddSeconds(60);
-            while (!aDone())
-            {
-                Assert.True(DateTime.Now < lEnd, "No " + aWhat);
-                Application.DoEvents();
-                Thread.Sleep(20);
             }
         }
 
