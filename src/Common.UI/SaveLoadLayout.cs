@@ -50,6 +50,16 @@ namespace Quest.Tuning.Common
             File.WriteAllText(lFile, aLayout);
         }
 
+        // A layout that a control writes to a stream, kept as text.
+        static void Save(string aFileName, Action<Stream> aWrite)
+        {
+            using (MemoryStream s = new MemoryStream())
+            {
+                aWrite(s);
+                Save(aFileName, Encoding.UTF8.GetString(s.ToArray()));
+            }
+        }
+
         static Stream ToStream(string aLayout)
         {
             return new MemoryStream(Encoding.UTF8.GetBytes(aLayout));
@@ -79,11 +89,7 @@ namespace Quest.Tuning.Common
 
         public static void SaveBandGridView(BandedGridView aView, string aFileName)
         {
-            using (MemoryStream s = new MemoryStream())
-            {
-                aView.SaveLayoutToStream(s);
-                Save(aFileName, Encoding.UTF8.GetString(s.ToArray()));
-            }
+            Save(aFileName, aView.SaveLayoutToStream);
         }
 
         public static void LoadVGrid(ResourceManager aDefaults, VGridControl aGrid, string aFileName)
@@ -93,11 +99,7 @@ namespace Quest.Tuning.Common
 
         public static void SaveVGrid(VGridControl aGrid, string aFileName)
         {
-            using (MemoryStream s = new MemoryStream())
-            {
-                aGrid.SaveLayoutToStream(s);
-                Save(aFileName, Encoding.UTF8.GetString(s.ToArray()));
-            }
+            Save(aFileName, aGrid.SaveLayoutToStream);
         }
 
         /// <summary>
