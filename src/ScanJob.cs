@@ -990,6 +990,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 ConnectionProfile = this.ConnectionProfile,
                 ParsingDatabase = this.ParsingDatabase,
                 ParsingSchema = this.ParsingSchema,
+                Comments = this.Comments,
                 CommandTime = this.CommandTime
             };
         }

@@ -492,12 +492,12 @@ namespace Quest.Tuning.SQLSvr.Scanner
 					{
 						case NodeTypes.ScanJob:
 							job = GetJobByTreeNode(focusedNode);
-							// Server and PA-job entries use the file path format; PA objects,
-							// profiler and source code jobs use the object path format.
+							// Source code files and PA workload-repository jobs use the file path
+							// format; database objects and profiler jobs use the object path format.
 							switch (job.JobType)
 							{
 								case TCommonScanJobType.ScanJobType_DatabaseObject:
-									tooltip = string.Format(rcScanner.GroupList_FilePathFormat,job.Location , job.Name);
+									tooltip = string.Format(rcScanner.GroupList_ObjectPathFormat,job.Location , job.Name);
 								break;
 								case TCommonScanJobType.ScanJobType_QuestPARepository:
 									switch(job.JobSubType)
@@ -511,7 +511,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 									tooltip = string.Format(rcScanner.GroupList_ObjectPathFormat,job.Location , job.Name);
 									break;
 									case TCommonScanJobType.ScanJobType_File:
-									tooltip = string.Format(rcScanner.GroupList_ObjectPathFormat,job.Location , job.Name);
+									tooltip = string.Format(rcScanner.GroupList_FilePathFormat,job.Location , job.Name);
 									break;
 							}
 							break;

@@ -173,12 +173,20 @@ namespace Scanner.Tests
         [Fact]
         public void SetUser_ChangesTheJobsParsingUser()
         {
-            // A scanned job: the change clears its results (the warning answered Yes).
+            // A scanned job with a comment: the change clears its results (the warning answered Yes) and keeps the comment.
             Group lGroup = F.ScannedServerJob("panel user", CStatements);
             InJobList(lGroup, (w, p, v) =>
             {
                 Select(v, 0);
                 Until(() => ((ScanJob)v.GetRow(0)).SimpleSqlNum == 1, "the scan's counts");
+                v.FocusedColumn = v.Columns["Comments"];
+                v.ShowEditor();
+                MemoExEdit lMemo = (MemoExEdit)v.ActiveEditor;
+                lMemo.ShowPopup();
+                TextBox lText = (TextBox)typeof(MemoExEdit).GetField("FPopupText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lMemo);
+                lText.Text = "kept";
+                Descendants(lText.Parent).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                Until(() => ((ScanJob)v.GetRow(0)).Comments == "kept", "the comment");
                 p.QA_SetUserForSelectedJob("postgres");
                 ScanJob lJob = (ScanJob)v.GetRow(0);
                 Assert.Equal(new object[] { "postgres", TScanStatus.Job_Blank, 0, 0 }, new object[] { lJob.ParsingSchema, lJob.Status, lJob.SimpleSqlNum, lJob.InvalidSqlNum });
@@ -187,7 +195,7 @@ namespace Scanner.Tests
             int lMark = F.Mark();
             F.Dispatch(TScannerUIActions.ScanJobs_Request, TScanMidUIs.SQLText, lGroup.CloneWithoutJobs());
             Group lRead = (Group)F.WaitFor(lMark, A.ScanJobs_Update, lGroup.GroupID).Payload;
-            Assert.Equal(new object[] { "postgres", 0 }, new object[] { lRead.ScanJobs[0].ParsingSchema, lRead.ScanJobs[0].ComplexSqlNum });
+            Assert.Equal(new object[] { "postgres", 0, "kept" }, new object[] { lRead.ScanJobs[0].ParsingSchema, lRead.ScanJobs[0].ComplexSqlNum, lRead.ScanJobs[0].Comments });
         }
 
         [Fact]

@@ -330,7 +330,7 @@ namespace DevExpress.XtraEditors
             ClosePopup(PopupCloseMode.Normal);
         }
 
-        private void ClosePopup(PopupCloseMode aMode)
+        protected void ClosePopup(PopupCloseMode aMode)
         {
             if (FDropDown == null)
                 return;
@@ -375,17 +375,25 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    // The text is edited in the popup only: OK (or Ctrl+Enter) accepts it (PopupCloseMode.Normal), Cancel keeps the old text.
     public partial class MemoExEdit : PopupBaseEdit
     {
+        private TextBox FPopupText;
+
         public MemoExEdit() : this(new RepositoryItemMemoExEdit()) { }
 
         public MemoExEdit(RepositoryItemMemoExEdit aProperties) : base(aProperties) { }
 
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            TextBox.ReadOnly = true;
+        }
+
         protected override Control CreatePopupContent()
         {
-            TextBox l = new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, Size = new Size(Math.Max(Width, 200), 120), Text = Text, ReadOnly = Properties.ReadOnly };
-            // Ctrl+Enter accepts the text (PopupCloseMode.Normal), as the vendor's memo popup does; a click outside drops it.
-            l.KeyDown += (s, e) =>
+            FPopupText = new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill, Text = Text, ReadOnly = Properties.ReadOnly };
+            FPopupText.KeyDown += (s, e) =>
             {
                 if (e.KeyCode == Keys.Enter && e.Control)
                 {
@@ -393,12 +401,21 @@ namespace DevExpress.XtraEditors
                     ClosePopup();
                 }
             };
+            Button _lOK = new Button { Text = "OK", Enabled = !Properties.ReadOnly };
+            _lOK.Click += (s, e) => ClosePopup();
+            Button _lCancel = new Button { Text = "Cancel" };
+            _lCancel.Click += (s, e) => ClosePopup(PopupCloseMode.Cancel);
+            FlowLayoutPanel _lButtons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
+            _lButtons.Controls.AddRange(new Control[] { _lCancel, _lOK });
+            Panel l = new Panel { Size = new Size(Math.Max(Width, 200), 150) };
+            l.Controls.Add(FPopupText);
+            l.Controls.Add(_lButtons);
             return l;
         }
 
         protected override object GetPopupValue(Control aContent)
         {
-            return aContent.Text;
+            return FPopupText.Text;
         }
     }
 
