@@ -125,6 +125,8 @@ namespace Scanner.Tests
         {
             int lMark = F.Mark();
             F.Dispatch(UI.SQLList_Request, TScanMidUIs.SQLList, ControllerFixture.Only(aGroup, aGroup.ScanJobs[0]));
+            // The list is complete, so no record of it comes in a later test.
+            F.WaitFor(lMark, A.SQLList_CompleteUpdate, aGroup.GroupID);
             return ((Group)F.WaitFor(lMark, A.SQLList_Update, aGroup.GroupID).Payload).ScanJobs[0].SQLs.Select(s => s.OriginalSQL.SQLText).ToArray();
         }
 
