@@ -162,6 +162,26 @@ namespace Scanner.Tests
             }
         }
 
+        /// <summary>The workspace in a Form, as the program hosts it, with the controller's UI actions forwarded to it while aTest runs.</summary>
+        public static void InWorkspace(Action<ScannerBaseUserControl> aTest)
+        {
+            using (Form lForm = new Form { Size = new System.Drawing.Size(1100, 800) })
+            {
+                ScannerBaseUserControl lWorkspace = new ScannerBaseUserControl { Dock = DockStyle.Fill };
+                lForm.Controls.Add(lWorkspace);
+                Forward = lWorkspace.ExecuteInUI;
+                try
+                {
+                    lForm.Show();
+                    aTest(lWorkspace);
+                }
+                finally
+                {
+                    Forward = null;
+                }
+            }
+        }
+
         #region Requests as the panels make them
         public void Dispatch(TScannerUIActions aAction, TScanMidUIs aCaller, object aMessage)
         {

@@ -55,25 +55,16 @@ namespace Scanner.Tests
 
         private void InWorkspace(Action<ScannerBaseUserControl> aTest)
         {
-            using (Form lForm = new Form { Size = new Size(1100, 800) })
             using (System.Windows.Forms.Timer lYes = new System.Windows.Forms.Timer { Interval = 200 })
             {
-                ScannerBaseUserControl lWorkspace = new ScannerBaseUserControl { Dock = DockStyle.Fill };
-                lForm.Controls.Add(lWorkspace);
-                // Confirmations are answered Yes.
-                lYes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != lForm).SelectMany(f => f.Controls.OfType<Button>())
-                    .Where(b => b.Text.Replace("&", "") == "Yes").ToList().ForEach(b => b.PerformClick());
-                lYes.Start();
-                ControllerFixture.Forward = lWorkspace.ExecuteInUI;
-                try
+                ControllerFixture.InWorkspace(w =>
                 {
-                    lForm.Show();
-                    aTest(lWorkspace);
-                }
-                finally
-                {
-                    ControllerFixture.Forward = null;
-                }
+                    // Confirmations are answered Yes.
+                    lYes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != w.FindForm()).SelectMany(f => f.Controls.OfType<Button>())
+                        .Where(b => b.Text.Replace("&", "") == "Yes").ToList().ForEach(b => b.PerformClick());
+                    lYes.Start();
+                    aTest(w);
+                });
             }
         }
 

@@ -93,50 +93,39 @@ namespace Scanner.Tests
         public void TempTableAddedInTheManagerIsListedAfterReopeningAndARefusedScriptIsSaid()
         {
             Group lGroup = F.ScannedServerJob("temp tables", "SELECT a FROM #t1;");
-            using (Form lForm = new Form() { Size = new System.Drawing.Size(1000, 700) })
+            ControllerFixture.InWorkspace(lWorkspace =>
             {
-                ScannerBaseUserControl lWorkspace = new ScannerBaseUserControl() { Dock = DockStyle.Fill };
-                lForm.Controls.Add(lWorkspace);
-                ControllerFixture.Forward = lWorkspace.ExecuteInUI;
-                try
-                {
-                    lForm.Show();
-                    TreeList lTree = (TreeList)lWorkspace.Controls.Find("trlNav", true).Single();
-                    Until(() => lTree.Nodes.Count == 1 && lTree.Nodes[0].Nodes.Any(n => (n.GetValue(2) as Group)?.GroupID == lGroup.GroupID), "the group in the explorer");
-                    lTree.FocusedNode = lTree.Nodes[0].Nodes.First(n => (n.GetValue(2) as Group)?.GroupID == lGroup.GroupID);
-                    ColumnView lJobs = (ColumnView)((GridControl)lWorkspace.Controls.Find("grdScanJobs", true).Single()).MainView;
-                    Until(() => lJobs.RowCount == 1 && (lJobs.GetRow(0) as ScanJob)?.JobID == lGroup.ScanJobs[0].JobID, "the job in the job list");
-                    ToolStripItem lManage = Descendants(lWorkspace).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Text == "Manage Temp Tables");
+                TreeList lTree = (TreeList)lWorkspace.Controls.Find("trlNav", true).Single();
+                Until(() => lTree.Nodes.Count == 1 && lTree.Nodes[0].Nodes.Any(n => (n.GetValue(2) as Group)?.GroupID == lGroup.GroupID), "the group in the explorer");
+                lTree.FocusedNode = lTree.Nodes[0].Nodes.First(n => (n.GetValue(2) as Group)?.GroupID == lGroup.GroupID);
+                ColumnView lJobs = (ColumnView)((GridControl)lWorkspace.Controls.Find("grdScanJobs", true).Single()).MainView;
+                Until(() => lJobs.RowCount == 1 && (lJobs.GetRow(0) as ScanJob)?.JobID == lGroup.ScanJobs[0].JobID, "the job in the job list");
+                ToolStripItem lManage = Descendants(lWorkspace).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Text == "Manage Temp Tables");
 
-                    const string CScript = "CREATE TABLE #t1 (a int, b varchar(10))";
-                    Assert.Equal(new[] { "#t1" }, InManager(lManage, m =>
-                    {
-                        Use(m, "btnAdd", CScript);
-                        Until(() => Listed(m).Contains("#t1"), "the added table in the manager");
-                        // Scripts that the server refuses, added or put in place of the table's own, are said to be refused and change nothing.
-                        using (ControllerFixture.MessageBoxes lBoxes = new ControllerFixture.MessageBoxes())
-                        {
-                            Use(m, "btnAdd", "CREATE TABLE #t2 (a nosuchtype)");
-                            Until(() => lBoxes.Texts.Count == 1, "the refusal of the added script");
-                            Assert.Contains("not added", lBoxes.Texts[0]);
-                            ((ListBox)m.Controls.Find("lstTempTables", true).Single()).SelectedIndex = 0;
-                            Use(m, "btnModify", "CREATE TABLE #t1 (a nosuchtype)");
-                            Until(() => lBoxes.Texts.Count == 2, "the refusal of the modified script");
-                            Assert.Contains("nosuchtype", lBoxes.Texts[1]);
-                        }
-                    }));
-                    Assert.Equal(new[] { "#t1" }, InManager(lManage, m =>
-                    {
-                        Until(() => Listed(m).Length > 0, "the tables listed on reopening");
-                        ((ListBox)m.Controls.Find("lstTempTables", true).Single()).SelectedIndex = 0;
-                        Assert.Equal(CScript, m.Controls.Find("txtScript", true).Single().Text.Trim());
-                    }));
-                }
-                finally
+                const string CScript = "CREATE TABLE #t1 (a int, b varchar(10))";
+                Assert.Equal(new[] { "#t1" }, InManager(lManage, m =>
                 {
-                    ControllerFixture.Forward = null;
-                }
-            }
+                    Use(m, "btnAdd", CScript);
+                    Until(() => Listed(m).Contains("#t1"), "the added table in the manager");
+                    // Scripts that the server refuses, added or put in place of the table's own, are said to be refused and change nothing.
+                    using (ControllerFixture.MessageBoxes lBoxes = new ControllerFixture.MessageBoxes())
+                    {
+                        Use(m, "btnAdd", "CREATE TABLE #t2 (a nosuchtype)");
+                        Until(() => lBoxes.Texts.Count == 1, "the refusal of the added script");
+                        Assert.Contains("not added", lBoxes.Texts[0]);
+                        ((ListBox)m.Controls.Find("lstTempTables", true).Single()).SelectedIndex = 0;
+                        Use(m, "btnModify", "CREATE TABLE #t1 (a nosuchtype)");
+                        Until(() => lBoxes.Texts.Count == 2, "the refusal of the modified script");
+                        Assert.Contains("nosuchtype", lBoxes.Texts[1]);
+                    }
+                }));
+                Assert.Equal(new[] { "#t1" }, InManager(lManage, m =>
+                {
+                    Until(() => Listed(m).Length > 0, "the tables listed on reopening");
+                    ((ListBox)m.Controls.Find("lstTempTables", true).Single()).SelectedIndex = 0;
+                    Assert.Equal(CScript, m.Controls.Find("txtScript", true).Single().Text.Trim());
+                }));
+            });
         }
 
         /// <summary>Writes the script and clicks the manager's button, once the manager is ready for it.</summary>

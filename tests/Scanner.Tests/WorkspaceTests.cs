@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -32,23 +31,12 @@ namespace Scanner.Tests
 
         private void InWorkspace(Action<ScannerBaseUserControl> aTest)
         {
-            using (Form lForm = new Form { Size = new Size(1000, 700) })
+            ControllerFixture.InWorkspace(w =>
             {
-                ScannerBaseUserControl lWorkspace = new ScannerBaseUserControl { Dock = DockStyle.Fill };
-                lForm.Controls.Add(lWorkspace);
-                ControllerFixture.Forward = lWorkspace.ExecuteInUI;
-                try
-                {
-                    lForm.Show();
-                    aTest(lWorkspace);
-                    // The replies still queued belong to this workspace, not to the next test's.
-                    Until(() => !FFixture.Controller.IsAnyJobInProcessing, "end of the queued requests");
-                }
-                finally
-                {
-                    ControllerFixture.Forward = null;
-                }
-            }
+                aTest(w);
+                // The replies still queued belong to this workspace, not to the next test's.
+                Until(() => !FFixture.Controller.IsAnyJobInProcessing, "end of the queued requests");
+            });
         }
 
         private static bool ExplorerHolds(TreeList aTree, string aGroupID)
