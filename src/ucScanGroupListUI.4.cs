@@ -68,12 +68,11 @@ namespace Quest.Tuning.SQLSvr.Scanner
               }
               else
               {
-                // The selected group is focused and the job list notified only when it is not
-                // already current, which avoids a redundant refresh.
+                // The selected group is focused only when it is not already current, which avoids a
+                // redundant refresh; the focus change fills the job list with the group's jobs.
                 if (!IsCurrentGroup(LSelectGroup.GroupID))
                 {
                   FocusGroup(LSelectGroup.GroupID);
-                  base.BaseUserControlObj.ExecuteInUIToUserControl(new Quest.Tuning.Common.TCommandWithCallerID(TScannerMidUIActions.FocusedGroupChanged, TScanMidUIs.JobList), LSelectGroup);
                   LAddJobGroup.GroupID = LSelectGroup.GroupID;
                 }
               }

@@ -190,6 +190,45 @@ namespace Scanner.Tests
         }
 
         [Fact]
+        public void AJobAddedToTheGroupThroughTheWizard_TheJobListShowsBothJobs()
+        {
+            Group lGroup = GroupWithFiles("panel add to", CStatements);
+            string lFile = ControllerFixture.WriteSource("panel_added.sql", CStatements);
+            InWorkspace(w =>
+            {
+                Control lExplorer = w.Controls.Find("ucGroupList", true).Single();
+                DevExpress.XtraTreeList.TreeList lTree = Find<DevExpress.XtraTreeList.TreeList>(lExplorer, "trlNav");
+                GridView lView = View(w, "grdScanJobs");
+                Until(() => lTree.Nodes[0].Nodes.Any(n => (n.GetValue(2) as Group)?.GroupID == lGroup.GroupID), "group in the explorer");
+                // The group's jobs loaded once, then the root focused, as the user clicks them.
+                lTree.FocusedNode = lTree.Nodes[0].Nodes.First(n => (n.GetValue(2) as Group)?.GroupID == lGroup.GroupID);
+                Until(() => lView.RowCount == 1, "the group's job in the job list");
+                lTree.FocusedNode = lTree.Nodes[0];
+                using (System.Windows.Forms.Timer lWizard = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    // The wizard's pages answered as the user does: the file, then the existing group.
+                    lWizard.Tick += (s, e) => Application.OpenForms.OfType<frmAddJobWizard>().ToList().ForEach(f =>
+                    {
+                        lWizard.Stop();
+                        f.OnClickMenuItem(1);
+                        f.SetAddJobConnectionProfile(ControllerFixture.CServer);
+                        Find<ComboBox>(f, "cboFileType").SelectedIndex = 1;
+                        Find<TextBox>(f, "txtFile").Text = lFile;
+                        Find<Button>(f, "btnAddFile").PerformClick();
+                        Find<RadioButton>(f, "rbExistGroup").Checked = true;
+                        ListBox lGroups = Find<ListBox>(f, "lstGroups");
+                        lGroups.SelectedItem = lGroups.Items.Cast<object>().Single(i => i.ToString() == lGroup.GroupName);
+                        Find<Button>(f, "btnFinish").PerformClick();
+                    });
+                    lWizard.Start();
+                    Click(lExplorer, "btnSourceCode");
+                }
+                Until(() => Jobs(lView).Count() == 2, "both jobs in the job list");
+                Assert.Equal(new[] { lGroup.ScanJobs[0].Name, "panel_added.sql" }, Jobs(lView).Select(j => j.Name).OrderBy(n => n == "panel_added.sql"));
+            });
+        }
+
+        [Fact]
         public void JobDetail_ShowsTheJobsLocation()
         {
             Group lGroup = GroupWithFiles("panel detail", CStatements);
