@@ -594,7 +594,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 Rectangle r = Rectangle.Inflate(b, -2, 0);
                 if (v is Image)
-                    _lGraphics.DrawImage((Image)v, b.X + (b.Width - ((Image)v).Width) / 2, b.Y + (b.Height - ((Image)v).Height) / 2, ((Image)v).Width, ((Image)v).Height);
+                    DrawImageCentred(_lGraphics, (Image)v, b);
+                // A picture editor's cell shows image bytes (the status icons' GIF) as their image.
+                else if (v is byte[] && c.ColumnEdit is RepositoryItemPictureEdit)
+                    using (Image _lImage = Image.FromStream(new System.IO.MemoryStream((byte[])v)))
+                        DrawImageCentred(_lGraphics, _lImage, b);
                 else if (c.ColumnEdit is RepositoryItemCheckEdit)
                     ControlPaint.DrawCheckBox(_lGraphics, b.X + (b.Width - 13) / 2, b.Y + (b.Height - 13) / 2, 13, 13, Equals(Convert.ToString(v), Convert.ToString(((RepositoryItemCheckEdit)c.ColumnEdit).ValueChecked)) ? ButtonState.Checked | ButtonState.Flat : ButtonState.Flat);
                 else
@@ -607,6 +611,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (OptionsView.ShowVertLines)
                     _lGraphics.DrawLine(_lPen, b.Right - 1, b.Top, b.Right - 1, b.Bottom - 1);
             }
+        }
+
+        private static void DrawImageCentred(Graphics aGraphics, Image aImage, Rectangle aBounds)
+        {
+            aGraphics.DrawImage(aImage, aBounds.X + (aBounds.Width - aImage.Width) / 2, aBounds.Y + (aBounds.Height - aImage.Height) / 2, aImage.Width, aImage.Height);
         }
 
         private static double Lightness(Color aColor)
