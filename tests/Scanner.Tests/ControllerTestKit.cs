@@ -200,16 +200,17 @@ namespace Scanner.Tests
         /// </summary>
         public Group InsertFileJobs(Group aGroup, params string[] aFiles)
         {
-            return InsertFileJobs(aGroup, TCommonScanJobType.ScanJobType_File, TCommonScanJobSubType.ScanJobSubType_Default, aFiles);
+            return InsertFileJobs(aGroup, TCommonScanJobType.ScanJobType_File, TCommonScanJobSubType.ScanJobSubType_Default, null, aFiles);
         }
 
-        public Group InsertFileJobs(Group aGroup, TCommonScanJobType aType, TCommonScanJobSubType aSubType, params string[] aFiles)
+        /// <summary>The jobs of that type for the files, on the connection (null: none).</summary>
+        public Group InsertFileJobs(Group aGroup, TCommonScanJobType aType, TCommonScanJobSubType aSubType, string aConnectionProfile, params string[] aFiles)
         {
             CommonScanGroup lAdd = new CommonScanGroup() { GroupID = aGroup.GroupID, GroupName = aGroup.GroupName };
             foreach (string lFile in aFiles)
             {
                 lAdd.CommonScanJobs.Add(new CommonScanJob() { JobType = aType, JobSubType = aSubType,
-                    Name = Path.GetFileName(lFile), PathORSchema = Path.GetDirectoryName(lFile) });
+                    Name = Path.GetFileName(lFile), PathORSchema = Path.GetDirectoryName(lFile), ConnectionProfile = aConnectionProfile });
             }
             int lMark = Mark();
             Dispatch(TScannerUIActions.ScanJob_Insert, TScanMidUIs.GroupList, lAdd);
@@ -226,16 +227,9 @@ namespace Scanner.Tests
         /// <summary>A scanned source-file job whose statements the stand-in server explains.</summary>
         public Group ScannedServerJob(string aName, params string[] aStatements)
         {
-            Group lGroup = CreateGroup(aName);
-            CommonScanGroup lAdd = new CommonScanGroup() { GroupID = lGroup.GroupID, GroupName = aName };
-            string lFile = WriteSource(aName + ".sql", aStatements);
-            lAdd.CommonScanJobs.Add(new CommonScanJob() { JobType = TCommonScanJobType.ScanJobType_File, JobSubType = TCommonScanJobSubType.ScanJobSubType_Default,
-                Name = Path.GetFileName(lFile), PathORSchema = Path.GetDirectoryName(lFile), ConnectionProfile = CServer });
+            Group lGroup = InsertFileJobs(CreateGroup(aName), TCommonScanJobType.ScanJobType_File, TCommonScanJobSubType.ScanJobSubType_Default, CServer,
+                WriteSource(aName + ".sql", aStatements));
             int lMark = Mark();
-            Dispatch(TScannerUIActions.ScanJob_Insert, TScanMidUIs.GroupList, lAdd);
-            WaitFor(lMark, TScannerControllerActions.ScanJob_CompleteAdd, lGroup.GroupID);
-            lGroup.ScanJobs.AddRange(Group.Clone((CommonScanGroup)Records(lMark).Single(r => r.Action == TScannerControllerActions.ScanJob_Add).Payload).ScanJobs);
-            lMark = Mark();
             Dispatch(TScannerUIActions.ScanJob_Scan, TScanMidUIs.JobList, Only(lGroup, lGroup.ScanJobs[0]));
             WaitFor(lMark, TScannerControllerActions.ScanJob_CompleteScan, lGroup.GroupID);
             return lGroup;

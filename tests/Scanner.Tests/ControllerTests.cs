@@ -133,7 +133,7 @@ namespace Scanner.Tests
         [Fact]
         public void TraceFileJobGivesTheStatementsOfSqlEvents()
         {
-            Group lGroup = F.InsertFileJobs(F.CreateGroup("trace"), TCommonScanJobType.ScanJobType_SQLProfiler, TCommonScanJobSubType.ScanJobSubType_TraceFile,
+            Group lGroup = F.InsertFileJobs(F.CreateGroup("trace"), TCommonScanJobType.ScanJobType_SQLProfiler, TCommonScanJobSubType.ScanJobSubType_TraceFile, null,
                 ControllerFixture.WriteSource("trace.xml", new[] { "<?xml version=\"1.0\"?>", "<TraceData xmlns=\"http://tempuri.org/TracePersistence.xsd\"><Events>",
                 "<Event id=\"12\" name=\"SQL:BatchCompleted\"><Column id=\"1\" name=\"TextData\">SELECT a FROM t WHERE b &lt; 3; DELETE FROM t</Column></Event>",
                 "<Event id=\"15\" name=\"Audit Logout\"><Column id=\"1\" name=\"TextData\">SELECT x FROM y</Column></Event>",

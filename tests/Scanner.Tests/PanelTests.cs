@@ -102,19 +102,8 @@ namespace Scanner.Tests
         /// <summary>A new group with a source-file job per file, on the stand-in server.</summary>
         private Group GroupWithFiles(string aName, params IEnumerable<string>[] aFiles)
         {
-            Group lGroup = F.CreateGroup(aName);
-            CommonScanGroup lAdd = new CommonScanGroup() { GroupID = lGroup.GroupID, GroupName = lGroup.GroupName };
-            for (int i = 0; i < aFiles.Length; i++)
-            {
-                string lFile = ControllerFixture.WriteSource(aName.Replace(' ', '_') + i + ".sql", aFiles[i]);
-                lAdd.CommonScanJobs.Add(new CommonScanJob() { JobType = TCommonScanJobType.ScanJobType_File, JobSubType = TCommonScanJobSubType.ScanJobSubType_Default,
-                    Name = System.IO.Path.GetFileName(lFile), PathORSchema = System.IO.Path.GetDirectoryName(lFile), ConnectionProfile = ControllerFixture.CServer });
-            }
-            int lMark = F.Mark();
-            F.Dispatch(TScannerUIActions.ScanJob_Insert, TScanMidUIs.GroupList, lAdd);
-            F.WaitFor(lMark, A.ScanJob_CompleteAdd, lGroup.GroupID);
-            F.Records(lMark).Where(r => r.Action == A.ScanJob_Add).ToList().ForEach(r => lGroup.ScanJobs.AddRange(Group.Clone((CommonScanGroup)r.Payload).ScanJobs));
-            return lGroup;
+            return F.InsertFileJobs(F.CreateGroup(aName), TCommonScanJobType.ScanJobType_File, TCommonScanJobSubType.ScanJobSubType_Default, ControllerFixture.CServer,
+                aFiles.Select((f, i) => ControllerFixture.WriteSource(aName.Replace(' ', '_') + i + ".sql", f)).ToArray());
         }
         #endregion
 
