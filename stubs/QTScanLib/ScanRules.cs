@@ -4,9 +4,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
+using Microsoft.SqlServer.TransactSql.ScriptDom;
 
 namespace QTScanLib
 {
@@ -57,7 +59,8 @@ namespace QTScanLib
     /// <summary>
     /// Finds statements in text. A statement begins at a statement keyword anywhere in the text (in host code, in its
     /// string literals or, unless comments are skipped, in its comments: --, //, /* */, COBOL's * or / line); it ends at ';',
-    /// a GO line, END-EXEC, or the end of the literal/comment holding it. In text and COBOL files lines lose their first
+    /// a GO line, END-EXEC, or the end of the literal/comment holding it; a text that SQL Server's parser reads as several
+    /// T-SQL statements with no ';' between them gives each of them. In text and COBOL files lines lose their first
     /// SkipChars characters and a line ending in the continuation character is joined to the next. In binary files
     /// control characters end a statement.
     /// </summary>
@@ -66,6 +69,7 @@ namespace QTScanLib
         static readonly string[] CKeywords = { "SELECT", "INSERT", "UPDATE", "DELETE", "MERGE", "WITH", "CREATE", "ALTER", "DROP", "EXECUTE", "EXEC", "TRUNCATE" };
         static readonly char[] CEol = { '\r', '\n' };
         readonly ScanOptions FOptions;
+        readonly TSql160Parser FTSqlParser = new TSql160Parser(true);
         string FText;
         List<int[]> FLines;
         bool FBinary;
@@ -230,9 +234,9 @@ namespace QTScanLib
                     continue;
                 }
                 int lNext;
-                FoundSQL lSQL = Statement(j, aTo, out lNext);
+                List<FoundSQL> lSQLs = Statements(j, aTo, out lNext);
                 FDone = j = lNext;
-                if (lSQL != null)
+                foreach (FoundSQL lSQL in lSQLs)
                     yield return lSQL;
                 if (aTopLevel)
                     yield break;
@@ -240,10 +244,11 @@ namespace QTScanLib
             FDone = aTo;
         }
 
-        FoundSQL Statement(int aStart, int aLimit, out int aNext)
+        List<FoundSQL> Statements(int aStart, int aLimit, out int aNext)
         {
             char q = '\0';
-            int lEnd = aLimit;
+            int lEnd = aLimit, lDepth = 0, lFirstEnd = aStart + KeywordAt(aStart, aLimit);
+            bool lSeveral = false;
             aNext = aLimit;
             for (int k = aStart; k < aLimit; k++)
             {
@@ -284,8 +289,39 @@ namespace QTScanLib
                     aNext = k + 2;
                     break;
                 }
+                else if (c == '(' || c == ')')
+                    lDepth += c == '(' ? 1 : -1;
+                else if (lDepth == 0 && k >= lFirstEnd && KeywordAt(k, aLimit) > 0)
+                    lSeveral = true;
             }
-            StringBuilder lText = new StringBuilder(FText, aStart, lEnd - aStart, lEnd - aStart);
+            // Only a statement in which another statement keyword follows the first word, outside brackets, is parsed.
+            List<FoundSQL> lSQLs = new List<FoundSQL>();
+            foreach (int[] lPart in lSeveral ? TSqlParts(aStart, lEnd) : new[] { new[] { aStart, lEnd } })
+            {
+                FoundSQL lSQL = Found(lPart[0], lPart[1]);
+                if (lSQL != null)
+                    lSQLs.Add(lSQL);
+            }
+            return lSQLs;
+        }
+
+        /// <summary>
+        /// [from, to) of each statement of a text that SQL Server's parser reads as several T-SQL statements with no ';'
+        /// between them; else the whole text.
+        /// </summary>
+        IEnumerable<int[]> TSqlParts(int aStart, int aEnd)
+        {
+            int[][] lWhole = { new[] { aStart, aEnd } };
+            IList<ParseError> lErrors;
+            TSqlScript lScript = FTSqlParser.Parse(new StringReader(FText.Substring(aStart, aEnd - aStart)), out lErrors) as TSqlScript;
+            if (lScript == null || lErrors.Count > 0 || lScript.Batches.Sum(b => b.Statements.Count) < 2)
+                return lWhole;
+            return lScript.Batches.SelectMany(b => b.Statements).Select(s => new[] { aStart + s.StartOffset, aStart + s.StartOffset + s.FragmentLength });
+        }
+
+        FoundSQL Found(int aStart, int aEnd)
+        {
+            StringBuilder lText = new StringBuilder(FText, aStart, aEnd - aStart, aEnd - aStart);
             for (int k = 0; k < lText.Length; k++)
                 if (lText[k] < ' ' && lText[k] != '\t' && lText[k] != '\n' && lText[k] != '\r') lText[k] = ' ';
             string lSQL = lText.ToString().Trim();

@@ -131,6 +131,23 @@ namespace Scanner.Tests
         }
 
         [Fact]
+        public void StatementsWithOnlyLineBreaksBetweenThemAreScannedOneByOne()
+        {
+            Group lGroup = F.InsertFileJobs(F.CreateGroup("lines"), ControllerFixture.WriteSource("lines.sql", new[] { "SELECT a FROM t1", "",
+                "UPDATE t SET a = 1 WHERE b IN (SELECT b FROM u)", "  DROP TABLE t3;", "SELECT c FROM t6 WHERE d = ? SELECT e FROM t7;" }));
+            Scan(lGroup, lGroup.ScanJobs[0]);
+            int lMark = F.Mark();
+            F.Dispatch(UI.SQLList_Request, TScanMidUIs.SQLList, ControllerFixture.Only(lGroup, lGroup.ScanJobs[0]));
+            F.WaitFor(lMark, A.SQLList_CompleteUpdate, lGroup.GroupID);
+            var lSQLs = ((Group)F.Records(lMark).Single(r => r.Action == A.SQLList_Update).Payload).ScanJobs[0].SQLs;
+            // Text that SQL Server's parser does not read (a host-code '?') stays one statement.
+            Assert.Equal(new[] { "SELECT a FROM t1", "UPDATE t SET a = 1 WHERE b IN (SELECT b FROM u)", "DROP TABLE t3", "SELECT c FROM t6 WHERE d = ? SELECT e FROM t7" },
+                lSQLs.Select(s => s.OriginalSQL.SQLText));
+            Assert.Equal(new[] { 1, 3, 4, 5 }, lSQLs.Select(s => s.Line));
+            Assert.Equal(new[] { TClassificationType.Simple, TClassificationType.Complex, TClassificationType.Problematic }, lSQLs.Take(3).Select(s => s.ClassificationType).ToArray());
+        }
+
+        [Fact]
         public void TraceFileJobGivesTheStatementsOfSqlEvents()
         {
             Group lGroup = F.InsertFileJobs(F.CreateGroup("trace"), TCommonScanJobType.ScanJobType_SQLProfiler, TCommonScanJobSubType.ScanJobSubType_TraceFile, null,
