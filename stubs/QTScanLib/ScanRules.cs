@@ -296,7 +296,7 @@ namespace QTScanLib
             }
             // Only a statement in which another statement keyword follows the first word, outside brackets, is parsed.
             List<FoundSQL> lSQLs = new List<FoundSQL>();
-            foreach (int[] lPart in lSeveral ? TSqlParts(aStart, lEnd) : new[] { new[] { aStart, lEnd } })
+            foreach (int[] lPart in (lSeveral ? TSqlParts(aStart, lEnd) : null) ?? new[] { new[] { aStart, lEnd } })
             {
                 FoundSQL lSQL = Found(lPart[0], lPart[1]);
                 if (lSQL != null)
@@ -307,16 +307,14 @@ namespace QTScanLib
 
         /// <summary>
         /// [from, to) of each statement of a text that SQL Server's parser reads as several T-SQL statements with no ';'
-        /// between them; else the whole text.
+        /// between them; else null.
         /// </summary>
         IEnumerable<int[]> TSqlParts(int aStart, int aEnd)
         {
-            int[][] lWhole = { new[] { aStart, aEnd } };
             IList<ParseError> lErrors;
             TSqlScript lScript = FTSqlParser.Parse(new StringReader(FText.Substring(aStart, aEnd - aStart)), out lErrors) as TSqlScript;
-            if (lScript == null || lErrors.Count > 0 || lScript.Batches.Sum(b => b.Statements.Count) < 2)
-                return lWhole;
-            return lScript.Batches.SelectMany(b => b.Statements).Select(s => new[] { aStart + s.StartOffset, aStart + s.StartOffset + s.FragmentLength });
+            List<TSqlStatement> lParts = lScript == null || lErrors.Count > 0 ? null : lScript.Batches.SelectMany(b => b.Statements).ToList();
+            return lParts == null || lParts.Count < 2 ? null : lParts.Select(s => new[] { aStart + s.StartOffset, aStart + s.StartOffset + s.FragmentLength });
         }
 
         FoundSQL Found(int aStart, int aEnd)

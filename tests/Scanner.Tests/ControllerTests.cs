@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -121,13 +122,18 @@ namespace Scanner.Tests
             Assert.Equal(3, lSQL.Line);
         }
 
-        private string[] SQLTexts(Group aGroup)
+        private List<TSQL> SQLList(Group aGroup)
         {
             int lMark = F.Mark();
             F.Dispatch(UI.SQLList_Request, TScanMidUIs.SQLList, ControllerFixture.Only(aGroup, aGroup.ScanJobs[0]));
             // The list is complete, so no record of it comes in a later test.
             F.WaitFor(lMark, A.SQLList_CompleteUpdate, aGroup.GroupID);
-            return ((Group)F.WaitFor(lMark, A.SQLList_Update, aGroup.GroupID).Payload).ScanJobs[0].SQLs.Select(s => s.OriginalSQL.SQLText).ToArray();
+            return ((Group)F.WaitFor(lMark, A.SQLList_Update, aGroup.GroupID).Payload).ScanJobs[0].SQLs;
+        }
+
+        private string[] SQLTexts(Group aGroup)
+        {
+            return SQLList(aGroup).Select(s => s.OriginalSQL.SQLText).ToArray();
         }
 
         [Fact]
@@ -136,10 +142,7 @@ namespace Scanner.Tests
             Group lGroup = F.InsertFileJobs(F.CreateGroup("lines"), ControllerFixture.WriteSource("lines.sql", new[] { "SELECT a FROM t1", "",
                 "UPDATE t SET a = 1 WHERE b IN (SELECT b FROM u)", "  DROP TABLE t3;", "SELECT c FROM t6 WHERE d = ? SELECT e FROM t7;" }));
             Scan(lGroup, lGroup.ScanJobs[0]);
-            int lMark = F.Mark();
-            F.Dispatch(UI.SQLList_Request, TScanMidUIs.SQLList, ControllerFixture.Only(lGroup, lGroup.ScanJobs[0]));
-            F.WaitFor(lMark, A.SQLList_CompleteUpdate, lGroup.GroupID);
-            var lSQLs = ((Group)F.Records(lMark).Single(r => r.Action == A.SQLList_Update).Payload).ScanJobs[0].SQLs;
+            List<TSQL> lSQLs = SQLList(lGroup);
             // Text that SQL Server's parser does not read (a host-code '?') stays one statement.
             Assert.Equal(new[] { "SELECT a FROM t1", "UPDATE t SET a = 1 WHERE b IN (SELECT b FROM u)", "DROP TABLE t3", "SELECT c FROM t6 WHERE d = ? SELECT e FROM t7" },
                 lSQLs.Select(s => s.OriginalSQL.SQLText));
