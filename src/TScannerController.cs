@@ -1471,6 +1471,10 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         return _lGroup;
                     break;
                 case TScannerUIActions.ScanJob_Insert:
+                    if (_lGroup == null)
+                    {
+                        _lGroup = new Group();
+                    }
                     _lGroup.ScanJobs.Clear();
                     _lGroup.FillDatafromXML(_lReturns[0].ToString());
                     return _lGroup;
