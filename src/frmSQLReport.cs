@@ -685,7 +685,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 return;
 
             // Repository details are written only when all four fields are non-empty. Otherwise
-            // the cells are not assigned here.
+            // the cells are cleared.
             if (sql.PARepInfo != null
                 && sql.PARepInfo.InstanceName != "" 
                 && sql.PARepInfo.OSUserName != "" 
@@ -696,6 +696,13 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 this.tbcPAHostName.Text = sql.PARepInfo.ServerName;
                 this.tbcPAOSUserName.Text = sql.PARepInfo.OSUserName;
                 this.tbcPAProgramName.Text = sql.PARepInfo.ProgramName;
+            }
+            else
+            {
+                this.tbcPAInstanceName.Text = string.Empty;
+                this.tbcPAHostName.Text = string.Empty;
+                this.tbcPAOSUserName.Text = string.Empty;
+                this.tbcPAProgramName.Text = string.Empty;
             }
         }
         #region Declaration

@@ -135,6 +135,28 @@ namespace Scanner.Tests
         }
 
         [Fact]
+        public void SQLReportOfAPARepositoryJobShowsEachStatementsOwnRepositoryDetails()
+        {
+            // The second statement's repository gave no OS user, so its details stay empty.
+            ScanJob lJob = new ScanJob() { JobType = TCommonScanJobType.ScanJobType_QuestPARepository };
+            lJob.SQLs.Add(new TSQL() { SQLID = 0, PARepInfo = new TPARepInfo() { InstanceName = "i1", ServerName = "s1", OSUserName = "bob", ProgramName = "app1" } });
+            lJob.SQLs.Add(new TSQL() { SQLID = 1, PARepInfo = new TPARepInfo() { InstanceName = "i1", ServerName = "s1", OSUserName = "", ProgramName = "app2" } });
+            try
+            {
+                ConfirmSQLReportOptions(lJob.JobType);
+                using (frmSQLReport lReport = new frmSQLReport())
+                {
+                    lReport.ReportJob = lJob;
+                    Assert.Equal(new[] { "app1", "" }, Document(lReport)["tbcPAProgramName"].Select(b => b.Text));
+                }
+            }
+            finally
+            {
+                ConfirmSQLReportOptions(TCommonScanJobType.ScanJobType_File);
+            }
+        }
+
+        [Fact]
         public void ASectionTurnedOffInTheOptionsIsAbsentNextTime()
         {
             Group lSummary = Request(UI.GenerateGroupSummaryReport_Request, A.Report_GroupSummary_Complete, (Group)ScannedGroup("sections").CloneWithoutJobs());
@@ -155,6 +177,18 @@ namespace Scanner.Tests
             using (frmGroupSummaryReport lReport = new frmGroupSummaryReport(lSummary))
             {
                 Assert.Equal("2", Text(Document(lReport), "tbcJobsTotalValue"));
+            }
+        }
+
+        // Confirms the SQL report's options for a job of that type, its repository section (PA jobs only) checked.
+        private static void ConfirmSQLReportOptions(TCommonScanJobType aJobType)
+        {
+            using (frmSQLReportOption lForm = new frmSQLReportOption(aJobType))
+            {
+                lForm.Show();
+                CheckEdit lRepository = (CheckEdit)lForm.Controls.Find("chkSQLPA", true).Single();
+                lRepository.Checked = lRepository.Enabled;
+                ((SimpleButton)lForm.Controls.Find("btnOk", true).Single()).PerformClick();
             }
         }
 
