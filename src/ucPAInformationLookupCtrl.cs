@@ -51,14 +51,14 @@ namespace Quest.Tuning.SQLSvr.Scanner
         }
 
         /// <summary>
-        /// The table's column names are the translated captions, while the grid columns bind to
-        /// "Field" and "Value", so cells show data only where those captions match.
+        /// The table's column names match the grid columns' bound field names, "Field" and
+        /// "Value", whatever the UI culture.
         /// </summary>
         private void InitPAInformationTAB()
         {
             dtbPAInformation = new DataTable();
-            dtbPAInformation.Columns.Add(strField, typeof(string));
-            dtbPAInformation.Columns.Add(strValue, typeof(string));
+            dtbPAInformation.Columns.Add("Field", typeof(string));
+            dtbPAInformation.Columns.Add("Value", typeof(string));
         }
 
         /// <summary>
