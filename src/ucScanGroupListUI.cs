@@ -409,8 +409,9 @@ namespace Quest.Tuning.SQLSvr.Scanner
         {
             // The Scanner node is kept because FScannerNode stays the parent for the group nodes
             // that are added back later.
-            foreach (TreeListNode node in this.trlNav.Nodes)
+            for (int i = this.trlNav.Nodes.Count - 1; i >= 0; i--)
             {
+                TreeListNode node = this.trlNav.Nodes[i];
                 if (GetNodeType(node) != NodeTypes.Scanner)
                     this.trlNav.DeleteNode(node);
             }
