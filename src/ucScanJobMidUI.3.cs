@@ -249,11 +249,22 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         gi.Database = sDatabase;
                         gi.User = sUser;
 
-                        // When the connection check fails the method returns early, so the
-                        // UpdateActions call at the end is skipped and the lock is kept.
+                        // When the connection check fails the progress marks are cleared and the
+                        // lock is released before the action ends.
                         var bRtn = SQLSvr.Business.Common.TDBAccessHelper.CheckConnection(sConnProfile);
                         if (!bRtn)
-                            return;
+                        {
+                            if (this.grdScanJobs.IsHandleCreated)
+                            {
+                                for (int i = 0; i < usdGroup.ScanJobs.Count; ++i)
+                                {
+                                    grdScanJobs.Invoke(new delegate_UpdateJobsProcessing(DataSet_RemoveAllJobProgress_JobID), new object[] { usdGroup.ScanJobs[i].JobID, 
+                                                                new TListOfJobProcessing(TJobProcessing.Job_SendToUIA) });
+                                }
+                            }
+                            this.RemoveActionFromConcurrentTable(TAction.SendJobToUIA, ActionKey);
+                            break;
+                        }
 
                         //'generate indexing script 
                         this.ExecuteInController_Dispatcher(TScannerUIActions.ScanJob_DoIndexing, gi);

@@ -11,6 +11,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Quest.Tuning.Common;
+using Quest.Tuning.Common.Business.Concurrent;
 using Quest.Tuning.SQLSvr.Business.Common;
 using Quest.Tuning.SQLSvr.Common;
 using Quest.Tuning.SQLSvr.Scanner;
@@ -176,6 +177,40 @@ namespace Scanner.Tests
             F.Dispatch(TScannerUIActions.ScanJobs_Request, TScanMidUIs.SQLText, lGroup.CloneWithoutJobs());
             Group lRead = (Group)F.WaitFor(lMark, A.ScanJobs_Update, lGroup.GroupID).Payload;
             Assert.Equal(new object[] { "postgres", 0, "kept" }, new object[] { lRead.ScanJobs[0].ParsingSchema, lRead.ScanJobs[0].ComplexSqlNum, lRead.ScanJobs[0].Comments });
+        }
+
+        [Fact]
+        public void SendToIndexing_AConnectionThatFailsItsCheck_LeavesTheJobsFreeForTheNextAction()
+        {
+            // The scanned job gives the group SQL to send; the added job's server cannot be reached.
+            Group lGroup = F.ScannedServerJob("panel send", CStatements);
+            string lBad = ControllerFixture.CServer.Replace("Database=postgres", "Database=panel_send_none");
+            lGroup.ScanJobs.AddRange(F.InsertFileJobs(lGroup, TCommonScanJobType.ScanJobType_File, TCommonScanJobSubType.ScanJobSubType_Default, lBad,
+                ControllerFixture.WriteSource("panel_send_none.sql", CStatements)).ScanJobs);
+            InJobList(lGroup, (w, p, v) =>
+            {
+                Select(v, 0);
+                v.SelectRow(1);
+                // Two connections: the user picks the one that cannot be reached.
+                using (System.Windows.Forms.Timer lPick = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    lPick.Tick += (s, e) => Application.OpenForms.OfType<frmGetConnectionSchema>().ToList().ForEach(f =>
+                    {
+                        ComboBox lConnection = Descendants(f).OfType<ComboBox>().First();
+                        lConnection.SelectedIndex = lConnection.Items.Count - 1 - lConnection.SelectedIndex;
+                        if (f.SelectedConProfile == lBad)
+                            ((Button)f.AcceptButton).PerformClick();
+                    });
+                    lPick.Start();
+                    Click(p, "barBtnSentToOptIdx");
+                }
+                foreach (ScanJob lJob in Jobs(v))
+                {
+                    List<TConcurrentSearchingObj> lSend = new List<TConcurrentSearchingObj> { new TConcurrentSearchingObj(new TConcurrentObj(
+                        new List<string> { lGroup.GroupID, lJob.JobID.ToString() }, TJobProcessing.Job_SendToUIA), ConcurrentAction.Add) };
+                    Assert.Equal(ConcurrentSearchingRtn.Available, w.ConcurrentManipulation(ref lSend));
+                }
+            });
         }
 
         [Fact]
