@@ -650,7 +650,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             if (rowInfo == null) return;
             string value = "";
             //Show translation text on column status group row cell text
-            ScanJob aValue = grdViewScanJob.GetRow(e.RowHandle) as ScanJob;
+            ScanJob aValue = grdViewScanJob.GetRow(grdViewScanJob.GetDataRowHandleByGroupRowHandle(e.RowHandle)) as ScanJob;
             if (rowInfo.Column == grdcolStatus)
             {
                 TScanStatus sStatusValue = aValue.Status;
@@ -709,7 +709,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             else
             {
-                value = rowInfo.EditValue.ToString();
+                value = Convert.ToString(rowInfo.EditValue);
             }
             // GroupPanelText is a format string that takes the column caption as {0} and the value
             // as {1}.
