@@ -90,9 +90,10 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     popUserAction.ItemLinks.Clear();
                     if (FIsHitRow)
                     {
-                        // The row is not checked for null, so a hit on a row that is not a
-                        // ScanJob, such as a group row, would fail when Status is read below.
+                        // A hit on a row that is not a ScanJob, such as a group row, gives no
+                        // job, so no menu is shown.
                         var job = grdViewScanJob.GetRow(hinfo.RowHandle) as ScanJob;
+                        if (job == null) return;
 
                         UserActionPoint = new Point(e.X + 20, e.Y - 150);
                         var vi = grdViewScanJob.GetViewInfo() as GridViewInfo;
@@ -228,9 +229,9 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                 if (DBAccessHelper.CheckConnection())
                 {
-                    // An empty choice means the connection's current database, so the database
-                    // check still has a name to test.
-                    newdatabase = e.NewValue.ToString() == string.Empty ? DBAccessHelper.CurrentDatabase : e.NewValue.ToString();
+                    // An empty choice or the default entry means the connection's current database,
+                    // so the database check still has a name to test.
+                    newdatabase = e.NewValue.ToString() == string.Empty || e.NewValue.ToString() == LangTran(TLangTranName_ScannerUI.DefaultDatabase.ToString()) ? DBAccessHelper.CurrentDatabase : e.NewValue.ToString();
                     // The database is tested on the live connection before any job is changed; a
                     // failure cancels the edit and changes nothing.
                     if (!DBAccessHelper.TryToUseDatabase(newdatabase, ref errormessage))
