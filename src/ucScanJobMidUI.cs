@@ -283,15 +283,20 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// </summary>
         ~ucScanJobMidUI()
         {
-            // A finalizer runs on the finalizer thread, so disposing child controls here touches
-            // window handles outside the UI thread. The log lines bracket that work.
+            // A finalizer runs on the finalizer thread, so only child controls whose handles are
+            // not bound to another thread are disposed here. The log lines bracket that work.
             TBaseLogMessage.SendLog(LogCategory.Scanner, "Begin: ~ScannerUI");
 
-            // Disposing a control removes it from its parent's Controls. Enumerating Controls
-            // while disposing its members can therefore change the collection during the loop.
-            foreach (Control c in Controls)
+            // Disposing a control removes it from its parent's Controls, so the loop walks a copy
+            // taken before any member is disposed.
+            Control[] children = new Control[Controls.Count];
+            Controls.CopyTo(children, 0);
+            foreach (Control c in children)
             {
-                c.Dispose();
+                if (!c.InvokeRequired)
+                {
+                    c.Dispose();
+                }
             }
 
             TBaseLogMessage.SendLog(LogCategory.Scanner, "Done: ~ScannerUI");
