@@ -1079,6 +1079,7 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 				StringFormat format = new StringFormat();
 				format.LineAlignment = StringAlignment.Center;
 				e.Appearance.DrawString(e.Cache, aClassificationType.ToString(), textRectangle, format);
+				e.Handled = true;
 			}
 			else if (e.Column == grdcolHasConversion)
 			{
@@ -1146,6 +1147,7 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 		// Only exact CheckEdit editors get the handler, not subclasses.
 		if (editor == null || editor.GetType() != typeof(CheckEdit))
 			return;
+		editor.MouseUp -= new MouseEventHandler(ActiveEditor_MouseUp);
 		editor.MouseUp += new MouseEventHandler(ActiveEditor_MouseUp);
 	}
 
@@ -1202,9 +1204,9 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 			// classification first.
 			if (grdViewSQLList.GroupedColumns.Count == 0 || grdViewSQLList.GroupedColumns[0] == grdcolSQLClassification)
 			{
-				// The cast assumes the data source is a List<TSQL>, indexed by the list-source row
+				// The cast assumes the data source is an IList<TSQL>, indexed by the list-source row
 				// indexes.
-				List<TSQL> SQLsourcenode = (List<TSQL>)grdSQLList.DataSource;
+				IList<TSQL> SQLsourcenode = (IList<TSQL>)grdSQLList.DataSource;
 				int[] rowNo = { e.ListSourceRowIndex1, e.ListSourceRowIndex2 };
 				int[] resultno = new int[rowNo.Length];
 				for (int index = 0; index < rowNo.Length; index++)
@@ -1494,7 +1496,7 @@ public partial class ucScanSQLMidUI : AsyncOnSizeChangedBaseUserControlMidLvl
 	private void grdViewSQLList_CustomDrawGroupRow(object sender, RowObjectCustomDrawEventArgs e)
 	{
 		GridGroupRowInfo info = (GridGroupRowInfo)e.Info;
-		TSQL aSQL = grdViewSQLList.GetRow(e.RowHandle) as TSQL;
+		TSQL aSQL = grdViewSQLList.GetRow(grdViewSQLList.GetDataRowHandleByGroupRowHandle(e.RowHandle)) as TSQL;
 
 		if (info == null || aSQL == null)
 			return;
