@@ -250,6 +250,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 return;
 
             // Handle the activeEditor's MouseUp event:
+            activeEditor.MouseUp -= new MouseEventHandler(ActiveEditor_MouseUp);
             activeEditor.MouseUp += new MouseEventHandler(ActiveEditor_MouseUp); 
         }
         private void ActiveEditor_MouseUp(object sender, MouseEventArgs e)
