@@ -232,7 +232,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             string rStrDisplayText = "";
             if (info.Column == grdcolStatus)
             {
-                Group rTGroup = grdViewGroupSummary.GetRow(e.RowHandle) as Group;
+                Group rTGroup = grdViewGroupSummary.GetRow(grdViewGroupSummary.GetDataRowHandleByGroupRowHandle(e.RowHandle)) as Group;
 
                 if (rTGroup != null)
                 {
