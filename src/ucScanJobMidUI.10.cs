@@ -312,8 +312,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         }
 
         /// <summary>
-        /// R15.0 UI F1.171 CR: Job Summary report enhancement // add double click event for drill into SQL summary report
-        /// jira#833 enable/disable double-click action when user click a job row/blank space
+        /// A double click on a job row drills into the job's SQL list; a double click on blank space does nothing.
         /// </summary>
         private void grdViewScanJob_DoubleClick(object sender, EventArgs e)
         {
@@ -341,8 +340,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         }
 
         /// <summary>
-        /// R15.0 UI F1.11 Enhance the grid view -- add tooltip
-        /// R16.0 UI F1.11.2 After clicking SQL tooltip cell, the tooltip does not disappear. -- relocate codes
+        /// Opens a cell's editor only where the job allows it.
         /// </summary>
         private void grdViewScanJob_ShowingEditor(object sender, CancelEventArgs e)
         {
@@ -369,7 +367,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         }
 
         /// <summary>
-        /// R16.0 UI F1.9 Add "Status Icon" column in scan tree -- new event handle
+        /// Fills the "Status Icon" column.
         /// </summary>
         private void grdViewScanJob_CustomUnboundColumnData(object sender, CustomColumnDataEventArgs e)
         {
@@ -596,7 +594,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         }
 
         /// <summary>
-        /// Jira#493 - Change mouse pointer to hand shape on status icon and status description cell which hold job scan error information.
+        /// Changes the mouse pointer to a hand on the status icon and status cells of a job that holds scan error information.
         /// </summary>
         private void grdViewScanJob_MouseMove(object sender, MouseEventArgs e)
         {
@@ -659,7 +657,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             // None is never written to the concurrent table.
             if (aStatus == TScanStatus.None) return;
 
-            #region Added update on 2nd phase
+            #region Status update
 
             //Updating status 
             ConcurrentSearchingRtn ESMRtn = ConcurrentSearchingRtn.Available;
@@ -718,7 +716,6 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         /// <summary>
         /// Hidden the popup when focus another row.
-        /// R15.0 UI F1.131 UI Usability Improvement
         /// </summary>
         private void grdViewScanJob_GotFocus(object sender, EventArgs e)
         {
@@ -727,7 +724,6 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
         /// <summary>
         /// chtClassification_Paint
-        /// R17.0 UI F1.36- chnage ScanningLabel by SQLs and all of these job
         /// </summary>
         private void chtClassification_Paint(object sender, PaintEventArgs e)
         {
