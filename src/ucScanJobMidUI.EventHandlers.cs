@@ -294,10 +294,9 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     aStatus = CurrentScanJob.Status;
                 }
                 int imageIndex = GetStatusImageIdx(aStatus);
-                // Image indexes 6 and 1 are the working and queued icons. For those, the no-data
-                // text stays hidden because chtClassification_Paint draws the scanning text over
-                // the chart.
-                if (imageIndex != 6 && imageIndex != 1)
+                // For the working and queued icons, the no-data text stays hidden because
+                // chtClassification_Paint draws the scanning text over the chart.
+                if (imageIndex != imgIdxWorking && imageIndex != imgIdxInQueue)
                 {
                     SerSQLNoData.Label.Visible = true;
                     SerSQLNoData.PointOptions.Pattern = rcScanner.NoDataforSQLClassfication;
@@ -383,25 +382,25 @@ namespace Quest.Tuning.SQLSvr.Scanner
 
                 switch (imageIndex)
                 {
-                    case 1:
+                    case imgIdxInQueue:
                         aIcon = rcScanner.qso_JobsQueue;
                         break;
-                    case 3:
+                    case imgIdxAbort:
                         aIcon = rcScanner.qso_removeJobQueue;
                         break;
-                    case 2:
+                    case imgIdxComplete:
                         aIcon = rcScanner.qso_completed;
                         break;
-                    case 6:
+                    case imgIdxWorking:
                         aIcon = rcScanner.qso_working;
                         break;
-                    case 4:
+                    case imgIdxError:
                         aIcon = rcScanner.qso_error;
                         break;
-                    case 8:
+                    case imgidBlank:
                         aIcon = rcScanner.qso_review;
                         break;
-                    case 7:
+                    case imgIdAborting:
                         aIcon = rcScanner.qso_aborting;
                         break;
                 }
@@ -736,9 +735,9 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 
             int currentStatusImageIdx = GetStatusImageIdx(aCurrentScanStatus);
 
-            // The scanning text is drawn only for the working (6) and queued (1) image indexes,
-            // the same ones for which BindDataforJobLeveChart hides the no-data label.
-            if (currentStatusImageIdx == 6 || currentStatusImageIdx == 1)
+            // The scanning text is drawn only for the working and queued image indexes, the same
+            // ones for which BindDataforJobLeveChart hides the no-data label.
+            if (currentStatusImageIdx == imgIdxWorking || currentStatusImageIdx == imgIdxInQueue)
             {
                 this.Invoke(new delegate_UpdateItem(DrawString), new object[] {e.Graphics});
             }

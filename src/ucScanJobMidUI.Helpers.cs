@@ -168,16 +168,16 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// </summary>
         private int GetStatusImageIdx(TScanStatus st)
         {
-            int lRetVal = -1;
+            int lRetVal = imgIdxNoImage;
             switch (st)
             {
                 case TScanStatus.Job_NOTAssigned:
                 case TScanStatus.Job_Blank:
-                    lRetVal = 8;
+                    lRetVal = imgidBlank;
                     break;
 
                 case TScanStatus.Job_WaitingForScan:
-                    lRetVal = 1;
+                    lRetVal = imgIdxInQueue;
                     break;
 
                 case TScanStatus.Job_Initializing:
@@ -187,7 +187,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 case TScanStatus.Job_OpeningFile:
                 case TScanStatus.Job_OpeningDatabaseObject:
                 case TScanStatus.Job_FinalizingScanResult:
-                    lRetVal = 6;
+                    lRetVal = imgIdxWorking;
                     break;
 
                 case TScanStatus.Job_ObjectNotFound:
@@ -197,24 +197,24 @@ namespace Quest.Tuning.SQLSvr.Scanner
                 case TScanStatus.Job_Error:
                 case TScanStatus.Job_Database:
                 case TScanStatus.Job_IOError:
-                    lRetVal = 8;
+                    lRetVal = imgidBlank;
                     break;
 
                 case TScanStatus.Job_Completed:
                 case TScanStatus.Job_CompletedNoValidSQLFound:
-                    lRetVal = 2;
+                    lRetVal = imgIdxComplete;
                     break;
 
                 case TScanStatus.Job_Terminating:
-                    lRetVal = 7;
+                    lRetVal = imgIdAborting;
                     break;
 
                 case TScanStatus.Job_Aborted:
-                    lRetVal = 7;
+                    lRetVal = imgIdAborting;
                     break;
 
                 default:
-                    lRetVal = -1;
+                    lRetVal = imgIdxNoImage;
                     break;
             }
             return lRetVal;

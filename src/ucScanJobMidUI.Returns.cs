@@ -380,9 +380,9 @@ namespace Quest.Tuning.SQLSvr.Scanner
             }
             int imgIdx = this.GetStatusImageIdx(focusedRowStatus);
 
-            // Image indexes 6 and 1 are the statuses for which aborting a single job is allowed,
-            // provided a row has focus.
-            if (imgIdx == 6 || imgIdx == 1)
+            // The working and queued image indexes are the statuses for which aborting a single
+            // job is allowed, provided a row has focus.
+            if (imgIdx == imgIdxWorking || imgIdx == imgIdxInQueue)
             {
                 this.btnAbortSelected.Enabled =!(this.grdViewScanJob.GetFocusedRow() == null);
             }
