@@ -593,7 +593,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         {
                             TConnectionManager.AddModuleVersionPairToList(
                                 TBaseCommon.ProductModule.Scanner.ToString(),
-                                ((TDBAccessHelper)DBAccessHelper).SQLSvrMajorVersionforDisplay);
+                                DBAccessHelper.SQLSvrMajorVersionforDisplay);
                         }
                         
                         return true;
@@ -626,7 +626,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             // the last stored value is kept, and null becomes an empty string.
             if ((AddJobConnectionProfile != null) && (AddJobConnectionProfile != String.Empty))
             {
-                AddJobCommonCurrentSchema = ((TDBAccessHelper)DBAccessHelper).CurrentSchema; 
+                AddJobCommonCurrentSchema = DBAccessHelper.CurrentSchema; 
             }
 
             if (AddJobCommonCurrentSchema == null)
@@ -644,7 +644,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             // CurrentSchema.
             if (AddJobConnectionProfile != null && (AddJobConnectionProfile != String.Empty || AddJobCommonCurrentUser!= String.Empty))
             {
-                AddJobCommonCurrentUser = ((TDBAccessHelper)DBAccessHelper).CurrentSchema; 
+                AddJobCommonCurrentUser = DBAccessHelper.CurrentSchema; 
             }
 
             if (AddJobCommonCurrentUser == null)
@@ -658,7 +658,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         {
             if ((AddJobConnectionProfile != null) && (AddJobConnectionProfile != String.Empty))
             {
-                AddJobCommonCurrentDatabase = ((TDBAccessHelper)DBAccessHelper).CurrentDatabase;
+                AddJobCommonCurrentDatabase = DBAccessHelper.CurrentDatabase;
             }
 
             if (AddJobCommonCurrentDatabase == null)
@@ -722,7 +722,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
         public override void SetAddJobConnectionProfile(string aConnProfile)
         {
             AddJobConnectionProfile = aConnProfile;
-            ((TDBAccessHelper)DBAccessHelper).ProfileString = aConnProfile;
+            DBAccessHelper.ProfileString = aConnProfile;
             AddJobWizardDatabaseObjectsCtrl.ResetDatabaseObjectCtrl();
             AddJobWizardSQLProfilerCtrl.ResetSQlProfile();
             AddJobWizardSourceCodeCtrl.ResetDBSchaml();            

@@ -203,7 +203,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         for (int i = 0; i < groups.Count; i++)
                         {
                             keys = new List<string>();
-                            keys.Add((groups[i] as Group).GroupID);
+                            keys.Add(groups[i].GroupID);
                             keysBundle.Add(keys);
                         }
                     }
@@ -630,7 +630,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
             {
                 BaseUserControlObj.ExecuteInUIToUserControl(new TCommandWithCallerID(TScannerMidUIActions.BringMidUIToFront, TScanMidUIs.SQLList), null);
                 BaseUserControlObj.ExecuteInUIToUserControl(new TCommandWithCallerID(TScannerMidUIActions.FocusedGroupChanged, TScanMidUIs.SQLList), FocusedGroup);
-                BaseUserControlObj.ExecuteInUIToUserControl(new TCommandWithCallerID(TScannerMidUIActions.FocusedJobChanged, TScanMidUIs.SQLList), (ScanJob)job.CloneWithoutSqls());
+                BaseUserControlObj.ExecuteInUIToUserControl(new TCommandWithCallerID(TScannerMidUIActions.FocusedJobChanged, TScanMidUIs.SQLList), job.CloneWithoutSqls());
             }
             // The SQL list is requested only on the first expand; after that the tree already
             // holds it.

@@ -80,7 +80,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
 							// Invoke marshals the call onto the UI thread and blocks the caller
 							// until Return_GroupsUpdate finishes, so its return value can be
 							// passed back as the result.
-							result = (object)this.Invoke((delegate_UpdateData)Return_GroupsUpdate, bObject);
+							result = this.Invoke((delegate_UpdateData)Return_GroupsUpdate, bObject);
 						}
 						BaseUserControlObj.ExecuteInUIToUserControl(new TCommandWithCallerID(TScannerControllerActions.ScanGroups_Update, TScanMidUIs.GroupSummary), bObject);
 						break;
@@ -100,7 +100,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                     case TScannerControllerActions.ScanGroups_CannotbeRetrieved:
 						if (this.IsHandleCreated == true)
 						{
-							result = (object)this.Invoke((delegate_UpdateData)Return_GroupsCannotbeRetrievedUpdate, bObject);
+							result = this.Invoke((delegate_UpdateData)Return_GroupsCannotbeRetrievedUpdate, bObject);
 						}
 						break;
                     case TScannerControllerActions.ScanJobs_WaitToUpdate:

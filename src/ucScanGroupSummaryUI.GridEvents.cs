@@ -70,7 +70,7 @@ namespace Quest.Tuning.SQLSvr.Scanner
                         {
                             // The status-bar text is set before the handle check, so the report
                             // name is kept even when the UI cannot be refreshed yet.
-                            FReporting = String.Format(rcScanner.StatusBar_ReportingText, Group.Parse((object)bObject).GroupName);
+                            FReporting = String.Format(rcScanner.StatusBar_ReportingText, Group.Parse(bObject).GroupName);
                         }
 
                         if (!IsHandleCreated)
