@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Quest.Tuning.Common;
+using Quest.Tuning.Common.Business.Concurrent;
 using Quest.Tuning.SQLSvr.Business.Common;
 using Quest.Tuning.SQLSvr.Common;
 using Quest.Tuning.SQLSvr.Scanner;
@@ -285,6 +286,13 @@ namespace Scanner.Tests
         public static IEnumerable<Control> Descendants(Control aRoot)
         {
             return aRoot.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        /// <summary>One request to the workspace's concurrency table, for the action or status on those keys.</summary>
+        public static ConcurrentSearchingRtn Ask(this BaseUserControl aWorkspace, ConcurrentAction aAction, object aProcessing, object aStatus, params string[] aKeys)
+        {
+            List<TConcurrentSearchingObj> lList = new List<TConcurrentSearchingObj> { new TConcurrentSearchingObj(new TConcurrentObj(new List<string>(aKeys), aProcessing, aStatus), aAction) };
+            return aWorkspace.ConcurrentManipulation(ref lList);
         }
     }
 }

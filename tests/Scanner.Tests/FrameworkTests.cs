@@ -29,12 +29,6 @@ namespace Scanner.Tests
             {
                 return !Equals(aStatus, TScanStatus.Job_WaitingForScan) && !Equals(aStatus, TScanStatus.Job_ScanningSQL);
             }
-
-            public ConcurrentSearchingRtn Ask(ConcurrentAction aAction, object aProcessing, object aStatus, params string[] aKeys)
-            {
-                List<TConcurrentSearchingObj> lList = new List<TConcurrentSearchingObj> { new TConcurrentSearchingObj(new TConcurrentObj(new List<string>(aKeys), aProcessing, aStatus), aAction) };
-                return ConcurrentManipulation(ref lList);
-            }
         }
 
         [Fact]

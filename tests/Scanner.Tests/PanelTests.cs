@@ -206,9 +206,7 @@ namespace Scanner.Tests
                 }
                 foreach (ScanJob lJob in Jobs(v))
                 {
-                    List<TConcurrentSearchingObj> lSend = new List<TConcurrentSearchingObj> { new TConcurrentSearchingObj(new TConcurrentObj(
-                        new List<string> { lGroup.GroupID, lJob.JobID.ToString() }, TJobProcessing.Job_SendToUIA), ConcurrentAction.Add) };
-                    Assert.Equal(ConcurrentSearchingRtn.Available, w.ConcurrentManipulation(ref lSend));
+                    Assert.Equal(ConcurrentSearchingRtn.Available, w.Ask(ConcurrentAction.Add, TJobProcessing.Job_SendToUIA, null, lGroup.GroupID, lJob.JobID.ToString()));
                 }
             });
         }

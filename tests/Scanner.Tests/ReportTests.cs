@@ -143,7 +143,8 @@ namespace Scanner.Tests
             lJob.SQLs.Add(new TSQL() { SQLID = 1, PARepInfo = new TPARepInfo() { InstanceName = "i1", ServerName = "s1", OSUserName = "", ProgramName = "app2" } });
             try
             {
-                ConfirmSQLReportOptions(lJob.JobType);
+                // The repository section, offered for PA repository jobs only, turned on.
+                SetOption(new frmSQLReportOption(lJob.JobType), "chkSQLPA", true);
                 using (frmSQLReport lReport = new frmSQLReport())
                 {
                     lReport.ReportJob = lJob;
@@ -152,7 +153,7 @@ namespace Scanner.Tests
             }
             finally
             {
-                ConfirmSQLReportOptions(TCommonScanJobType.ScanJobType_File);
+                SetOption(new frmSQLReportOption(TCommonScanJobType.ScanJobType_File), "chkSQLPA", false);
             }
         }
 
@@ -162,7 +163,7 @@ namespace Scanner.Tests
             Group lSummary = Request(UI.GenerateGroupSummaryReport_Request, A.Report_GroupSummary_Complete, (Group)ScannedGroup("sections").CloneWithoutJobs());
             try
             {
-                SetGroupOption("chkJobStatus", false);
+                SetOption(new frmScannedGroupReportOption(), "chkJobStatus", false);
                 using (frmGroupSummaryReport lReport = new frmGroupSummaryReport(lSummary))
                 {
                     ILookup<string, Brick> lDoc = Document(lReport);
@@ -172,7 +173,7 @@ namespace Scanner.Tests
             }
             finally
             {
-                SetGroupOption("chkJobStatus", true);
+                SetOption(new frmScannedGroupReportOption(), "chkJobStatus", true);
             }
             using (frmGroupSummaryReport lReport = new frmGroupSummaryReport(lSummary))
             {
@@ -180,26 +181,14 @@ namespace Scanner.Tests
             }
         }
 
-        // Confirms the SQL report's options for a job of that type, its repository section (PA jobs only) checked.
-        private static void ConfirmSQLReportOptions(TCommonScanJobType aJobType)
+        // Sets a box of a report's options dialog and confirms it as the user does.
+        private static void SetOption(System.Windows.Forms.Form aOptions, string aBox, bool aChecked)
         {
-            using (frmSQLReportOption lForm = new frmSQLReportOption(aJobType))
+            using (aOptions)
             {
-                lForm.Show();
-                CheckEdit lRepository = (CheckEdit)lForm.Controls.Find("chkSQLPA", true).Single();
-                lRepository.Checked = lRepository.Enabled;
-                ((SimpleButton)lForm.Controls.Find("btnOk", true).Single()).PerformClick();
-            }
-        }
-
-        // Sets a box of the group report's options dialog and confirms it as the user does.
-        private static void SetGroupOption(string aBox, bool aChecked)
-        {
-            using (frmScannedGroupReportOption lForm = new frmScannedGroupReportOption())
-            {
-                lForm.Show();
-                ((CheckEdit)lForm.Controls.Find(aBox, true).Single()).Checked = aChecked;
-                ((SimpleButton)lForm.Controls.Find("btnOk", true).Single()).PerformClick();
+                aOptions.Show();
+                ((CheckEdit)aOptions.Controls.Find(aBox, true).Single()).Checked = aChecked;
+                ((SimpleButton)aOptions.Controls.Find("btnOk", true).Single()).PerformClick();
             }
         }
     }
