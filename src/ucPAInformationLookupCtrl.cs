@@ -32,8 +32,6 @@ namespace Quest.Tuning.SQLSvr.Scanner
         /// Captions are resolved once per instance from the UI culture current at construction;
         /// changing the culture afterwards does not relabel existing rows.
         /// </summary>
-        private string strField = TLangTran.Text(ScannerLangTranNames.PAField, Thread.CurrentThread.CurrentUICulture);
-        private string strValue = TLangTran.Text(ScannerLangTranNames.PAValue, Thread.CurrentThread.CurrentUICulture);
         private string strConnectionName = TLangTran.Text(ScannerLangTranNames.PAConnectionName, Thread.CurrentThread.CurrentUICulture);
         private string strDatabaseName = TLangTran.Text(ScannerLangTranNames.PADatabaseName, Thread.CurrentThread.CurrentUICulture);
         private string strInstanceName = TLangTran.Text(ScannerLangTranNames.PAInstanceName, Thread.CurrentThread.CurrentUICulture);
