@@ -863,14 +863,21 @@ namespace Quest.Tuning.SQLSvr.Scanner
             if (sql == null)
                 return;
 
-            // The PA cells are filled only when all four fields are non-empty; otherwise they keep
-            // the text from earlier rows.
+            // The PA cells are filled only when all four fields are non-empty; otherwise they are
+            // cleared.
             if (sql.PARepInfo != null && sql.PARepInfo.InstanceName != "" && sql.PARepInfo.OSUserName != "" && sql.PARepInfo.ProgramName != "" && sql.PARepInfo.ServerName != "")
             {
                 tbcPAInstanceName.Text = sql.PARepInfo.InstanceName;
                 tbcPAHostName.Text = sql.PARepInfo.ServerName;
                 tbcPAOSUserName.Text = sql.PARepInfo.OSUserName;
                 tbcPAProgramName.Text = sql.PARepInfo.ProgramName;
+            }
+            else
+            {
+                tbcPAInstanceName.Text = string.Empty;
+                tbcPAHostName.Text = string.Empty;
+                tbcPAOSUserName.Text = string.Empty;
+                tbcPAProgramName.Text = string.Empty;
             }
         }
 

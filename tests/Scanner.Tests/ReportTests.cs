@@ -135,7 +135,7 @@ namespace Scanner.Tests
         }
 
         [Fact]
-        public void SQLReportOfAPARepositoryJobShowsEachStatementsOwnRepositoryDetails()
+        public void SQLReportsOfAPARepositoryJobShowEachStatementsOwnRepositoryDetails()
         {
             // The second statement's repository gave no OS user, so its details stay empty.
             ScanJob lJob = new ScanJob() { JobType = TCommonScanJobType.ScanJobType_QuestPARepository };
@@ -143,9 +143,15 @@ namespace Scanner.Tests
             lJob.SQLs.Add(new TSQL() { SQLID = 1, PARepInfo = new TPARepInfo() { InstanceName = "i1", ServerName = "s1", OSUserName = "", ProgramName = "app2" } });
             try
             {
-                // The repository section, offered for PA repository jobs only, turned on.
+                // The repository section, offered for PA repository jobs only, turned on in both reports' options.
                 SetOption(new frmSQLReportOption(lJob.JobType), "chkSQLPA", true);
+                SetOption(new frmScannedSQLReportOptions(lJob.JobType), "chkSQLPA", true);
                 using (frmSQLReport lReport = new frmSQLReport())
+                {
+                    lReport.ReportJob = lJob;
+                    Assert.Equal(new[] { "app1", "" }, Document(lReport)["tbcPAProgramName"].Select(b => b.Text));
+                }
+                using (frmReportScannedSQLs lReport = new frmReportScannedSQLs())
                 {
                     lReport.ReportJob = lJob;
                     Assert.Equal(new[] { "app1", "" }, Document(lReport)["tbcPAProgramName"].Select(b => b.Text));
@@ -154,6 +160,7 @@ namespace Scanner.Tests
             finally
             {
                 SetOption(new frmSQLReportOption(TCommonScanJobType.ScanJobType_File), "chkSQLPA", false);
+                SetOption(new frmScannedSQLReportOptions(TCommonScanJobType.ScanJobType_File), "chkSQLPA", false);
             }
         }
 
