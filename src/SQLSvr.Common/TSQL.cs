@@ -94,6 +94,11 @@ namespace Quest.Tuning.SQLSvr.Common
             FOriginalSQL.SQLText = TXMLOperator.ElementValue(lSQL, "SQLText") ?? FOriginalSQL.SQLText;
             FConvertedSQL.SQLText = TXMLOperator.ElementValue(lSQL, "ConvertedSQL") ?? FConvertedSQL.SQLText;
             PlanXML = TXMLOperator.ElementValue(lSQL, "Plan") ?? PlanXML;
+            if (lSQL.Element("InstanceName") != null || lSQL.Element("ServerName") != null || lSQL.Element("OSUserName") != null || lSQL.Element("ProgramName") != null)
+            {
+                PARepInfo = new TPARepInfo() { InstanceName = TXMLOperator.ElementValue(lSQL, "InstanceName") ?? "", ServerName = TXMLOperator.ElementValue(lSQL, "ServerName") ?? "",
+                    OSUserName = TXMLOperator.ElementValue(lSQL, "OSUserName") ?? "", ProgramName = TXMLOperator.ElementValue(lSQL, "ProgramName") ?? "" };
+            }
             if (lSQL.Element("TempTableList") != null)
             {
                 FTempTableList.Clear();

@@ -174,6 +174,9 @@ namespace Scanner.Tests
             Find<NumericUpDown>(lPage, "nudRowCount").Value = 1;
             ScanJob lJob = AddAndScan(lPage.AddGroupJob_PARepository.CommonScanJobs.Single())[0];
             Assert.Equal("DELETE FROM orders WHERE id = 2", lJob.SQLs.Single().OriginalSQL.SQLText);
+            // The row's origin, which the SQL reports print.
+            Assert.Equal(new[] { "i1", "s1", "bob", "app1" }, new[] { lJob.SQLs[0].PARepInfo.InstanceName, lJob.SQLs[0].PARepInfo.ServerName,
+                lJob.SQLs[0].PARepInfo.OSUserName, lJob.SQLs[0].PARepInfo.ProgramName });
             Assert.Equal(1, lJob.SimpleSqlNum);
             Assert.Equal(new DateTime(2024, 1, 1, 11, 0, 0), lJob.TelsanixPARepo_StartTime);
         }
